@@ -1,0 +1,696 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using Microsoft.Xna.Framework.Net;
+using Microsoft.Xna.Framework.Storage;
+
+namespace Nasty
+{
+    /// <summary>
+    /// This is the main type for your game
+    /// </summary>
+    public partial class Game1 : Microsoft.Xna.Framework.Game
+    {
+        /// <summary>
+        /// This is called when the game should draw itself.
+        /// </summary>
+        /// <param name="gameTime">Provides a snapshot of timing values.</param>
+        protected override void Draw(GameTime gameTime)
+        {
+            const string STORAGE_UNPLUGGED_MESSAGE = "Storage Device Removed. What would you like to do?";
+            graphics.GraphicsDevice.Clear(Color.Black);
+
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None);
+            graphics.GraphicsDevice.SamplerStates[0].MagFilter = TextureFilter.Point;
+            
+
+            float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
+
+            #region Game State Switch
+            //Checks GameState
+            switch (thisGameObject.GameState)
+            {
+                #region Loading
+                case GameStates.Loading:
+
+                    spriteBatch.Draw(LoadingMessage, new Rectangle(300, 250,
+                      LoadingMessage.Width, LoadingMessage.Height), Color.White);
+
+                    thisGameObject.GameState = GameStates.LoadingCheckLicense;
+                    break;
+                #endregion
+                #region GotNasty
+                case GameStates.GotNasty:
+
+                    spriteBatch.Draw(GotNasty, new Rectangle(0, 0,
+                      GotNasty.Width, GotNasty.Height), Color.White);
+
+                    break;
+                
+                #endregion
+                #region Intro and Ending
+                //Checks to see if in an Intro state
+                case GameStates.Intro:
+
+                    thisGameObject.DrawIntro(spriteBatch, introTimer);
+
+                    break;
+
+                case GameStates.Ending:
+
+                    thisGameObject.DrawEnding(spriteBatch, endTimer);
+
+                    break;
+
+                case GameStates.Thanks:
+
+                    thisGameObject.DrawThanks(spriteBatch, thanksAnimation);
+                    float alpha1 = thanksTimer / 15f;
+                    spriteBatch.Draw(BlackTexture, new Rectangle(0, 0, 1280, 720), new Color(1, 1, 1, alpha1));
+
+                    break;
+                #endregion
+                #region Title Screen
+                //Checks to see if in Title state
+                case GameStates.Title:
+                    thisGameObject.DrawTitle(spriteBatch, startButtonScale);
+                    break;
+                #endregion
+                #region Exit Game
+                case GameStates.ExitGame:
+                    thisGameObject.DrawExit(spriteBatch);
+                    break;
+                #endregion
+                #region Main Menu
+                //Checks to see if in Main Menu state
+                case GameStates.Menu:
+                    DrawMenu();
+                    break;
+                #endregion
+                #region Select Difficulty, Select Level
+                case GameStates.SelectDifficulty:
+                    thisGameObject.GameMenu.DrawDifficulty(spriteBatch, thisGameObject.DifficultyLevel);
+                    break;
+
+                case GameStates.SelectLevelAndPlay:
+                    int levelToDraw = 1;
+                    switch (thisGameObject.DifficultyLevel) { 
+                        case (int)Game.DifficultyLevels.Easy:
+                            levelToDraw = thisGameObject.HighLevelEasy;
+                            break;
+                        case (int)Game.DifficultyLevels.Medium:
+                            levelToDraw = thisGameObject.HighLevelMedium;
+                            break;
+                        case (int)Game.DifficultyLevels.Hard:
+                            levelToDraw = thisGameObject.HighLevelHard;
+                            break;
+                            
+                    }
+                    thisGameObject.GameMenu.DrawStartingLevel(spriteBatch, currentLevel.LevelNumber, levelToDraw);
+                    break;
+                #endregion
+                #region Loading New Level
+                case GameStates.LoadingNewLevel:
+                    break;
+                #endregion
+                #region PlayingLevel, RestartLevel, GameOver
+                //Checks to see if playing the Game
+                
+                case GameStates.PlayingLevel:
+                case GameStates.RestartLevel:
+                case GameStates.BattlePlaying:
+                case GameStates.BattlePause:
+                    {
+                        if (!showPauseConfirm)
+                        {
+                            if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                currentLevel.Draw(spriteBatch, false);
+                            else
+                                currentLevel.Draw(spriteBatch, true);
+
+                            for (int bcount = 0; bcount < levelBlocks.Count; bcount++)
+                            {
+                                if (!(levelBlocks[bcount].BlockType == Block.BlockTypeEnum.Icy))
+                                {
+                                    levelBlocks[bcount].Draw(spriteBatch, elapsed);
+                                }
+                            }
+
+                            spriteBatch.Draw(displayBlockTexture, displayBlockSource, Color.White);
+
+                            //Draws Items
+                            for (int icount = 0; icount < currentLevel.items.Count; icount++)
+                            {
+                                currentLevel.items[icount].Draw(spriteBatch, gameTime);
+                            }
+
+                            //Draws Player
+                            if (currentLevel.LevelStatus != Level.LevelStatusEnum.Complete)
+                            {
+                                for (int pcount = 0; pcount < currentPlayers.Count; pcount++)
+                                {
+                                    currentPlayers[pcount].Draw(spriteBatch, gameTime);
+                                }
+                            }
+
+                            //Draws Enemies
+                            for (int ecount = 0; ecount < currentLevel.Enemies.Count; ecount++)
+                            {
+                                currentLevel.Enemies[ecount].Draw(spriteBatch, gameTime);
+                            }
+
+                            for (int bcount = 0; bcount < levelBlocks.Count; bcount++)
+                            {
+                                if (levelBlocks[bcount].BlockType == Block.BlockTypeEnum.Icy)
+                                {
+                                    levelBlocks[bcount].Draw(spriteBatch, elapsed);
+                                }
+                            }
+
+                            //Draws Score and Lives remaining
+
+                            foreach (Player player in currentPlayers)
+                            {
+                                if (player1Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.P1)
+                                {
+                                    PlayerOneHealthString = "x " + player.Lives;
+                                    PlayerOneScoreString = player.Score.ToString();
+                                    if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                    {
+                                        spriteBatch.Draw(player1LivesIcon, new Rectangle(150, 97,
+                                          player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerOneHealthString,
+                                          new Vector2(175f, 97f), Color.Black);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerOneHealthString,
+                                          new Vector2(175f - 2f, 97f - 2f), Color.White);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerOneScoreString,
+                                          new Vector2(150f, 117f), Color.Black);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerOneScoreString,
+                                          new Vector2(150f - 2f, 117f - 2f), Color.White);
+                                    }
+                                    else
+                                    {
+                                        spriteBatch.Draw(player1LivesIcon, new Rectangle(150, 97,
+                                          player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
+                                        if (thisGameObject.CurrentBattle.BattleTypeIndex == 0)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, "Kills " + player.Kills.ToString(),
+                                              new Vector2(175f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, "Kills " + player.Kills.ToString(),
+                                              new Vector2(175f - 2f, 97f - 2f), Color.White);
+                                        }
+                                        else if (thisGameObject.CurrentBattle.BattleTypeIndex == 1)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerOneHealthString,
+                                              new Vector2(175f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerOneHealthString,
+                                              new Vector2(175f - 2f, 97f - 2f), Color.White);
+                                        }
+                                        else if (thisGameObject.CurrentBattle.BattleTypeIndex == 2)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerOneScoreString,
+                                              new Vector2(175f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerOneScoreString,
+                                              new Vector2(175f - 2f, 97f - 2f), Color.White);
+                                        }
+                                    }
+                                }
+                                else if (player2Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.P2)
+                                {
+                                    PlayerTwoHealthString = "x " + player.Lives;
+                                    PlayerTwoScoreString = player.Score.ToString();
+                                    if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                    {
+                                        spriteBatch.Draw(player2LivesIcon, new Rectangle(975, 97,
+                                          player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerTwoHealthString,
+                                          new Vector2(1000f, 97f), Color.Black);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerTwoHealthString,
+                                          new Vector2(1000f - 2f, 97f - 2f), Color.White);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerTwoScoreString,
+                                          new Vector2(975f, 117f), Color.Black);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerTwoScoreString,
+                                          new Vector2(975f - 2f, 117f - 2f), Color.White);
+                                    }
+                                    else
+                                    {
+                                        spriteBatch.Draw(player2LivesIcon, new Rectangle(975, 97,
+                                          player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
+                                        if (thisGameObject.CurrentBattle.BattleTypeIndex == 0)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, "Kills " + player.Kills.ToString(),
+                                              new Vector2(1000f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, "Kills " + player.Kills.ToString(),
+                                              new Vector2(1000f - 2f, 97f - 2f), Color.White);
+                                        }
+                                        else if (thisGameObject.CurrentBattle.BattleTypeIndex == 1)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerTwoHealthString,
+                                              new Vector2(1000f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerTwoHealthString,
+                                              new Vector2(1000f - 2f, 97f - 2f), Color.White);
+                                        }
+                                        else if (thisGameObject.CurrentBattle.BattleTypeIndex == 2)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerTwoScoreString,
+                                              new Vector2(1000f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerTwoScoreString,
+                                              new Vector2(1000f - 2f, 97f - 2f), Color.White);
+                                        }
+                                    }
+                                }
+                                else if (player3Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.P3)
+                                {
+                                    string PlayerThreeHealthString = "x " + player.Lives;
+                                    string PlayerThreeScoreString = player.Score.ToString();
+                                    if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                    {
+                                        spriteBatch.Draw(player3LivesIcon, new Rectangle(275, 97,
+                                          player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerThreeHealthString,
+                                          new Vector2(300f, 97f), Color.Black);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerThreeHealthString,
+                                          new Vector2(300f - 2f, 97f - 2f), Color.White);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerThreeScoreString,
+                                          new Vector2(300f, 117f), Color.Black);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerThreeScoreString,
+                                          new Vector2(300f - 2f, 117f - 2f), Color.White);
+                                    }
+                                    else
+                                    {
+                                        spriteBatch.Draw(player3LivesIcon, new Rectangle(275, 97,
+                                          player3LivesIcon.Width, player3LivesIcon.Height), Color.White);
+                                        if (thisGameObject.CurrentBattle.BattleTypeIndex == 0)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, "Kills " + player.Kills.ToString(),
+                                              new Vector2(300f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, "Kills " + player.Kills.ToString(),
+                                              new Vector2(300f - 2f, 97f - 2f), Color.White);
+                                        }
+                                        else if (thisGameObject.CurrentBattle.BattleTypeIndex == 1)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerThreeHealthString,
+                                              new Vector2(300f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerThreeHealthString,
+                                              new Vector2(300f - 2f, 97f - 2f), Color.White);
+                                        }
+                                        else if (thisGameObject.CurrentBattle.BattleTypeIndex == 2)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerThreeScoreString,
+                                              new Vector2(300f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerThreeScoreString,
+                                              new Vector2(300 - 2f, 97f - 2f), Color.White);
+                                        }
+                                    }
+                                }
+                                else if (player4Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.P4)
+                                {
+                                    string PlayerFourHealthString = "x " + player.Lives;
+                                    string PlayerFourScoreString = player.Score.ToString();
+                                    if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                    {
+                                        spriteBatch.Draw(player3LivesIcon, new Rectangle(275, 97,
+                                          player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerFourHealthString,
+                                          new Vector2(900f, 97f), Color.Black);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerFourHealthString,
+                                          new Vector2(900f - 2f, 97f - 2f), Color.White);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerFourScoreString,
+                                          new Vector2(900f, 117f), Color.Black);
+                                        spriteBatch.DrawString(scoreSpriteFont, PlayerFourScoreString,
+                                          new Vector2(900f - 2f, 117f - 2f), Color.White);
+                                    }
+                                    else
+                                    {
+                                        spriteBatch.Draw(player4LivesIcon, new Rectangle(875, 97,
+                                          player4LivesIcon.Width, player4LivesIcon.Height), Color.White);
+                                        if (thisGameObject.CurrentBattle.BattleTypeIndex == 0)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, "Kills " + player.Kills.ToString(),
+                                              new Vector2(900f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, "Kills " + player.Kills.ToString(),
+                                              new Vector2(900 - 2, 97f - 2f), Color.White);
+                                        }
+                                        else if (thisGameObject.CurrentBattle.BattleTypeIndex == 1)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerFourHealthString,
+                                              new Vector2(900f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerFourHealthString,
+                                              new Vector2(900f - 2f, 97f - 2f), Color.White);
+                                        }
+                                        else if (thisGameObject.CurrentBattle.BattleTypeIndex == 2)
+                                        {
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerFourScoreString,
+                                              new Vector2(900f, 97f), Color.Black);
+                                            spriteBatch.DrawString(scoreSpriteFont, PlayerFourScoreString,
+                                              new Vector2(900f - 2f, 97f - 2f), Color.White);
+                                        }
+                                    }
+                                }
+                            }
+
+                            //Draw Level Name
+                            if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                            {
+                                if (!currentLevel.HideLevelNumber)
+                                {
+                                    GameObject.DrawCentered(currentLevel.LevelNumber.ToString(),
+                                      graphics.PreferredBackBufferWidth, 90, Color.White, levelSpriteFont,
+                                      spriteBatch, true);
+                                }
+                            }
+                            else
+                            {
+                                if (thisGameObject.CurrentBattle.BattleTypes[thisGameObject.CurrentBattle.BattleTypeIndex] == "Deathmatch")
+                                {
+                                    int KillAmount = thisGameObject.CurrentBattle.LifeAmounts[thisGameObject.CurrentBattle.LifeAmountIndex];
+                                    GameObject.DrawCentered("Kills Needed: " + KillAmount.ToString(),
+                                      graphics.PreferredBackBufferWidth, 90, Color.White, levelSpriteFont,
+                                      spriteBatch, true);
+                                }
+                                else if (thisGameObject.CurrentBattle.BattleTypes[thisGameObject.CurrentBattle.BattleTypeIndex] == "Last Man Standing")
+                                {
+                                    GameObject.DrawCentered("Last Man Standing",
+                                      graphics.PreferredBackBufferWidth, 90, Color.White, levelSpriteFont,
+                                      spriteBatch, true);
+                                }
+                                else
+                                {
+                                    int ScoreAmount = thisGameObject.CurrentBattle.LifeAmounts[thisGameObject.CurrentBattle.LifeAmountIndex] * 1000;
+                                    GameObject.DrawCentered("Score Needed: " + ScoreAmount.ToString(),
+                                    graphics.PreferredBackBufferWidth, 90, Color.White, levelSpriteFont,
+                                    spriteBatch, true);
+                                }
+                            }
+
+                            //Draw Entering Level Stuff
+                            if (currentLevel.LevelStatus == Level.LevelStatusEnum.Starting)
+                            {
+                                if (currentLevel.StartingTimer < 1)
+                                {
+                                    Color tempColor = new Color(255, 255, 255, currentLevel.StartingTimer);
+                                    Color tempColor2 = new Color(0, 0, 0, currentLevel.StartingTimer);
+                                    Color tempColor3;
+                                    if (currentLevel.StartingTimer < .6f)
+                                    {
+                                        tempColor3 = new Color(1, 1, 1, currentLevel.StartingTimer);
+                                    }
+                                    else
+                                    {
+                                        tempColor3 = new Color(1, 1, 1, .6f);
+                                    }
+                                    Vector2 stringSize = readySpriteFont.MeasureString(currentLevel.LevelName);
+                                    int stringPos = (graphics.PreferredBackBufferWidth / 2) - ((int)stringSize.X / 2);
+                                    spriteBatch.Draw(levelStartingBackground, new Rectangle(340, 230,
+                                       levelStartingBackground.Width, levelStartingBackground.Height), tempColor3);
+                                    spriteBatch.DrawString(readySpriteFont, currentLevel.LevelName,
+                                       new Vector2(stringPos, 250f), tempColor2);
+                                    spriteBatch.DrawString(readySpriteFont, currentLevel.LevelName,
+                                       new Vector2(stringPos - 2, 248f), tempColor);
+                                }
+                                else
+                                {
+                                    Color tempColor = Color.White;
+                                    Color tempColor2 = Color.Black;
+                                    Color tempColor3 = new Color(1, 1, 1, .6f);
+                                    Vector2 stringSize = readySpriteFont.MeasureString(currentLevel.LevelName);
+                                    int stringPos = (graphics.PreferredBackBufferWidth / 2) - ((int)stringSize.X / 2);
+                                    spriteBatch.Draw(levelStartingBackground, new Rectangle(340, 230,
+                                       levelStartingBackground.Width, levelStartingBackground.Height), tempColor3);
+                                    spriteBatch.DrawString(readySpriteFont, currentLevel.LevelName,
+                                       new Vector2(stringPos, 250f), tempColor2);
+                                    spriteBatch.DrawString(readySpriteFont, currentLevel.LevelName,
+                                       new Vector2(stringPos - 2, 248f), tempColor);
+                                }
+
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind1Position.X, 
+                                    (int)transitionBlind1Position.Y, transitionBlindTexture.Width, transitionBlindTexture.Height),
+                                    new Color(1,1,1,transitionBlindTransparency));
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind2Position.X,
+                                    (int)transitionBlind2Position.Y, transitionBlindTexture.Width, transitionBlindTexture.Height),
+                                    new Color(1, 1, 1, transitionBlindTransparency));
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind3Position.X,
+                                    (int)transitionBlind3Position.Y, transitionBlindTexture.Width, transitionBlindTexture.Height),
+                                    new Color(1, 1, 1, transitionBlindTransparency));
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind4Position.X,
+                                    (int)transitionBlind4Position.Y, transitionBlindTexture.Width, transitionBlindTexture.Height),
+                                    new Color(1, 1, 1, transitionBlindTransparency));
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind5Position.X,
+                                    (int)transitionBlind5Position.Y, transitionBlindTexture.Width, transitionBlindTexture.Height),
+                                    new Color(1, 1, 1, transitionBlindTransparency));
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind6Position.X,
+                                    (int)transitionBlind6Position.Y, transitionBlindTexture.Width, transitionBlindTexture.Height),
+                                    new Color(1, 1, 1, transitionBlindTransparency));
+                            }
+
+                            //Draw Level Complete stuff
+                            if (currentLevel.LevelStatus == Level.LevelStatusEnum.Complete)
+                            {
+                                float textPosition = 365f;
+                                Texture2D currentMedal;
+                                spriteBatch.Draw(levelClearedBackground, new Rectangle(340, 200,
+                                levelClearedBackground.Width, levelClearedBackground.Height), new Color(255, 255, 255, 150));
+                                
+                                GameObject.DrawCentered("Level Complete!", 1280, 225, Color.White, completeSpriteFont,
+                                                spriteBatch, true);
+                                for (int PlayerCount = 0; PlayerCount < currentPlayers.Count; PlayerCount++)
+                                {
+                                    if (currentPlayers[PlayerCount].CurrentStatus != Player.Status.Dead)
+                                    {
+                                        float xPos = 365f;
+                                        textPosition = 365f;
+                                        if (currentPlayers[PlayerCount].CurrentPlayerNumber == Player.PlayerNumber.P1)
+                                        {
+                                            currentMedal = MedalBlue;
+                                        }
+                                        else
+                                        {
+                                            currentMedal = MedalRed;
+                                        }
+
+                                        if (currentPlayers[PlayerCount].CurrentPlayerNumber == Player.PlayerNumber.P1)
+                                        {
+                                            xPos = 384f;
+                                            spriteBatch.DrawString(awardSpriteFont, "Guy's Awards", new Vector2(xPos, textPosition - 35), Color.White);
+                                        }
+                                        else
+                                        {
+                                            xPos = 640f;
+                                            spriteBatch.DrawString(awardSpriteFont, "Bob's Awards", new Vector2(xPos, textPosition - 35), Color.White);
+                                        }
+
+                                        if (currentPlayers[PlayerCount].Bonuses.Accuracy)
+                                        {
+                                            spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition, 
+                                                MedalRed.Width, MedalRed.Height), Color.White);
+                                            spriteBatch.DrawString(awardSpriteFont, "Accuracy", new Vector2(xPos + 25, textPosition), Color.White);
+                                            textPosition += 35;
+                                        }
+                                        if (currentPlayers[PlayerCount].Bonuses.Speed)
+                                        {
+                                            spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition,
+                                                MedalRed.Width, MedalRed.Height), Color.White);
+                                            spriteBatch.DrawString(awardSpriteFont, "Blazing", new Vector2(xPos + 25, textPosition), Color.White);
+                                            textPosition += 35;
+                                        }
+                                        if (currentPlayers[PlayerCount].Bonuses.ItemCollector)
+                                        {
+                                            spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition,
+                                                MedalRed.Width, MedalRed.Height), Color.White);
+                                            spriteBatch.DrawString(awardSpriteFont, "Collector", new Vector2(xPos + 25, textPosition), Color.White);
+                                            textPosition += 35;
+                                        }
+                                        if (currentPlayers[PlayerCount].Bonuses.Rampage)
+                                        {
+                                            spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition,
+                                                MedalRed.Width, MedalRed.Height), Color.White);
+                                            spriteBatch.DrawString(awardSpriteFont, "Rampage", new Vector2(xPos + 25, textPosition), Color.White);
+                                            textPosition += 35;
+                                        }
+                                        if (currentPlayers[PlayerCount].Bonuses.NoLivesLost)
+                                        {
+                                            spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition,
+                                                MedalRed.Width, MedalRed.Height), Color.White);
+                                            spriteBatch.DrawString(awardSpriteFont, "Untouched", new Vector2(xPos + 25, textPosition), Color.White);
+                                            textPosition += 35;
+                                        }
+                                        if (currentPlayers[PlayerCount].Bonuses.GetPoints() > 0)
+                                        {
+                                            spriteBatch.DrawString(awardSpriteFont, "+" + currentPlayers[PlayerCount].Bonuses.GetPoints(),
+                                                new Vector2(xPos + 25, textPosition), Color.White);
+                                        }
+                                    }
+                                }
+
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind1Position.X, (int)transitionBlind1Position.Y,
+                                       transitionBlindTexture.Width, transitionBlindTexture.Height), Color.White);
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind2Position.X, (int)transitionBlind2Position.Y,
+                                       transitionBlindTexture.Width, transitionBlindTexture.Height), Color.White);
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind3Position.X, (int)transitionBlind3Position.Y,
+                                       transitionBlindTexture.Width, transitionBlindTexture.Height), Color.White);
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind4Position.X, (int)transitionBlind4Position.Y,
+                                       transitionBlindTexture.Width, transitionBlindTexture.Height), Color.White);
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind5Position.X, (int)transitionBlind5Position.Y,
+                                       transitionBlindTexture.Width, transitionBlindTexture.Height), Color.White);
+                                spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind6Position.X, (int)transitionBlind6Position.Y,
+                                       transitionBlindTexture.Width, transitionBlindTexture.Height), Color.White);
+
+                            }
+
+                            //Draws the exit door if Level Complete
+                            if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                            {
+                                if (allDead)
+                                {
+                                    foreach (Door door in currentLevel.doors)
+                                    {
+                                        if (door.CurrentType == Door.doorType.Exit)
+                                        {
+                                            spriteBatch.Draw(enterDoor, new Vector2(door.CurrentPosition.X - 28, door.CurrentPosition.Y - 35), new Rectangle(0, 0,
+                                              enterDoor.Width, enterDoor.Height), Color.White, 0f, Vector2.Zero,
+                                              1f, SpriteEffects.None, 0.0f);
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                            //Draws paused screen
+                            if (thisGameObject.GameState == GameStates.RestartLevel || thisGameObject.GameState == GameStates.BattlePause)
+                                DrawPaused();
+
+                            //Draws Hurry Up
+                            if (thisGameObject.GameState == GameStates.PlayingLevel && !allDead && currentLevel.LevelStatus == Level.LevelStatusEnum.Playing)
+                                currentLevel.DrawHurry(spriteBatch, soundBank);
+
+                            //Borders
+                            spriteBatch.Draw(BlackTexture, new Rectangle(0, 0, base.Window.ClientBounds.Width, 80), Color.White);
+                            spriteBatch.Draw(BlackTexture, new Rectangle(0, 640, base.Window.ClientBounds.Width, 80), Color.White);
+                            spriteBatch.Draw(BlackTexture, new Rectangle(0, 79, 128, 562), Color.White);
+                            spriteBatch.Draw(BlackTexture, new Rectangle(1151, 79, 128, 562), Color.White);
+                        }
+                        else
+                        {
+                            thisGameObject.DrawPauseExit(spriteBatch);
+
+                        }
+
+
+
+                        break;
+                    }
+
+                #endregion
+                #region Game Over
+                case GameStates.GameOver:
+                    DrawGameOver();
+                    break;
+                #endregion  
+                #region Join
+                case GameStates.Join:
+                case GameStates.JoinInGame:
+                    DrawJoin(elapsed);
+                    break;
+                #endregion
+                #region Credits
+                case GameStates.Credits:
+                    thisGameObject.GameMenu.DrawCredits(spriteBatch, Convert.ToInt32(creditScroll), thisGameObject.EndingCredits);
+                    break;
+                #endregion
+                #region Help, BrowseHelp, BrowseHelpIngame
+                case GameStates.Help:
+                case GameStates.BrowseHelp:
+                case GameStates.BrowseHelpBattle:
+                    thisGameObject.GameMenu.DrawHelp(spriteBatch, Content, gameTime);
+                    break;
+                #endregion
+                #region Options and Pause Options
+                case GameStates.Options:
+                case GameStates.OptionsPauseBattle:
+                    thisGameObject.GameMenu.DrawOptions(spriteBatch, (int)gameMusic.CurrentMusicVolumeLevel,
+                    (int)gameMusic.CurrentSoundEffectVolumeLevel, thisGameObject.DifficultyLevel, true, 
+                    thisGameObject.enableRumble);
+                    break;
+                case GameStates.OptionsPause:
+                    thisGameObject.GameMenu.DrawOptions(spriteBatch, (int)gameMusic.CurrentMusicVolumeLevel,
+                    (int)gameMusic.CurrentSoundEffectVolumeLevel, thisGameObject.DifficultyLevel, false,
+                    thisGameObject.enableRumble);
+                    break;
+                #endregion
+                #region Unlock
+                case GameStates.Unlock:
+                    thisGameObject.GameMenu.DrawUnlockGame(spriteBatch, elapsed, LiveRequired);
+                    break;
+                #endregion
+                #region High Scores
+                case GameStates.DrawHighScores:
+                    DrawHighScores();
+                    break;
+                #endregion
+                #region Lobby
+                case GameStates.Lobby:
+                    thisGameObject.GameMenu.DrawLobby(spriteBatch, thisGameObject.CurrentBattle.LifeAmounts[thisGameObject.CurrentBattle.LifeAmountIndex],
+                    thisGameObject.CurrentBattle.BattleLevels[thisGameObject.CurrentBattle.LevelIndex, 1], thisGameObject.CurrentBattle.BattleHasEnemies,
+                    thisGameObject.CurrentBattle.BattleTypes[thisGameObject.CurrentBattle.BattleTypeIndex], thisGameObject.CurrentBattle.Player1Wins,
+                    thisGameObject.CurrentBattle.Player2Wins, thisGameObject.CurrentBattle.Player3Wins, thisGameObject.CurrentBattle.Player4Wins,
+                    thisGameObject.CurrentBattle.LevelIndex, currentPlayers, Guide.IsTrialMode);
+                    break;
+                #endregion
+                #region BattleOver
+                case GameStates.BattleOver:
+                    thisGameObject.GameMenu.DrawBattleOver(spriteBatch, thisGameObject.CurrentBattle.Winner, currentPlayers);
+                    break;
+                #endregion
+            }
+            #endregion
+
+            #region Disconnected Storage State
+            if (storageUnplugged)
+            {
+
+                spriteBatch.Draw(disconnectBackground, new Rectangle(190, 280, disconnectBackground.Width, disconnectBackground.Height), Color.White);
+                GameObject.DrawCentered(STORAGE_UNPLUGGED_MESSAGE, graphics.PreferredBackBufferWidth, 300,
+                  Color.Red, menuSpriteFont, spriteBatch, true);
+                spriteBatch.Draw(AButtonSmall, new Vector2(350f, 380f), new Rectangle(0, 0,
+                        AButtonSmall.Width, AButtonSmall.Height), Color.White, 0f, Vector2.Zero,
+                        1f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(BButtonSmall, new Vector2(350f, 430f), new Rectangle(0, 0,
+                        AButtonSmall.Width, AButtonSmall.Height), Color.White, 0f, Vector2.Zero,
+                        1f, SpriteEffects.None, 0.0f);
+                GameObject.DrawFontWithShadow(menuSpriteFont, "Select a New Storage Device *",
+                 new Vector2(400f, 375f), Color.White, spriteBatch);
+                GameObject.DrawFontWithShadow(menuSpriteFont, "Continue without Saving",
+                 new Vector2(400f, 425f), Color.White, spriteBatch);
+
+                GameObject.DrawCentered("* If you only have one remaing storage device (such as a hard drive), ", graphics.PreferredBackBufferWidth,
+                  500, Color.PowderBlue, awardSpriteFont, spriteBatch, true);
+                GameObject.DrawCentered("that device will automatically be selected if you press A.", graphics.PreferredBackBufferWidth, 530,
+                 Color.PowderBlue, awardSpriteFont, spriteBatch, true);
+
+
+            }
+            #endregion
+
+            #region Save Checks
+            if (currentLevel.EndingTimer <= 0 && !preSaveComplete && (thisGameObject.GameState == GameStates.PlayingLevel ||
+                thisGameObject.GameState == GameStates.RestartLevel))
+            {
+                preSaveComplete = true;
+            }
+
+            if (AllPlayersDead && !preSaveHighScores)
+            {
+                preSaveHighScores = true;
+            }
+            #endregion
+
+            spriteBatch.End();
+
+            base.Draw(gameTime);
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Storage;
+
+namespace Nasty
+{
+    public partial class Game1 : Microsoft.Xna.Framework.Game
+    {
+        private void SaveHighLevel()
+        {
+            bool SaveHighLevelFlag = false;
+            switch (thisGameObject.DifficultyLevel)
+            {
+                case 1:
+                    {
+                        if (currentLevel.LevelNumber > thisGameObject.HighLevelEasy)
+                        {
+                            thisGameObject.HighLevelEasy = currentLevel.LevelNumber;
+                            SaveHighLevelFlag = true;
+                        }
+                    }
+                    break;
+
+                case 2:
+                    {
+                        if (currentLevel.LevelNumber > thisGameObject.HighLevelMedium)
+                        {
+                            thisGameObject.HighLevelMedium = currentLevel.LevelNumber;
+                            SaveHighLevelFlag = true;
+                        }
+                    }
+                    break;
+
+                case 3:
+                    {
+                        if (currentLevel.LevelNumber > thisGameObject.HighLevelHard)
+                        {
+                            thisGameObject.HighLevelHard = currentLevel.LevelNumber;
+                            SaveHighLevelFlag = true;
+                        }
+                    }
+                    break;
+            }
+
+            if (SaveHighLevelFlag)
+            {
+                //save High Levels to file
+
+                SaveHighLevelsToFile();
+            }
+        }
+
+        private bool SaveHighLevelRequired(int currentLevelNumber)
+        {
+            bool SaveHighLevelFlag = false;
+            switch (thisGameObject.DifficultyLevel)
+            {
+                case 1:
+                    {
+                        if (currentLevelNumber > thisGameObject.HighLevelEasy)
+                        {
+                            SaveHighLevelFlag = true;
+                        }
+                    }
+                    break;
+
+                case 2:
+                    {
+                        if (currentLevelNumber > thisGameObject.HighLevelMedium)
+                        {
+                            SaveHighLevelFlag = true;
+                        }
+                    }
+                    break;
+
+                case 3:
+                    {
+                        if (currentLevelNumber > thisGameObject.HighLevelHard)
+                        {
+                            SaveHighLevelFlag = true;
+                        }
+                    }
+                    break;
+            }
+            return SaveHighLevelFlag;
+        }
+
+        private void DamageEnemy(int i, int j)
+        {
+            currentLevel.Enemies[i].HitPoints = currentLevel.Enemies[i].HitPoints - currentPlayers[j].CurrentShotPower;
+            currentLevel.Enemies[i].IsShot();
+
+            if (currentLevel.Enemies[i].HitPoints < 1)
+            {
+                currentLevel.Enemies[i].Killed(soundBank, currentPlayers[j].playerIndex);
+                currentPlayers[j].Score = currentPlayers[j].Score + currentLevel.Enemies[i].Points;
+
+                //*************High Kill Counter
+                currentPlayers[j].CurrentKillCounter = currentPlayers[j].CurrentKillCounter + 1;
+                if (currentPlayers[j].CurrentKillCounter > currentPlayers[j].HighKillCounter)
+                {
+                    currentPlayers[j].HighKillCounter = currentPlayers[j].CurrentKillCounter;
+                }
+                //*************End of High Kill Counter
+            }
+            else
+            {
+                soundBank.PlayCue("EnemyHit");
+            }
+        }
+
+        /// <summary>
+        /// This function allows us to reset the game any time the player's die or run completely out of lives.
+        /// </summary>
+        /// <param name="gameTime"></param>
+        private void ResetGame(GameTime gameTime)
+        {
+            //Reseting Game Menu
+            thisGameObject.GameMenu.Reset();
+
+            //Reset Level to level No 1
+            currentLevel.LevelNumber = 1;
+
+            //Reset Controller Momory
+            player1Controller = null; //Setting Player 1 Controller
+            player2Controller = null; //Setting Player 2 Controller
+            player3Controller = null; //Setting Player 3 Controller
+            player4Controller = null; //Setting Player 4 Controller
+
+
+            //Reset Characters and initalize them and Shots on the current level
+            LoadLevelByLevelNumber(currentLevel.LevelNumber, Content, gameTime);
+
+            //restart level
+            currentLevel.LevelCleared = false;
+
+            foreach (Player p in currentPlayers)
+            {
+                p.ResetPlayer();
+
+                p.CurrentStatus = Player.Status.SignIn;
+
+                foreach (PlayerShot p3 in p.PlayerShots)
+                {
+                    p3.CurrentState = PlayerShot.shotState.hidden;
+                }
+            }
+        }
+
+        
+    }
+}

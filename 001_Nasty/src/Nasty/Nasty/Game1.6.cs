@@ -1,0 +1,534 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using Microsoft.Xna.Framework.Net;
+using Microsoft.Xna.Framework.Storage;
+
+namespace Nasty
+{
+    /// <summary>
+    /// This is the main type for your game
+    /// </summary>
+    public partial class Game1 : Microsoft.Xna.Framework.Game
+    {
+        public void UpdateJoin (GamePadState currentGamePadState, GamePadState previousGamePadState, int playerIndex, GameTime gameTime) 
+        {
+            if (currentGamePadState.Buttons.A == ButtonState.Pressed && previousGamePadState.Buttons.A != ButtonState.Pressed && player1Controller != playerIndex && player2Controller != playerIndex && player3Controller != playerIndex && player4Controller != playerIndex) 
+            {
+                if (player1Controller == null) 
+                {
+                    player1Controller = playerIndex;
+                    soundBank.PlayCue ("ItemSelected");
+                }
+                else if (player2Controller == null) 
+                {
+                    player2Controller = playerIndex;
+                    soundBank.PlayCue ("ItemSelected");
+                }
+                else if (player3Controller == null && thisGameObject.GameState == GameStates.BattleJoin) 
+                {
+                    player3Controller = playerIndex;
+                    soundBank.PlayCue ("ItemSelected");
+                }
+                else if (player4Controller == null && thisGameObject.GameState == GameStates.BattleJoin) 
+                {
+                    player4Controller = playerIndex;
+                    soundBank.PlayCue ("ItemSelected");
+                }
+                else
+                {
+                    soundBank.PlayCue ("Buzzer");
+                }
+            } 
+            else if (currentGamePadState.Buttons.A == ButtonState.Pressed && previousGamePadState.Buttons.A != ButtonState.Pressed && (player1Controller == playerIndex || player2Controller == playerIndex || player3Controller == playerIndex || player4Controller == playerIndex)) 
+            {
+                int minimumNumberNeeded = 0;
+                newNormalGame = false;
+                if (player1Controller != null)
+                    minimumNumberNeeded += 1;
+                if (player2Controller != null)
+                    minimumNumberNeeded += 1;
+                if (player3Controller != null)
+                    minimumNumberNeeded += 1;
+                if (player4Controller != null)
+                    minimumNumberNeeded += 1;
+
+                if (thisGameObject.GameState == GameStates.NormalJoin || (thisGameObject.GameState == GameStates.BattleJoin && minimumNumberNeeded > 1)) 
+                {
+                    ResetBattlePlayer ();
+                    foreach (Player t in currentPlayers) 
+                    {
+                        t.CurrentStatus = Player.Status.NotJoined;
+                        if (t.CurrentPlayerNumber == Player.PlayerNumber.One) 
+                        {
+                            if (player1Controller == 1) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.One;
+                            }
+                            else if (player1Controller == 2) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Two;
+                            }
+                            else if (player1Controller == 3) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Three;
+                            }
+                            else if (player1Controller == 4) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Four;
+                            }
+                            else 
+                            {
+                                t.CurrentStatus = Player.Status.NotJoined;
+                                t.playerIndex = null;
+                            }
+                        }
+                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.Two) 
+                        {
+                            if (player2Controller == 1) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.One;
+                            }
+                            else if (player2Controller == 2) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Two;
+                            }
+                            else if (player2Controller == 3) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Three;
+                            }
+                            else if (player2Controller == 4) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Four;
+                            }
+                            else 
+                            {
+                                t.CurrentStatus = Player.Status.NotJoined;
+                                t.playerIndex = null;
+                            }
+                        }
+                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.Three) 
+                        {
+                            if (player3Controller == 1) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.One;
+                            }
+                            else if (player3Controller == 2) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Two;
+                            }
+                            else if (player3Controller == 3) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Three;
+                            }
+                            else if (player3Controller == 4) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Four;
+                            }
+                            else 
+                            {
+                                t.CurrentStatus = Player.Status.NotJoined;
+                                t.playerIndex = null;
+                            }
+                        }
+                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.Four)
+                        {
+                            if (player4Controller == 1) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.One;
+                            }
+                            else if (player4Controller == 2) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Two;
+                            }
+                            else if (player4Controller == 3) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Three;
+                            }
+                            else if (player4Controller == 4) 
+                            {
+                                t.CurrentStatus = Player.Status.Player;
+                                t.playerIndex = PlayerIndex.Four;
+                            }
+                            else 
+                            {
+                                t.CurrentStatus = Player.Status.NotJoined;
+                                t.playerIndex = null;
+                            }
+                        }
+                    }
+
+                    if (thisGameObject.GameState == GameStates.NormalJoin) 
+                    {
+                        LoadLevelByLevelNumber (currentLevel.LevelNumber, Content, gameTime);
+                        thisGameObject.GameState = GameStates.LevelIntro;
+                        foreach (Player t in currentPlayers) 
+                        {
+                            if (t.CurrentStatus != Player.Status.NotJoined) 
+                            {
+                                switch (thisGameObject.DifficultyLevel) 
+                                {
+                                case 1:
+                                    t.Lives = 5;
+                                    break;
+                                case 2:
+                                case 3:
+                                    t.Lives = 3;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    else if (thisGameObject.GameState == GameStates.BattleJoin) 
+                    {
+                        thisGameObject.GameState = GameStates.BattleLobby;
+                    }
+                } 
+                else 
+                {
+                    soundBank.PlayCue ("Buzzer");
+                    needTwoPlayerCounter = 2;
+                }
+            }
+
+            if (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B != ButtonState.Pressed && (player1Controller != null || player2Controller != null)) 
+            {
+                if (player1Controller == playerIndex) 
+                {
+                    soundBank.PlayCue ("Descending");
+                    player1Controller = null;
+                }
+                else if (player2Controller == playerIndex) 
+                {
+                    soundBank.PlayCue ("Descending");
+                    player2Controller = null;
+                }
+                else if (player3Controller == playerIndex) 
+                {
+                    soundBank.PlayCue ("Descending");
+                    player3Controller = null;
+                }
+                else if (player4Controller == playerIndex) 
+                {
+                    soundBank.PlayCue ("Descending");
+                    player4Controller = null;
+                }
+                else
+                {
+                    soundBank.PlayCue ("Buzzer");
+                }
+            } 
+            else if (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B != ButtonState.Pressed && player1Controller == null && player2Controller == null) 
+            {
+                soundBank.PlayCue ("Descending");
+                if (newNormalGame && thisGameObject.GameState != GameStates.BattleJoin)
+                {
+                    int minimumNumberNeeded = 1;
+                    switch (thisGameObject.DifficultyLevel) 
+                    {
+                    case 1:
+                        minimumNumberNeeded = thisGameObject.HighLevelEasy;
+                        break;
+                    case 2:
+                        minimumNumberNeeded = thisGameObject.HighLevelMedium;
+                        break;
+                    case 3:
+                        minimumNumberNeeded = thisGameObject.HighLevelHard;
+                        break;
+                    }
+                    if (minimumNumberNeeded >= 10) 
+                    {
+                        if (!Guide.IsTrialMode)
+                            thisGameObject.GameState = GameStates.LevelSelectMenu;
+                        else
+                            thisGameObject.GameState = GameStates.DifficultyMenu;
+                    } 
+                    else 
+                    {
+                        thisGameObject.GameState = GameStates.DifficultyMenu;
+                    }
+                } 
+                else 
+                {
+                    if (thisGameObject.GameState == GameStates.BattleJoin) 
+                    {
+                        thisGameObject.GameState = GameStates.StandardMenu;
+                    }
+                    else
+                        thisGameObject.GameState = GameStates.NormalGameMenu;
+                }
+                player1Controller = null;
+                player2Controller = null;
+            }
+        }
+
+        private void UpdateCredits (float elapsed)
+        {
+            if (creditScroll > 1600) 
+            {
+                if (!thisGameObject.EndingCredits) 
+                {
+                    thisGameObject.GameState = GameStates.StandardMenu;
+                } 
+                else 
+                {
+                    thisGameObject.GameState = GameStates.EndingCreditsOutro;
+                    thisGameObject.EndingCredits = false;
+                }
+                creditScroll = 0;
+            } 
+            else 
+            {
+                creditScroll += elapsed * 30;
+            }
+
+            if (AllStartButtonPressed () || AllAButtonPressed ()) 
+            {
+                soundBank.PlayCue ("GunShot");
+                if (!thisGameObject.EndingCredits) 
+                {
+                    thisGameObject.GameState = GameStates.StandardMenu;
+                } 
+                else 
+                {
+                    thisGameObject.GameState = GameStates.EndingCreditsOutro;
+                    thisGameObject.EndingCredits = false;
+                }
+                creditScroll = 0;
+            }
+            else if (AllBackButtonPressed () || AllBButtonPressed ()) 
+            {
+                soundBank.PlayCue ("Descending");
+                if (!thisGameObject.EndingCredits) 
+                {
+                    thisGameObject.GameState = GameStates.StandardMenu;
+                } 
+                else 
+                {
+                    thisGameObject.GameState = GameStates.EndingCreditsOutro;
+                    thisGameObject.EndingCredits = false;
+                }
+                creditScroll = 0;
+            }
+        }
+
+        private void UpdateLobby(int? controllerNumber, GameTime gameTime)
+        {
+            GamePadState currentGamePadState;
+            GamePadState previousGamePadState;
+            if (controllerNumber != null) 
+            {
+                switch (controllerNumber) 
+                {
+                case 1:
+                    currentGamePadState = player1GamePadState;
+                    previousGamePadState = previousPlayer1GamePadState;
+                    break;
+                case 2:
+                    currentGamePadState = player2GamePadState;
+                    previousGamePadState = previousPlayer2GamePadState;
+                    break;
+                case 3:
+                    currentGamePadState = player3GamePadState;
+                    previousGamePadState = previousPlayer3GamePadState;
+                    break;
+                case 4:
+                    currentGamePadState = player4GamePadState;
+                    previousGamePadState = previousPlayer4GamePadState;
+                    break;
+                default:
+                    currentGamePadState = GamePad.GetState (PlayerIndex.One);
+                    previousGamePadState = GamePad.GetState (PlayerIndex.One);
+                    break;
+                }
+
+                if (SpecificUpButtonPressed (currentGamePadState, previousGamePadState)) 
+                {
+                    soundBank.PlayCue ("MenuClick");
+                    thisGameObject.GameMenu.CurrentBattleMenuOption--;
+                    if (Convert.ToInt32 (thisGameObject.GameMenu.CurrentBattleMenuOption) < 1) 
+                    {
+                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.Return;
+                    }
+                } 
+                if (SpecificDownButtonPressed (currentGamePadState, previousGamePadState)) 
+                {
+                    soundBank.PlayCue ("MenuClick");
+                    thisGameObject.GameMenu.CurrentBattleMenuOption++;
+                    if (Convert.ToInt32 (thisGameObject.GameMenu.CurrentBattleMenuOption) > 5) 
+                    {
+                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.BattleType;
+                    }
+                }
+
+                switch (thisGameObject.GameMenu.CurrentBattleMenuOption) 
+                {
+                case Menu.BattleMenuOption.BattleType:
+                    if (SpecificLeftButtonPressed (currentGamePadState, previousGamePadState)) 
+                    {
+                        thisGameObject.CurrentBattle.BattleTypeIndex--;
+                        if (thisGameObject.CurrentBattle.BattleTypeIndex < 0) 
+                        {
+                            thisGameObject.CurrentBattle.BattleTypeIndex = 2;
+                        }
+                    }
+                    if (SpecificRightButtonPressed (currentGamePadState, previousGamePadState)) 
+                    {
+                        thisGameObject.CurrentBattle.BattleTypeIndex++;
+                        if (thisGameObject.CurrentBattle.BattleTypeIndex > 2) 
+                        {
+                            thisGameObject.CurrentBattle.BattleTypeIndex = 0;
+                        }
+                    }
+                    break;
+                case Menu.BattleMenuOption.Level:
+                    if (SpecificLeftButtonPressed (currentGamePadState, previousGamePadState)) 
+                    {
+                        if (Guide.IsTrialMode) 
+                        {
+                            soundBank.PlayCue ("Buzzer");
+                        } 
+                        else 
+                        {
+                            thisGameObject.CurrentBattle.LevelIndex--;
+                            if (thisGameObject.CurrentBattle.LevelIndex < 0) 
+                            {
+                                thisGameObject.CurrentBattle.LevelIndex = 9;
+                            }
+                        }
+                    }
+                    if (SpecificRightButtonPressed (currentGamePadState, previousGamePadState))
+                    {
+                        if (Guide.IsTrialMode)
+                        {
+                            soundBank.PlayCue ("Buzzer");
+                        }
+                        else
+                        {
+                            thisGameObject.CurrentBattle.LevelIndex++;
+                            if (thisGameObject.CurrentBattle.LevelIndex > 9)
+                            {
+                                thisGameObject.CurrentBattle.LevelIndex = 0;
+                            }
+                        }
+                    }
+                    break;
+                case Menu.BattleMenuOption.Lives:
+                    if (SpecificLeftButtonPressed (currentGamePadState, previousGamePadState)) 
+                    {
+                        thisGameObject.CurrentBattle.LifeAmountIndex--;
+                        if (thisGameObject.CurrentBattle.LifeAmountIndex < 0) 
+                        {
+                            thisGameObject.CurrentBattle.LifeAmountIndex = 4;
+                        }
+                    }
+                    if (SpecificRightButtonPressed (currentGamePadState, previousGamePadState)) 
+                    {
+                        thisGameObject.CurrentBattle.LifeAmountIndex++;
+                        if (thisGameObject.CurrentBattle.LifeAmountIndex > 4) 
+                        {
+                            thisGameObject.CurrentBattle.LifeAmountIndex = 0;
+                        }
+                    }
+                    break;
+                case Menu.BattleMenuOption.Return:
+                    if (AllAButtonPressed () || AllStartButtonPressed()) 
+                    {
+                        soundBank.PlayCue ("Descending");
+                        thisGameObject.GameState = GameStates.StandardMenu;
+                        player1Controller = null;
+                        player2Controller = null;
+                        player3Controller = null;
+                        player4Controller = null;
+                        thisGameObject.CurrentBattle.Player1Wins = 0;
+                        thisGameObject.CurrentBattle.Player2Wins = 0;
+                        thisGameObject.CurrentBattle.Player3Wins = 0;
+                        thisGameObject.CurrentBattle.Player4Wins = 0;
+                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.BattleType;
+                    }
+                    break;
+                }
+
+                if (thisGameObject.GameMenu.CurrentBattleMenuOption == Menu.BattleMenuOption.Start) 
+                {
+                    if ((currentGamePadState.Buttons.A == ButtonState.Pressed && previousGamePadState.Buttons.A != ButtonState.Pressed) || (currentGamePadState.Buttons.Start == ButtonState.Pressed && previousGamePadState.Buttons.Start != ButtonState.Pressed)) 
+                    {
+                        currentLevel.LevelNumber = 1;
+                        soundBank.PlayCue ("GunShot");
+                        LoadLevelByFileName (thisGameObject.CurrentBattle.BattleLevels [thisGameObject.CurrentBattle.LevelIndex, 0], Content, gameTime, thisGameObject.DifficultyLevel, null);
+                        ResetBattlePlayer ();
+                        thisGameObject.GameState = GameStates.BattleIntro;
+                    }
+                }
+            }
+        }
+
+        private void ResetBattlePlayer()
+        {
+            foreach (Player t in currentPlayers)
+            {
+                t.ResetPlayer ();
+                t.Kills = 0;
+                t.Lives = thisGameObject.CurrentBattle.LifeAmounts [thisGameObject.CurrentBattle.LifeAmountIndex];
+                if (t.CurrentPlayerNumber == Player.PlayerNumber.One && player1Controller == null) 
+                {
+                    t.CurrentStatus = Player.Status.NotJoined;
+                    t.playerIndex = null;
+                }
+                if (t.CurrentPlayerNumber == Player.PlayerNumber.Two && player2Controller == null) 
+                {
+                    t.CurrentStatus = Player.Status.NotJoined;
+                    t.playerIndex = null;
+                }
+                if (t.CurrentPlayerNumber == Player.PlayerNumber.Three && player3Controller == null) 
+                {
+                    t.CurrentStatus = Player.Status.NotJoined;
+                    t.playerIndex = null;
+                }
+                if (t.CurrentPlayerNumber == Player.PlayerNumber.Four && player4Controller == null) 
+                {
+                    t.CurrentStatus = Player.Status.NotJoined;
+                    t.playerIndex = null;
+                }
+                if (thisGameObject.GameState == GameStates.BattleLobby) 
+                {
+                    if (t.CurrentStatus == Player.Status.Player) 
+                    {
+                        t.CurrentStatus = Player.Status.Respawning;
+                        t.NewLifeCount = 200;
+                    }
+                }
+            }
+        }
+
+        void FindStorageDevice (IAsyncResult result)
+        {
+            storageDevice = Guide.EndShowStorageDeviceSelector(result);
+            if (storageDevice != null)
+            {
+                storageDeviceSelected = true;
+            }
+        }
+
+    }
+}
