@@ -140,56 +140,56 @@ namespace Nasty
         /// </summary>
         public Single NewLifeCount
         {
-            get { return ck; }
-            set { ck = value; }
+            get { return newLifeCount; }
+            set { newLifeCount = value; }
         }
         /// <summary>
         /// Gets or sets the current status of the player (alive, dying, etc...)
         /// </summary>
         public Status CurrentStatus
         {
-            get { return cl; }
-            set { cl = value; }
+            get { return playerStatus; }
+            set { playerStatus = value; }
         }
         /// <summary>
         /// Gets or sets the current jump timer.
         /// </summary>
         public float CurrentJumpTimer
         {
-            get { return cm; }
-            set { cm = value; }
+            get { return localJumpTimer; }
+            set { localJumpTimer = value; }
         }
         /// <summary>
         /// Gets or sets the index that the game is playing for.
         /// </summary>
         public PlayerIndex? playerIndex
         {
-            get { return cn; }
-            set { cn = value; }
+            get { return currentPlayerIndex; }
+            set { currentPlayerIndex = value; }
         }
         /// <summary>
         /// Gets or sets the identifier for the current player number.
         /// </summary>
         public PlayerNumber CurrentPlayerNumber
         {
-            get { return co; }
-            set { co = value; }
+            get { return playerNumber; }
+            set { playerNumber = value; }
         }
         /// <summary>
         /// Gets or sets the next life score that must be reached.
         /// </summary>
         public Int32 NextLifeScore
         {
-            get { return cp; }
-            set { cp = value; }
+            get { return nextLifeScore; }
+            set { nextLifeScore = value; }
         }
         /// <summary>
         /// Gets or sets the invinsibility timer.
         /// </summary>
         public Single InvinsibilityTimer
         {
-            get { return cq; }
-            set { cq = value; }
+            get { return invinsibilityTimer; }
+            set { invinsibilityTimer = value; }
         }
         /// <summary>
         /// Gets the bounding box of the player for collision management.
@@ -258,32 +258,32 @@ namespace Nasty
         /// </summary>
         public LevelBonuses Bonuses
         {
-            get { return cs; }
-            set { cs = value; }
+            get { return levelBonuses; }
+            set { levelBonuses = value; }
         }
         /// <summary>
         /// Gets or sets the particle effects for the player.
         /// </summary>
         public Particles ParticleEffects
         {
-            get { return ct; }
-            set { ct = value; }
+            get { return particles; }
+            set { particles = value; }
         }
         /// <summary>
         /// Gets or sets the current shot type for the player.
         /// </summary>
         public PlayerShot.ShotType CurrentShotType
         {
-            get { return cu; }
-            set { cu = value; }
+            get { return shotType; }
+            set { shotType = value; }
         }
         /// <summary>
         /// Gets or sets the total kills for the player.
         /// </summary>
         public Int32 Kills
         {
-            get { return cr; }
-            set { cr = value; }
+            get { return kills; }
+            set { kills = value; }
         }
         #endregion
 

@@ -499,12 +499,12 @@ namespace Nasty
 
             //---------
             //Check for off screen up/down and adjust player up or down if so
-            int maxY = (int)MaxScreenSize.Y;
-            int minY = (int)MinScreenSize.Y - playerSize.Height;
+            int maxY = (int)GameObject.MaxScreenSize.Y;
+            int minY = (int)GameObject.MinScreenSize.Y - playerSize.Height;
 
             if (CurrentPosition.Y > maxY)
             {
-                currentPosition.Y = (MinScreenSize.Y - playerSize.Height) + 2;
+                currentPosition.Y = (GameObject.MinScreenSize.Y - playerSize.Height) + 2;
             }
             else if (CurrentPosition.Y < minY)
             {
@@ -539,16 +539,16 @@ namespace Nasty
 
             //--------
             //Check for off screen left/right and adjust player to left or right if so            
-            int leftOfScreen = (int)MinScreenSize.X - playerSize.Width + offset;
-            int rightOfScreen = (int)MaxScreenSize.X - offset;
+            int leftOfScreen = (int)GameObject.MinScreenSize.X - playerSize.Width + offset;
+            int rightOfScreen = (int)GameObject.MaxScreenSize.X - offset;
 
             if (CurrentPosition.X < leftOfScreen)
             {
-                currentPosition.X = MaxScreenSize.X - offset - 2;
+                currentPosition.X = GameObject.MaxScreenSize.X - offset - 2;
             }
             else if (CurrentPosition.X > rightOfScreen)
             {
-                currentPosition.X = (MinScreenSize.X - playerSize.Width) + offset + 2;
+                currentPosition.X = (GameObject.MinScreenSize.X - playerSize.Width) + offset + 2;
             }
 
         }
@@ -619,16 +619,16 @@ namespace Nasty
 
             //--------
             //Check for off screen left/right and adjust player to left or right if so
-            int leftOfScreen = (int)MinScreenSize.X - playerSize.Width + offset;
-            int rightOfScreen = (int)MaxScreenSize.X - offset;
+            int leftOfScreen = (int)GameObject.MinScreenSize.X - playerSize.Width + offset;
+            int rightOfScreen = (int)GameObject.MaxScreenSize.X - offset;
 
             if (CurrentPosition.X < leftOfScreen)
             {
-                currentPosition.X = MaxScreenSize.X - offset - 2;
+                currentPosition.X = GameObject.MaxScreenSize.X - offset - 2;
             }
             else if (CurrentPosition.X > rightOfScreen)
             {
-                currentPosition.X = (MinScreenSize.X - playerSize.Width) + offset + 2;
+                currentPosition.X = (GameObject.MinScreenSize.X - playerSize.Width) + offset + 2;
             }
         }
 
@@ -727,7 +727,7 @@ namespace Nasty
                     //Destroy blocks destroyable by gun
                     foreach (Block currentBlock in levelBlocks)
                     {
-                        if (currentBlock.currentStatus == Block.BlockStatus.Alive && currentBlock.BlockType == Block.BlockTypeEnum.Destroyable)
+                        if (currentBlock.currentStatus == Block.BlockStatus.Active && currentBlock.BlockType == Block.BlockTypeEnum.Destroyable)
                         {
                             Rectangle currentPos = new Rectangle(currentBlock.X, currentBlock.Y, currentBlock.TileWidth, currentBlock.TileHeight);
                             if (GunSource.Intersects(currentPos))

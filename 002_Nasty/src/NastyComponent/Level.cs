@@ -613,11 +613,11 @@ namespace Nasty
 
             if (editor == false)
             {
-                RenderTarget2D renderTarget = new RenderTarget2D(graphicsDevice.GraphicsDevice, 1280, 720, 1, SurfaceFormat.Color);
-                RenderTarget originalRenderTarget;
-                originalRenderTarget = graphicsDevice.GraphicsDevice.GetRenderTarget(0);
+                RenderTarget2D renderTarget = new RenderTarget2D(graphicsDevice.GraphicsDevice, 1280, 720);
+                RenderTargetBinding[] originalRenderTarget;
+                originalRenderTarget = graphicsDevice.GraphicsDevice.GetRenderTargets();
 
-                graphicsDevice.GraphicsDevice.SetRenderTarget(0, renderTarget);
+                graphicsDevice.GraphicsDevice.SetRenderTarget(renderTarget);
                 graphicsDevice.GraphicsDevice.Clear(ClearOptions.Target, new Color(255, 255, 255, 0), 0, 0);
 
                 spriteBatch.Begin();
@@ -626,8 +626,8 @@ namespace Nasty
 
                 spriteBatch.End();
 
-                graphicsDevice.GraphicsDevice.SetRenderTarget(0, originalRenderTarget as RenderTarget2D);
-                tileTexture = renderTarget.GetTexture();
+                graphicsDevice.GraphicsDevice.SetRenderTargets(originalRenderTarget);
+                tileTexture = renderTarget;
             }
         }
 
@@ -697,7 +697,7 @@ namespace Nasty
 
             foreach (Enemy aEnemy in Enemies)
             {
-                if (aEnemy.CurrentState == Enemy.enemyState.Normal && aEnemy.EnemyType != Enemy.enemyType.DoomBolt)
+                if (aEnemy.CurrentState == Enemy.enemyState.Active && aEnemy.EnemyType != Enemy.enemyType.DoomBolt)
                 {
                     retVal += 1;
                 }
@@ -711,7 +711,7 @@ namespace Nasty
 
             foreach (Enemy aEnemy in Enemies)
             {
-                if (aEnemy.CurrentState == Enemy.enemyState.Normal && aEnemy.EnemyType == Enemy.enemyType.DoomBolt)
+                if (aEnemy.CurrentState == Enemy.enemyState.Active && aEnemy.EnemyType == Enemy.enemyType.DoomBolt)
                 {
                     retVal += 1;
                 }
@@ -1122,11 +1122,11 @@ namespace Nasty
 
             if (editor == false)
             {
-                RenderTarget2D renderTarget = new RenderTarget2D(graphicsDevice.GraphicsDevice, 1280, 720, 1, SurfaceFormat.Color);
-                RenderTarget originalRenderTarget;
-                originalRenderTarget = graphicsDevice.GraphicsDevice.GetRenderTarget(0);
+                RenderTarget2D renderTarget = new RenderTarget2D(graphicsDevice.GraphicsDevice, 1280, 720);
+                RenderTargetBinding[] originalRenderTarget;
+                originalRenderTarget = graphicsDevice.GraphicsDevice.GetRenderTargets();
 
-                graphicsDevice.GraphicsDevice.SetRenderTarget(0, renderTarget);
+                graphicsDevice.GraphicsDevice.SetRenderTarget(renderTarget);
                 graphicsDevice.GraphicsDevice.Clear(ClearOptions.Target, new Color(255, 255, 255,0), 0, 0);
 
                 spriteBatch.Begin();
@@ -1135,8 +1135,8 @@ namespace Nasty
 
                 spriteBatch.End();
 
-                graphicsDevice.GraphicsDevice.SetRenderTarget(0, originalRenderTarget as RenderTarget2D);
-                tileTexture = renderTarget.GetTexture();
+                graphicsDevice.GraphicsDevice.SetRenderTargets(originalRenderTarget);
+                tileTexture = renderTarget;
             }
         }
 

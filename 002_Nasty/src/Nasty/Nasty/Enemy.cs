@@ -29,7 +29,7 @@ namespace Nasty
             {
                 switch (EnemyType)
                 {
-                    case enemyType.FlappingSpaceman:
+                    case enemyType.AngryGuy:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -72,7 +72,7 @@ namespace Nasty
                     case enemyType.RedGhost:
                     case enemyType.Ghost:
                     case enemyType.GreenGhost:
-                    case enemyType.GreenGhostSmall:
+                    case enemyType.GhostKing:
                     case enemyType.SnakeBossHead:
                         {
                             if (currentState == enemyState.Active)
@@ -260,7 +260,7 @@ namespace Nasty
                         }
 
                     //Beam enemy.
-                    case enemyType.Twirly:
+                    case enemyType.Cloud:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -411,7 +411,7 @@ namespace Nasty
                                             {
                                                 foreach (PlayerShot shot in playerFound.PlayerShots)
                                                 {
-                                                    if (shot.CurrentState == PlayerShot.shotState.Firing && shot.BoundingBox.Intersects(shotDetectionRectangle))
+                                                    if (shot.CurrentState == PlayerShot.shotState.Active && shot.BoundingBox.Intersects(shotDetectionRectangle))
                                                     {
                                                         enemySpeed = new Vector2(enemySpeed.X, -325);
                                                         CurrentMode = enemyMode.Falling;
@@ -665,7 +665,7 @@ namespace Nasty
                         }
 
                     //Crabwalk.
-                    case enemyType.Landminer:
+                    case enemyType.Bug:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -756,7 +756,7 @@ namespace Nasty
                         }
 
                     //Shoots at players on its level.
-                    case enemyType.Can:
+                    case enemyType.Sentinel:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -801,8 +801,8 @@ namespace Nasty
                         }
 
                     //Spawns enemies and falls to the ground.
-                    case enemyType.Bee:
-                    case enemyType.Bat:
+                    case enemyType.EnemyBox:
+                    case enemyType.EnemyBoxFire:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -847,7 +847,7 @@ namespace Nasty
                         }
 
                     //Boss 1: Paces and fires cannon volleys.
-                    case enemyType.Slimer:
+                    case enemyType.CannonBoss:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -951,7 +951,7 @@ namespace Nasty
                         }
 
                     //Chases its target, warps out when the target is gone.
-                    case enemyType.PacEnemy:
+                    case enemyType.DoomBolt:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -1074,7 +1074,7 @@ namespace Nasty
                         }
 
                     //Boss 3: Chases its target, then rises and fires a spread downward.
-                    case enemyType.SkullyBoss:
+                    case enemyType.DoomBoltBoss:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -1351,7 +1351,7 @@ namespace Nasty
                         }
 
                     //Chases the current target; dies on hitting a wall.
-                    case enemyType.GhostKing:
+                    case enemyType.GreenGhostSmall:
                     case enemyType.SlugShot:
                         {
                             if (currentState == enemyState.Active)
@@ -1423,14 +1423,14 @@ namespace Nasty
                                     if (checkLevelCollision(levelBlocks, checkPosition))
                                     {
                                         enemyDirection.Y = -enemyDirection.Y;
-                                        Killed(soundBank);
+                                        Killed(soundBank, null);
                                     }
                                     checkPosition = currentPosition;
                                     checkPosition.X = futurePosition.X;
                                     if (checkLevelCollision(levelBlocks, checkPosition))
                                     {
                                         enemyDirection.X = -enemyDirection.X;
-                                        Killed(soundBank);
+                                        Killed(soundBank, null);
                                     }
                                 }
 
@@ -1458,7 +1458,7 @@ namespace Nasty
                         }
 
                     //Boss 4: Dr. Slug - Jumps around the level.
-                    case enemyType.DrSlug:
+                    case enemyType.Shrub:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -1547,7 +1547,7 @@ namespace Nasty
                         }
 
                     //Bounces around, then stops and fires in several directions.
-                    case enemyType.GasBag:
+                    case enemyType.MostAngryGuy:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -1665,7 +1665,7 @@ namespace Nasty
                         }
 
                     //Follows the waypoints left by the snake head.
-                    case enemyType.SnakeBossTail:
+                    case enemyType.SnakeBossBody:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -1734,7 +1734,7 @@ namespace Nasty
                         }
 
                     //Lobs shots at players in range.
-                    case enemyType.SkanDawg:
+                    case enemyType.SentinelLobber:
                         {
                             if (currentState == enemyState.Active)
                             {
@@ -1823,7 +1823,7 @@ namespace Nasty
                         }
 
                     //Boss 9: Dr. Doom - Flies around spawning enemies, floats away and charges along the bottom.
-                    case enemyType.DrDoom:
+                    case enemyType.DrSlug:
                         {
                             if (currentState == enemyState.Active)
                             {

@@ -217,7 +217,7 @@ namespace Nasty
                     {
                         if (CurrentType == doorType.Exit)
                         {
-                            Microsoft.Xna.Framework.Graphics.Color doorColourAnimation = new Microsoft.Xna.Framework.Graphics.Color((byte)255, (byte)255, (byte)255, (byte)255);
+                            Color doorColourAnimation = new Color((byte)255, (byte)255, (byte)255, (byte)255);
                             doorColourAnimation.G = (byte)doorAnimationColor;
                             spriteBatch.Draw(openTexture, CurrentPosition, source, doorColourAnimation,
                             0.0f, Vector2.Zero, scale,SpriteEffects.None, 0.0f);
@@ -234,7 +234,7 @@ namespace Nasty
                         }
                         else
                         {
-                            spriteBatch.Draw(openTexture, CurrentPosition, source, Microsoft.Xna.Framework.Graphics.Color.White,
+                            spriteBatch.Draw(openTexture, CurrentPosition, source, Color.White,
                             0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
                         }
                     }
@@ -244,7 +244,7 @@ namespace Nasty
                     break;
 
                 case state.Closed:
-                spriteBatch.Draw(closedTexture, CurrentPosition, source, Microsoft.Xna.Framework.Graphics.Color.White,
+                spriteBatch.Draw(closedTexture, CurrentPosition, source, Color.White,
                         0.0f, Vector2.Zero, scale,SpriteEffects.None, 0.0f);
                     break;
 

@@ -39,7 +39,8 @@ namespace Nasty
             SentinelLobber = 24,
             DrSlug = 25,
             SlugShot = 26,
-            BlueSlug = 27
+            BlueSlug = 27,
+            GreenCloud = 28
         }
 
         public enum enemyState

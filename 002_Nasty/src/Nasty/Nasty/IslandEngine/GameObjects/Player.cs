@@ -346,10 +346,14 @@ namespace Nasty
         Status playerStatus = Status.Normal;
 
         float hitStunTimer = DEFAULT_DYING_TIMER;
-        PlayerIndex? playerIndex = null;
+        PlayerIndex? currentPlayerIndex = null;
         PlayerNumber playerNumber;
 
         int extraLives;
+        int nextLifeScore;
+        int kills;
+        float newLifeCount;
+        float invinsibilityTimer;
 
         int lastXSpeed;
 
@@ -358,7 +362,7 @@ namespace Nasty
         LevelBonuses levelBonuses;
 
         Particles particles;
-        PlayerShot.ShotType shotType = PlayerShot.ShotType.Gun;
+        PlayerShot.ShotType shotType = PlayerShot.ShotType.Normal;
 
         /// <summary>
         /// Gets or sets the player's position in relation to the world.
