@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 
 namespace Nasty
@@ -25,8 +24,8 @@ namespace Nasty
             const string STORAGE_UNPLUGGED_MESSAGE = "Storage Device Removed. What would you like to do?";
             graphics.GraphicsDevice.Clear(Color.Black);
 
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None);
-            graphics.GraphicsDevice.SamplerStates[0].MagFilter = TextureFilter.Point;
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied, SamplerState.PointClamp);
+            graphics.GraphicsDevice.SamplerStates[0] = SamplerState.PointClamp;
             
 
             float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
@@ -36,12 +35,12 @@ namespace Nasty
             switch (thisGameObject.GameState)
             {
                 #region Loading
-                case GameStates.Loading:
+                case GameStates.PreLoad:
 
                     spriteBatch.Draw(LoadingMessage, new Rectangle(300, 250,
                       LoadingMessage.Width, LoadingMessage.Height), Color.White);
 
-                    thisGameObject.GameState = GameStates.LoadingCheckLicense;
+                    thisGameObject.GameState = GameStates.Load;
                     break;
                 #endregion
                 #region GotNasty
@@ -61,13 +60,13 @@ namespace Nasty
 
                     break;
 
-                case GameStates.Ending:
+                case GameStates.EndStory:
 
                     thisGameObject.DrawEnding(spriteBatch, endTimer);
 
                     break;
 
-                case GameStates.Thanks:
+                case GameStates.ThanksForPlaying:
 
                     thisGameObject.DrawThanks(spriteBatch, thanksAnimation);
                     float alpha1 = thanksTimer / 15f;
@@ -82,31 +81,31 @@ namespace Nasty
                     break;
                 #endregion
                 #region Exit Game
-                case GameStates.ExitGame:
+                case GameStates.Exit:
                     thisGameObject.DrawExit(spriteBatch);
                     break;
                 #endregion
                 #region Main Menu
                 //Checks to see if in Main Menu state
-                case GameStates.Menu:
+                case GameStates.MainMenu:
                     DrawMenu();
                     break;
                 #endregion
                 #region Select Difficulty, Select Level
-                case GameStates.SelectDifficulty:
+                case GameStates.DifficultyLevel:
                     thisGameObject.GameMenu.DrawDifficulty(spriteBatch, thisGameObject.DifficultyLevel);
                     break;
 
-                case GameStates.SelectLevelAndPlay:
+                case GameStates.StartingLevel:
                     int levelToDraw = 1;
                     switch (thisGameObject.DifficultyLevel) { 
-                        case (int)Game.DifficultyLevels.Easy:
+                        case (int)GameObject.DifficultyLevels.Easy:
                             levelToDraw = thisGameObject.HighLevelEasy;
                             break;
-                        case (int)Game.DifficultyLevels.Medium:
+                        case (int)GameObject.DifficultyLevels.Medium:
                             levelToDraw = thisGameObject.HighLevelMedium;
                             break;
-                        case (int)Game.DifficultyLevels.Hard:
+                        case (int)GameObject.DifficultyLevels.Hard:
                             levelToDraw = thisGameObject.HighLevelHard;
                             break;
                             
@@ -115,27 +114,27 @@ namespace Nasty
                     break;
                 #endregion
                 #region Loading New Level
-                case GameStates.LoadingNewLevel:
+                case GameStates.Load:
                     break;
                 #endregion
                 #region PlayingLevel, RestartLevel, GameOver
                 //Checks to see if playing the Game
                 
-                case GameStates.PlayingLevel:
-                case GameStates.RestartLevel:
-                case GameStates.BattlePlaying:
-                case GameStates.BattlePause:
+                case GameStates.Normal:
+                case GameStates.Paused:
+                case GameStates.BattleMode:
+                case GameStates.BattlePaused:
                     {
                         if (!showPauseConfirm)
                         {
-                            if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                            if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                                 currentLevel.Draw(spriteBatch, false);
                             else
                                 currentLevel.Draw(spriteBatch, true);
 
                             for (int bcount = 0; bcount < levelBlocks.Count; bcount++)
                             {
-                                if (!(levelBlocks[bcount].BlockType == Block.BlockTypeEnum.Icy))
+                                if (!(levelBlocks[bcount].BlockType == Block.BlockTypeEnum.Lava))
                                 {
                                     levelBlocks[bcount].Draw(spriteBatch, elapsed);
                                 }
@@ -150,7 +149,7 @@ namespace Nasty
                             }
 
                             //Draws Player
-                            if (currentLevel.LevelStatus != Level.LevelStatusEnum.Complete)
+                            if (currentLevel.LevelStatus != Level.LevelStatusEnum.Ending)
                             {
                                 for (int pcount = 0; pcount < currentPlayers.Count; pcount++)
                                 {
@@ -166,7 +165,7 @@ namespace Nasty
 
                             for (int bcount = 0; bcount < levelBlocks.Count; bcount++)
                             {
-                                if (levelBlocks[bcount].BlockType == Block.BlockTypeEnum.Icy)
+                                if (levelBlocks[bcount].BlockType == Block.BlockTypeEnum.Lava)
                                 {
                                     levelBlocks[bcount].Draw(spriteBatch, elapsed);
                                 }
@@ -176,11 +175,11 @@ namespace Nasty
 
                             foreach (Player player in currentPlayers)
                             {
-                                if (player1Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.P1)
+                                if (player1Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.PlayerOne)
                                 {
                                     PlayerOneHealthString = "x " + player.Lives;
                                     PlayerOneScoreString = player.Score.ToString();
-                                    if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                    if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                                     {
                                         spriteBatch.Draw(player1LivesIcon, new Rectangle(150, 97,
                                           player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
@@ -220,11 +219,11 @@ namespace Nasty
                                         }
                                     }
                                 }
-                                else if (player2Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.P2)
+                                else if (player2Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.PlayerTwo)
                                 {
                                     PlayerTwoHealthString = "x " + player.Lives;
                                     PlayerTwoScoreString = player.Score.ToString();
-                                    if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                    if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                                     {
                                         spriteBatch.Draw(player2LivesIcon, new Rectangle(975, 97,
                                           player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
@@ -264,11 +263,11 @@ namespace Nasty
                                         }
                                     }
                                 }
-                                else if (player3Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.P3)
+                                else if (player3Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.PlayerThree)
                                 {
                                     string PlayerThreeHealthString = "x " + player.Lives;
                                     string PlayerThreeScoreString = player.Score.ToString();
-                                    if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                    if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                                     {
                                         spriteBatch.Draw(player3LivesIcon, new Rectangle(275, 97,
                                           player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
@@ -308,11 +307,11 @@ namespace Nasty
                                         }
                                     }
                                 }
-                                else if (player4Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.P4)
+                                else if (player4Controller != null && player.CurrentPlayerNumber == Player.PlayerNumber.PlayerFour)
                                 {
                                     string PlayerFourHealthString = "x " + player.Lives;
                                     string PlayerFourScoreString = player.Score.ToString();
-                                    if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                                    if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                                     {
                                         spriteBatch.Draw(player3LivesIcon, new Rectangle(275, 97,
                                           player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
@@ -355,7 +354,7 @@ namespace Nasty
                             }
 
                             //Draw Level Name
-                            if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                            if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                             {
                                 if (!currentLevel.HideLevelNumber)
                                 {
@@ -449,7 +448,7 @@ namespace Nasty
                             }
 
                             //Draw Level Complete stuff
-                            if (currentLevel.LevelStatus == Level.LevelStatusEnum.Complete)
+                            if (currentLevel.LevelStatus == Level.LevelStatusEnum.Ending)
                             {
                                 float textPosition = 365f;
                                 Texture2D currentMedal;
@@ -464,7 +463,7 @@ namespace Nasty
                                     {
                                         float xPos = 365f;
                                         textPosition = 365f;
-                                        if (currentPlayers[PlayerCount].CurrentPlayerNumber == Player.PlayerNumber.P1)
+                                        if (currentPlayers[PlayerCount].CurrentPlayerNumber == Player.PlayerNumber.PlayerOne)
                                         {
                                             currentMedal = MedalBlue;
                                         }
@@ -473,7 +472,7 @@ namespace Nasty
                                             currentMedal = MedalRed;
                                         }
 
-                                        if (currentPlayers[PlayerCount].CurrentPlayerNumber == Player.PlayerNumber.P1)
+                                        if (currentPlayers[PlayerCount].CurrentPlayerNumber == Player.PlayerNumber.PlayerOne)
                                         {
                                             xPos = 384f;
                                             spriteBatch.DrawString(awardSpriteFont, "Guy's Awards", new Vector2(xPos, textPosition - 35), Color.White);
@@ -543,7 +542,7 @@ namespace Nasty
                             }
 
                             //Draws the exit door if Level Complete
-                            if (thisGameObject.GameState != GameStates.BattlePlaying && thisGameObject.GameState != GameStates.BattlePause)
+                            if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                             {
                                 if (allDead)
                                 {
@@ -560,11 +559,11 @@ namespace Nasty
                                 }
                             }
                             //Draws paused screen
-                            if (thisGameObject.GameState == GameStates.RestartLevel || thisGameObject.GameState == GameStates.BattlePause)
+                            if (thisGameObject.GameState == GameStates.Paused || thisGameObject.GameState == GameStates.BattlePaused)
                                 DrawPaused();
 
                             //Draws Hurry Up
-                            if (thisGameObject.GameState == GameStates.PlayingLevel && !allDead && currentLevel.LevelStatus == Level.LevelStatusEnum.Playing)
+                            if (thisGameObject.GameState == GameStates.Normal && !allDead && currentLevel.LevelStatus == Level.LevelStatusEnum.Normal)
                                 currentLevel.DrawHurry(spriteBatch, soundBank);
 
                             //Borders
@@ -592,7 +591,7 @@ namespace Nasty
                 #endregion  
                 #region Join
                 case GameStates.Join:
-                case GameStates.JoinInGame:
+                case GameStates.JoinBattle:
                     DrawJoin(elapsed);
                     break;
                 #endregion
@@ -603,36 +602,36 @@ namespace Nasty
                 #endregion
                 #region Help, BrowseHelp, BrowseHelpIngame
                 case GameStates.Help:
-                case GameStates.BrowseHelp:
-                case GameStates.BrowseHelpBattle:
+                case GameStates.HelpInGame:
+                case GameStates.BattleHelpInGame:
                     thisGameObject.GameMenu.DrawHelp(spriteBatch, Content, gameTime);
                     break;
                 #endregion
                 #region Options and Pause Options
                 case GameStates.Options:
-                case GameStates.OptionsPauseBattle:
+                case GameStates.BattleOptionsInGame:
                     thisGameObject.GameMenu.DrawOptions(spriteBatch, (int)gameMusic.CurrentMusicVolumeLevel,
                     (int)gameMusic.CurrentSoundEffectVolumeLevel, thisGameObject.DifficultyLevel, true, 
                     thisGameObject.enableRumble);
                     break;
-                case GameStates.OptionsPause:
+                case GameStates.OptionsInGame:
                     thisGameObject.GameMenu.DrawOptions(spriteBatch, (int)gameMusic.CurrentMusicVolumeLevel,
                     (int)gameMusic.CurrentSoundEffectVolumeLevel, thisGameObject.DifficultyLevel, false,
                     thisGameObject.enableRumble);
                     break;
                 #endregion
                 #region Unlock
-                case GameStates.Unlock:
+                case GameStates.UnlockGame:
                     thisGameObject.GameMenu.DrawUnlockGame(spriteBatch, elapsed, LiveRequired);
                     break;
                 #endregion
                 #region High Scores
-                case GameStates.DrawHighScores:
+                case GameStates.HighScores:
                     DrawHighScores();
                     break;
                 #endregion
                 #region Lobby
-                case GameStates.Lobby:
+                case GameStates.BattleLobby:
                     thisGameObject.GameMenu.DrawLobby(spriteBatch, thisGameObject.CurrentBattle.LifeAmounts[thisGameObject.CurrentBattle.LifeAmountIndex],
                     thisGameObject.CurrentBattle.BattleLevels[thisGameObject.CurrentBattle.LevelIndex, 1], thisGameObject.CurrentBattle.BattleHasEnemies,
                     thisGameObject.CurrentBattle.BattleTypes[thisGameObject.CurrentBattle.BattleTypeIndex], thisGameObject.CurrentBattle.Player1Wins,
@@ -676,8 +675,8 @@ namespace Nasty
             #endregion
 
             #region Save Checks
-            if (currentLevel.EndingTimer <= 0 && !preSaveComplete && (thisGameObject.GameState == GameStates.PlayingLevel ||
-                thisGameObject.GameState == GameStates.RestartLevel))
+            if (currentLevel.EndingTimer <= 0 && !preSaveComplete && (thisGameObject.GameState == GameStates.Normal ||
+                thisGameObject.GameState == GameStates.Paused))
             {
                 preSaveComplete = true;
             }

@@ -29,10 +29,10 @@ namespace Nasty
 
             if (ControllerDisconnected() == true)
             {
-                if (thisGameObject.GameState == GameStates.InGame)
-                    thisGameObject.GameState = GameStates.GamePausedYes;
+                if (thisGameObject.GameState == GameStates.Normal)
+                    thisGameObject.GameState = GameStates.Paused;
                 else
-                    thisGameObject.GameState = GameStates.GamePausedNo;
+                    thisGameObject.GameState = GameStates.BattlePaused;
             }
 
             //In trial mode the game should not let you go past level ten
@@ -41,7 +41,7 @@ namespace Nasty
                 if (currentLevel.LevelNumber > 10)
                 {
                     currentLevel.LevelNumber = 1;
-                    thisGameObject.GameState = GameStates.TrialEnd;
+                    thisGameObject.GameState = GameStates.ThanksForPlaying;
                     ResetNormalGame();
                     gameMusic.Stop();
                 }
@@ -51,10 +51,10 @@ namespace Nasty
             //can spend your lives to get new players into the game
             foreach (Player thisPlayer in currentPlayers)
             {
-                if (thisGameObject.GameState == GameStates.InGame
+                if (thisGameObject.GameState == GameStates.Normal
                     && thisPlayer.playerIndex != null
                     && thisPlayer.Lives > 0
-                    && thisPlayer.CurrentStatus != Player.Status.Dying
+                    && thisPlayer.CurrentStatus != Player.Status.Dead
                     && thisPlayer.CurrentStatus != Player.Status.NewLife)
                 {
                     switch (thisPlayer.playerIndex)
@@ -66,7 +66,7 @@ namespace Nasty
                                 {
                                     if (thisPlayer.playerIndex != nextPlayer.playerIndex
                                         && nextPlayer.Lives < 1
-                                        && nextPlayer.CurrentStatus == Player.Status.Dying)
+                                        && nextPlayer.CurrentStatus == Player.Status.Dead)
                                     {
                                         soundBank.PlayCue("Fanfare");
                                         thisPlayer.Lives--;
@@ -84,7 +84,7 @@ namespace Nasty
                                 {
                                     if (thisPlayer.playerIndex != nextPlayer.playerIndex
                                         && nextPlayer.Lives < 1
-                                        && nextPlayer.CurrentStatus == Player.Status.Dying)
+                                        && nextPlayer.CurrentStatus == Player.Status.Dead)
                                     {
                                         soundBank.PlayCue("Fanfare");
                                         thisPlayer.Lives--;
@@ -102,7 +102,7 @@ namespace Nasty
                                 {
                                     if (thisPlayer.playerIndex != nextPlayer.playerIndex
                                         && nextPlayer.Lives < 1
-                                        && nextPlayer.CurrentStatus == Player.Status.Dying)
+                                        && nextPlayer.CurrentStatus == Player.Status.Dead)
                                     {
                                         soundBank.PlayCue("Fanfare");
                                         thisPlayer.Lives--;
@@ -120,7 +120,7 @@ namespace Nasty
                                 {
                                     if (thisPlayer.playerIndex != nextPlayer.playerIndex
                                         && nextPlayer.Lives < 1
-                                        && nextPlayer.CurrentStatus == Player.Status.Dying)
+                                        && nextPlayer.CurrentStatus == Player.Status.Dead)
                                     {
                                         soundBank.PlayCue("Fanfare");
                                         thisPlayer.Lives--;
@@ -153,7 +153,7 @@ namespace Nasty
 
                     if (currentLevel.StartingTimer <= 0)
                     {
-                        currentLevel.LevelStatus = Level.LevelStatusEnum.Inplay;
+                        currentLevel.LevelStatus = Level.LevelStatusEnum.Normal;
 
                         ResetTransitionBlinds();
                     }
@@ -179,7 +179,7 @@ namespace Nasty
                             if (currentPlayers[i].CurrentStatus == Player.Status.NewLife)
                                 currentPlayers[i].CurrentStatus = Player.Status.Normal;
 
-                            if (currentPlayers[i].CurrentStatus != Player.Status.Dying)
+                            if (currentPlayers[i].CurrentStatus != Player.Status.Dead)
                             {
                                 if (levelTime < 20f)
                                     currentPlayers[i].Bonuses.Speed = true;
@@ -194,10 +194,10 @@ namespace Nasty
 
                                 currentPlayers[i].Score += currentPlayers[i].Bonuses.GetPoints();
 
-                                if (thisGameObject.GameState != GameStates.Battle && thisGameObject.GameState != GameStates.GamePausedNo)
+                                if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                                     currentPlayers[i].CheckScore(soundBank);
 
-                                currentPlayers[i].CurrentDirection = Player.Direction.Standing;
+                                currentPlayers[i].CurrentDirection = Player.Direction.NA;
                                 currentPlayers[i].PlayerSpeed = new Vector2(0f, 0f);
                             }
                         }
@@ -225,19 +225,19 @@ namespace Nasty
                             }
                             else
                             {
-                                thisGameObject.GameState = GameStates.Win;
+                                thisGameObject.GameState = GameStates.EndStory;
                                 gameMusic.Stop();
                                 MediaPlayer.Play(endMusic);
                             }
                         }
                     }
                     break;
-                case Level.LevelStatusEnum.Inplay:
+                case Level.LevelStatusEnum.Normal:
 
                     if ((currentLevel.LevelNumber == 10 || Guide.IsTrialMode == false)
                         && currentLevel.LevelNumber != 29 && currentLevel.LevelNumber != 49
                         && currentLevel.LevelNumber != 69 && currentLevel.LevelNumber != 89  && currentLevel.LevelNumber != 99 && currentLevel.LevelNumber != 100
-                        && thisGameObject.GameState == GameStates.InGame)
+                        && thisGameObject.GameState == GameStates.Normal)
                         currentLevel.UpdateDoom(elapsed, Content, soundBank, currentPlayers);
 
                     if (freezeTimer > 0)
@@ -263,7 +263,7 @@ namespace Nasty
 
                     for (int itemIndex = 0; itemIndex < currentLevel.items.Count; itemIndex++)
                     {
-                        if (thisGameObject.GameState != GameStates.Battle)
+                        if (thisGameObject.GameState != GameStates.BattleMode)
                         {
                             currentLevel.items[itemIndex].Update(gameTime, false, levelBlocks);
                         }
@@ -275,17 +275,17 @@ namespace Nasty
 
                     if (AllStartButtonPressed() == true)
                     {
-                        if (thisGameObject.GameState == GameStates.InGame)
-                            thisGameObject.GameState = GameStates.GamePausedYes;
+                        if (thisGameObject.GameState == GameStates.Normal)
+                            thisGameObject.GameState = GameStates.Paused;
                         else
-                            thisGameObject.GameState = GameStates.GamePausedNo;
+                            thisGameObject.GameState = GameStates.BattlePaused;
 
                         gameMusic.Pause();
                         fTotalElapsedTime = 0f;
                     }
 
                     bool onLine;
-                    if (thisGameObject.GameState == GameStates.Battle || thisGameObject.GameState == GameStates.GamePausedNo)
+                    if (thisGameObject.GameState == GameStates.BattleMode || thisGameObject.GameState == GameStates.BattlePaused)
                         onLine = true;
                     else
                         onLine = false;
@@ -306,7 +306,7 @@ namespace Nasty
                         //take and apply it to the head too.
 
 
-                        if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Worm)
+                        if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.SnakeBossHead)
                         {
                             currentLevel.Enemies[EnemyIndex].TotalHitPoints =
                             currentLevel.Enemies[EnemyIndex].HitPoints;
@@ -314,8 +314,8 @@ namespace Nasty
 
                             foreach (Enemy nextEnemy in currentLevel.Enemies)
                             {
-                                if (nextEnemy.EnemyType == Enemy.enemyType.WormBody &&
-                                    nextEnemy.CurrentState == Enemy.enemyState.Normal)
+                                if (nextEnemy.EnemyType == Enemy.enemyType.SnakeBossBody &&
+                                    nextEnemy.CurrentState == Enemy.enemyState.Active)
                                 {
                                     currentLevel.Enemies[EnemyIndex].TotalHitPoints += nextEnemy.HitPoints;
                                     nextEnemy.ParentDirection = currentLevel.Enemies[EnemyIndex].EnemyDirection;
@@ -329,19 +329,19 @@ namespace Nasty
                             //add the waypoints to the body pieces
                             foreach (Enemy nextEnemey in currentLevel.Enemies)
                             {
-                                if (nextEnemey.EnemyType == Enemy.enemyType.WormBody)
+                                if (nextEnemey.EnemyType == Enemy.enemyType.SnakeBossBody)
                                     nextEnemey.Waypoints.Add(new Waypoint(currentLevel.Enemies[EnemyIndex].EnemyDirection, currentLevel.Enemies[EnemyIndex].Middle));
                             }
                             currentLevel.Enemies[EnemyIndex].AddWaypoint = false;
 
                         }
-                        if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss1)
+                        if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.SnakeBossHead)
                         {
                             float? shortestDistance = null;
                             float thisDistance;
                             foreach (Enemy foundEnemy in currentLevel.Enemies)
                             {
-                                if (foundEnemy.EnemyType == Enemy.enemyType.WormBody)
+                                if (foundEnemy.EnemyType == Enemy.enemyType.SnakeBossBody)
                                 {
                                     //set how far away this child is
                                     thisDistance = ((currentLevel.Enemies[EnemyIndex].Middle) - foundEnemy.Middle).Length();
@@ -363,14 +363,14 @@ namespace Nasty
 
                         foreach (Enemy searchEnemy in currentLevel.Enemies)
                         {
-                            if (searchEnemy.EnemyType == Enemy.enemyType.WormBody &&
-                                searchEnemy.CurrentState == Enemy.enemyState.Normal)
+                            if (searchEnemy.EnemyType == Enemy.enemyType.SnakeBossBody &&
+                                searchEnemy.CurrentState == Enemy.enemyState.Active)
                             {
                                 bool isTail = true;
                                 foreach (Enemy checkEnemy in currentLevel.Enemies)
                                 {
                                     if (searchEnemy.ChildNumber < checkEnemy.ChildNumber &&
-                                        checkEnemy.CurrentState == Enemy.enemyState.Normal)
+                                        checkEnemy.CurrentState == Enemy.enemyState.Active)
                                     {
                                         isTail = false;
                                         break;
@@ -384,7 +384,7 @@ namespace Nasty
                                 }
 
                             }
-                            else if (searchEnemy.EnemyType == Enemy.enemyType.WormHead)
+                            else if (searchEnemy.EnemyType == Enemy.enemyType.SnakeBossHead)
                             {
                                 //make the body come out after the head is 
                                 //destroyed
@@ -393,15 +393,15 @@ namespace Nasty
                                 foreach (Enemy bodyEnemy in currentLevel.Enemies)
                                 {
                                     if (searchEnemy.BodyDestroyedTimer <= 0
-                                        && bodyEnemy.EnemyType == Enemy.enemyType.WormBody
+                                        && bodyEnemy.EnemyType == Enemy.enemyType.SnakeBossBody
                                         && bodyEnemy.JustDetroyed == true)
                                     {
                                         searchEnemy.BodyDestroyedTimer = 1200f;
                                         bodyEnemy.JustDetroyed = false;
                                     }
 
-                                    if (bodyEnemy.EnemyType == Enemy.enemyType.WormBody
-                                        && bodyEnemy.CurrentState == Enemy.enemyState.Normal)
+                                    if (bodyEnemy.EnemyType == Enemy.enemyType.SnakeBossBody
+                                        && bodyEnemy.CurrentState == Enemy.enemyState.Active)
                                     {
                                         foundBody = true;
                                     }
@@ -409,7 +409,7 @@ namespace Nasty
 
                                 //The head is the last one to die 
                                 //when the body pieces are gone
-                                if (foundBody == false && searchEnemy.EnemyType == Enemy.enemyType.WormHead)
+                                if (foundBody == false && searchEnemy.EnemyType == Enemy.enemyType.SnakeBossHead)
                                 {
                                     searchEnemy.IsTail = true;
 
@@ -423,32 +423,32 @@ namespace Nasty
                         {
                             allDead = false;
 
-                            if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss2 ||
-                                currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss5)
+                            if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.EnemyBox ||
+                                currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.EnemyBoxFire)
                             {
                                 //add bullet shells to create
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
 
                             }
-                            else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss3)
+                            else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.GreenGhost)
                             {
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
                             }
-                            else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss4)
+                            else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.SnakeBossBody)
                             {
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
                             }
-                            else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss6)
+                            else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.DrSlug)
                             {
                                 int playersAlive = 0;
                                 foreach (Player thisPlayer in currentPlayers)
                                 {
-                                    if (thisPlayer.CurrentStatus != Player.Status.Dying)
+                                    if (thisPlayer.CurrentStatus != Player.Status.Dead)
                                         playersAlive++;
                                 }
 
@@ -471,7 +471,7 @@ namespace Nasty
                                     NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 2, thisGameObject.DifficultyLevel));
                                 }
                             }
-                            else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss7)
+                            else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.RedGhost)
                             {
                                 //check first to see how many boss7's 
                                 //are on the screen
@@ -479,8 +479,8 @@ namespace Nasty
                                 int boss7Count = 0;
                                 foreach (Enemy checkEnemy in currentLevel.Enemies)
                                 {
-                                    if (checkEnemy.EnemyType == Enemy.enemyType.Boss7 &&
-                                        checkEnemy.CurrentState == Enemy.enemyState.Normal)
+                                    if (checkEnemy.EnemyType == Enemy.enemyType.RedGhost &&
+                                        checkEnemy.CurrentState == Enemy.enemyState.Active)
                                     {
                                         boss7Count += 1;
                                         checkEnemy.CreateEnemy = false;
@@ -509,15 +509,15 @@ namespace Nasty
                             currentLevel.Enemies[EnemyIndex].DropItems = false;
                         }
 
-                        if (currentLevel.Enemies[EnemyIndex].CurrentState == Enemy.enemyState.Normal)
+                        if (currentLevel.Enemies[EnemyIndex].CurrentState == Enemy.enemyState.Active)
                         {
                             //bosses 5 are always guarding
-                            if (currentLevel.Enemies[EnemyIndex].EnemyType != Enemy.enemyType.Boss5)
+                            if (currentLevel.Enemies[EnemyIndex].EnemyType != Enemy.enemyType.DoomBolt)
                                 allDead = false;
 
                             for (int playerIndex = 0; playerIndex < currentPlayers.Count; playerIndex++)
                             {
-                                if (currentPlayers[playerIndex].CurrentStatus != Player.Status.Dying)
+                                if (currentPlayers[playerIndex].CurrentStatus != Player.Status.Dead)
                                 {
                                     if (CheckEnemyCollision(currentPlayers[playerIndex], currentLevel.Enemies[EnemyIndex]) == true)
                                     {
@@ -525,13 +525,13 @@ namespace Nasty
                                         currentLevel.ExtendDoom();
                                         dismissDoom(currentPlayers[playerIndex].playerIndex.Value);
 
-                                        if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Shooter)
+                                        if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.SlugShot)
                                             currentLevel.Enemies[EnemyIndex].Killed(soundBank, null);
                                     }
 
                                     for (int shotIndex = 0; shotIndex < currentPlayers[playerIndex].PlayerShots.Count; shotIndex++)
                                     {
-                                        if (currentPlayers[playerIndex].PlayerShots[shotIndex].CurrentState == PlayerShot.shotState.Normal
+                                        if (currentPlayers[playerIndex].PlayerShots[shotIndex].CurrentState == PlayerShot.shotState.Active
                                             && currentPlayers[playerIndex].PlayerShots[shotIndex].Cooldown <= 0f)
                                         {
                                             if (CheckShotCollision(currentPlayers[playerIndex].PlayerShots[shotIndex], currentLevel.Enemies[EnemyIndex]) == true)
@@ -548,10 +548,10 @@ namespace Nasty
                                                 }
                                                 currentPlayers[playerIndex].ShotsHit++;
 
-                                                if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.LaserPusher)
+                                                if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.DoomBoltBoss)
                                                     currentLevel.Enemies[EnemyIndex].ShotCount++;
 
-                                                if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Transporter)
+                                                if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.CannonBoss)
                                                 {
                                                     if (CheckShotDamageAreaCollision(currentPlayers[playerIndex].PlayerShots[shotIndex], currentLevel.Enemies[EnemyIndex]) == true)
                                                     {
@@ -585,14 +585,14 @@ namespace Nasty
                                                         soundBank.PlayCue("MetalPing");
                                                     }
                                                 }
-                                                else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.LaserPusher)
+                                                else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.DoomBolt)
                                                 {
                                                     currentLevel.Enemies[EnemyIndex].IsShot();
                                                     soundBank.PlayCue("EnemyHit");
                                                     currentLevel.Enemies[EnemyIndex].CoolDown = 1;
                                                 }
-                                                else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss1
-                                                    || currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss3)
+                                                else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.SnakeBossHead
+                                                    || currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.GreenGhost)
                                                 {
                                                     //head of worm or boss 3
 
@@ -600,11 +600,11 @@ namespace Nasty
 
                                                     foreach (Enemy searchEnemy in currentLevel.Enemies)
                                                     {
-                                                        if (searchEnemy.CurrentState == Enemy.enemyState.Normal)
+                                                        if (searchEnemy.CurrentState == Enemy.enemyState.Active)
                                                         {
-                                                            if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Boss3)
+                                                            if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.GreenGhost)
                                                             {
-                                                                if (searchEnemy.EnemyType == Enemy.enemyType.Boss3Support)
+                                                                if (searchEnemy.EnemyType == Enemy.enemyType.GreenGhostSmall)
                                                                 {
                                                                     currentLevel.Enemies[EnemyIndex].AllowDamage = false;
                                                                     break;
@@ -649,8 +649,8 @@ namespace Nasty
                         }
                         else
                         {
-                            if (currentLevel.Enemies[EnemyIndex].CurrentState == Enemy.enemyState.Dying
-                                && currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.Shooter)
+                            if (currentLevel.Enemies[EnemyIndex].CurrentState == Enemy.enemyState.WarpIn
+                                && currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.DoomBoltBoss)
                             {
                                 allDead = false;
                             }
@@ -662,11 +662,11 @@ namespace Nasty
 
                             foreach (Player thisPlayer in currentPlayers)
                             {
-                                if (thisPlayer.CurrentStatus != Player.Status.Dying)
+                                if (thisPlayer.CurrentStatus != Player.Status.Dead)
                                 {
                                     if (CheckEnemyShotCollision(thisPlayer, thisGuy) == true)
                                     {
-                                        if (thisGuy.CurrentShotType != Enemy_Shot.ShotType.New)
+                                        if (thisGuy.CurrentShotType != Enemy_Shot.ShotType.LightningBolt)
                                             thisGuy.DestroyShot();
                                         thisPlayer.Killed(soundBank);
                                         currentLevel.ExtendDoom();
@@ -680,13 +680,13 @@ namespace Nasty
 
                     }
 
-                    if (thisGameObject.GameState == GameStates.Battle)
+                    if (thisGameObject.GameState == GameStates.BattleMode)
                     {
                         foreach (Player searchPlayer in currentPlayers)
                         {
                             foreach (PlayerShot searchShot in searchPlayer.PlayerShots)
                             {
-                                if (searchShot.CurrentState == PlayerShot.shotState.Normal)
+                                if (searchShot.CurrentState == PlayerShot.shotState.Active)
                                 {
                                     foreach (Player checkPlayer in currentPlayers)
                                     {
@@ -710,7 +710,7 @@ namespace Nasty
                     }
 
 
-                    if (thisGameObject.GameState == GameStates.InGame)
+                    if (thisGameObject.GameState == GameStates.Normal)
                     {
                         //make the level normal when the player killed
                         //all the enemies
@@ -719,30 +719,30 @@ namespace Nasty
                             
                             foreach (Enemy thisEnemy in currentLevel.Enemies)
                             {
-                                if (thisEnemy.CurrentState == Enemy.enemyState.Normal)
+                                if (thisEnemy.CurrentState == Enemy.enemyState.Active)
                                 {
-                                    thisEnemy.CurrentState = Enemy.enemyState.Spawning;
+                                    thisEnemy.CurrentState = Enemy.enemyState.WarpOut;
                                     soundBank.PlayCue("DoomWarp");
                                 }
                             }
                             foreach (Door searchDoor in currentLevel.doors)
                             {
-                                if (searchDoor.CurrentState == Door.state.OpenPreparing &&
-                                    searchDoor.CurrentType == Door.doorType.exit)
+                                if (searchDoor.CurrentState == Door.state.Closed &&
+                                    searchDoor.CurrentType == Door.doorType.Exit)
                                 {
                                     soundBank.PlayCue("DoorOpen");
                                     searchDoor.StartOpenAnimation();
                                     searchDoor.CurrentParticles.StartExplosion(new Vector2(searchDoor.CurrentPosition.X + 20,
                                         searchDoor.CurrentPosition.Y + searchDoor.DoorSize.Height / 2));
-                                    searchDoor.CurrentState = Door.state.Normal;
+                                    searchDoor.CurrentState = Door.state.Open;
                                 }
 
                                 foreach (Player thisPlayer in currentPlayers)
                                 {
-                                    if (thisPlayer.CurrentStatus != Player.Status.Dying)
+                                    if (thisPlayer.CurrentStatus != Player.Status.Dead)
                                     {
                                         if (thisPlayer.OnGround == true && CheckDoorCollision(thisPlayer, searchDoor) == true &&
-                                            searchDoor.CurrentType == Door.doorType.exit)
+                                            searchDoor.CurrentType == Door.doorType.Exit)
                                         {
                                             currentLevel.LevelStatus = Level.LevelStatusEnum.Ending;
                                             currentLevel.HideLevelNumber = false;
@@ -776,7 +776,7 @@ namespace Nasty
 
                     foreach (Player playerCheck in currentPlayers)
                     {
-                        if (playerCheck.CurrentStatus != Player.Status.Dying)
+                        if (playerCheck.CurrentStatus != Player.Status.Dead)
                         {
                             AllPlayersDead = false;
                             break;
@@ -785,7 +785,7 @@ namespace Nasty
 
                     //This is for the battle, 
                     //can handle multiple game types
-                    if (thisGameObject.GameState == GameStates.Battle)
+                    if (thisGameObject.GameState == GameStates.BattleMode)
                     {
                         switch (thisGameObject.CurrentBattle.BattleTypeIndex)
                         {
@@ -800,7 +800,7 @@ namespace Nasty
                                         gameMusic.Stop();
                                         soundBank.PlayCue("Fanfare");
 
-                                        thisGameObject.GameState = GameStates.BattleDone;
+                                        thisGameObject.GameState = GameStates.BattleOver;
                                         thisGameObject.CurrentBattle.Winner = Convert.ToInt32(thisPlayer.CurrentPlayerNumber);
 
                                         switch (thisGameObject.CurrentBattle.Winner)
@@ -828,7 +828,7 @@ namespace Nasty
                                 int playersAlive = 0;
                                 foreach (Player thisPlayer in currentPlayers)
                                 {
-                                    if (thisPlayer.CurrentStatus != Player.Status.Dying)
+                                    if (thisPlayer.CurrentStatus != Player.Status.Dead)
                                         playersAlive++;
                                 }
 
@@ -837,10 +837,10 @@ namespace Nasty
                                     gameMusic.Stop();
                                     soundBank.PlayCue("Fanfare");
 
-                                    thisGameObject.GameState = GameStates.BattleDone;
+                                    thisGameObject.GameState = GameStates.BattleOver;
                                     foreach (Player searchForWin in currentPlayers)
                                     {
-                                        if (searchForWin.CurrentStatus != Player.Status.Dying)
+                                        if (searchForWin.CurrentStatus != Player.Status.Dead)
                                         {
                                             thisGameObject.CurrentBattle.Winner = Convert.ToInt32(searchForWin.CurrentPlayerNumber);
 
@@ -870,7 +870,7 @@ namespace Nasty
                                     gameMusic.Stop();
                                     soundBank.PlayCue("GameOverBlip");
 
-                                    thisGameObject.GameState = GameStates.BattleDone;
+                                    thisGameObject.GameState = GameStates.BattleOver;
                                 }
 
                                 break;
@@ -885,7 +885,7 @@ namespace Nasty
                                         gameMusic.Stop();
                                         soundBank.PlayCue("Fanfare");
 
-                                        thisGameObject.GameState = GameStates.BattleDone;
+                                        thisGameObject.GameState = GameStates.BattleOver;
                                         thisGameObject.CurrentBattle.Winner = Convert.ToInt32(thisPlayer.CurrentPlayerNumber);
 
                                         switch (thisGameObject.CurrentBattle.Winner)
@@ -955,10 +955,10 @@ namespace Nasty
 
             if (Guide.IsVisible == true)
             {
-                if (thisGameObject.GameState == GameStates.InGame)
-                    thisGameObject.GameState = GameStates.GamePausedYes;
+                if (thisGameObject.GameState == GameStates.Normal)
+                    thisGameObject.GameState = GameStates.Paused;
                 else
-                    thisGameObject.GameState = GameStates.GamePausedNo;
+                    thisGameObject.GameState = GameStates.BattlePaused;
             }
         }
         #endregion

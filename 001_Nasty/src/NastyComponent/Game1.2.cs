@@ -53,7 +53,7 @@ namespace Nasty
             Rectangle player4StandingRightRectangle = new Rectangle(0, 0, this.player4StandingRight.Width, this.player4StandingRight.Height);
             this.spriteBatch.Draw(this.titleBackground, new Vector2(0, 0), backgroundRectangle, Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
 
-            if (thisGameObject.GameState == GameStates.Battle_SelectPlayers)
+            if (thisGameObject.GameState == GameStates.Join)
             {
                 this.spriteBatch.Draw(this.normalGameTitle, new Vector2(128, 80), normalGameTitleRectangle, Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
             }
@@ -91,7 +91,7 @@ namespace Nasty
                 GameObject.DrawFontWithShadow(this.menuSpriteFont, "Join", new Vector2(715, 580), Color.White, this.spriteBatch);
             }
 
-            if (thisGameObject.GameState == GameStates.Battle_WaitingForPlayers)
+            if (thisGameObject.GameState == GameStates.JoinBattle)
             {
                 if (this.player3Controller != null)
                 {
@@ -270,7 +270,7 @@ namespace Nasty
                         GameObject.DrawCentered("Change Players", this.graphics.PreferredBackBufferWidth, 440, Color.WhiteSmoke, this.menuSpriteFont, this.spriteBatch, true);
                     }
 
-                    if (this.thisGameObject.GameMenu.CurrentGameOverOption == Menu.GameOverOption.MainMenu)
+                    if (this.thisGameObject.GameMenu.CurrentGameOverOption == Menu.GameOverOption.Quit)
                     {
                         this.spriteBatch.Draw(this.menuBar, new Rectangle(470, 480 - 8, this.menuBar.Width, this.menuBar.Height), new Color(1, 1, 1, 0.15f));
                         GameObject.DrawCentered("Quit", this.graphics.PreferredBackBufferWidth, 475, Color.Red, this.menuSelectedSpriteFont, this.spriteBatch, true);

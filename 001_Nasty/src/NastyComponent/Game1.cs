@@ -36,10 +36,10 @@ namespace Nasty
             }
 
             bool trialStateChanged = false;
-            if (Guide.IsTrialMode != previousTrialState && (thisGameObject.GameState == GameStates.Play || thisGameObject.GameState == GameStates.Pause))
+            if (Guide.IsTrialMode != previousTrialState && (thisGameObject.GameState == GameStates.Normal || thisGameObject.GameState == GameStates.Paused))
             {
                 trialStateChanged = true;
-                thisGameObject.GameState = GameStates.TrialModeIntro;
+                thisGameObject.GameState = GameStates.GotNasty;
             }
 
             foreach (Player p in currentPlayers)
@@ -53,12 +53,12 @@ namespace Nasty
             {
                 storageUnplugged = true;
 
-                if(thisGameObject.GameState == GameStates.Play)
+                if(thisGameObject.GameState == GameStates.Normal)
                 {
-                    thisGameObject.GameState = GameStates.Pause;
-                } else if (thisGameObject.GameState == GameStates.BattlePlay)
+                    thisGameObject.GameState = GameStates.Paused;
+                } else if (thisGameObject.GameState == GameStates.BattleMode)
                 {
-                    thisGameObject.GameState = GameStates.BattlePause;
+                    thisGameObject.GameState = GameStates.BattlePaused;
                 }
 
                 if (AllBButtonPressed())
@@ -95,10 +95,10 @@ namespace Nasty
                 switch (thisGameObject.GameState)
                 {
                     //read in levels
-                    case GameStates.StartUp:
+                    case GameStates.Load:
                         string st;
                         thisGameObject.NormalLevels = new PreloadLevels();
-                        StreamReader masterReader = File.OpenText(StorageContainer.TitleLocation + "\\levels\\levelMaster.txt");
+                        StreamReader masterReader = File.OpenText(StorageContainer.TitleLocation + "/levels/levelMaster.txt");
                         while ((st = masterReader.ReadLine()) != null)
                         {
                             PreloadLevel tmpLevel = new PreloadLevel();
@@ -118,7 +118,7 @@ namespace Nasty
 
                         //trial Levels
                         thisGameObject.TrialLevels = new PreloadLevels();
-                        StreamReader TrialMasterReader = File.OpenText(StorageContainer.TitleLocation + "\\levels\\trialMaster.txt");
+                        StreamReader TrialMasterReader = File.OpenText(StorageContainer.TitleLocation + "/levels/trialMaster.txt");
                         while ((st = TrialMasterReader.ReadLine()) != null)
                         {
                             PreloadLevel tmpLevel = new PreloadLevel();
@@ -139,7 +139,7 @@ namespace Nasty
 
                         //battle Levels
                         thisGameObject.BattleLevels = new PreloadLevels();
-                        StreamReader battleMasterReader = File.OpenText(StorageContainer.TitleLocation + "\\levels\\battleMaster.txt");
+                        StreamReader battleMasterReader = File.OpenText(StorageContainer.TitleLocation + "/levels/battleMaster.txt");
                         while ((st = battleMasterReader.ReadLine()) != null)
                         {
                             PreloadLevel tmpLevel = new PreloadLevel();
@@ -156,15 +156,15 @@ namespace Nasty
 
                             thisGameObject.BattleLevels.Add(tmpLevel);
                         }
-                        thisGameObject.GameState = GameStates.AttractIntro;
+                        thisGameObject.GameState = GameStates.Intro;
                         break;
 
-                    case GameStates.TrialModeIntro:
+                    case GameStates.GotNasty:
                         if (trialStateChanged == false)
                         {
                             if (AllAButtonPressed() || AllStartButtonPressed())
                             {
-                                thisGameObject.GameState = GameStates.AttractIntro;
+                                thisGameObject.GameState = GameStates.Intro;
 
                                 introTimer = 0;
                                 introMusicTimer = INITIAL_INTRO_MUSIC_TIMER;
@@ -180,7 +180,7 @@ namespace Nasty
                         }
                         break;
                     //displaying InGameNasty Logo 
-                    case GameStates.AttractIntro:
+                    case GameStates.Intro:
                         introTimer += elapsedTime;
 
                         //fade in music
@@ -220,14 +220,14 @@ namespace Nasty
                         //play title 
                         if (introTimer > 58 || AllAButtonPressed() || AllStartButtonPressed())
                         {
-                            thisGameObject.GameState = GameStates.AttractTitle;
+                            thisGameObject.GameState = GameStates.Title;
 
                             MediaPlayer.Play(titleMusic);
                         }
 
                         break;
 
-                    case GameStates.AttractCutScene:
+                    case GameStates.EndStory:
                         endTimer += elapsedTime;
                         float endTimeScale = 0.0035f;
 
@@ -255,7 +255,7 @@ namespace Nasty
 
                         break;
 
-                    case GameStates.TrialHasEnded:
+                    case GameStates.ThanksForPlaying:
                         thanksTimer += elapsedTime;
 
                         if (thanksAnimation > 1.5f)
@@ -269,7 +269,7 @@ namespace Nasty
 
                         if (thanksTimer > 1 && (thanksTimer > 15 || AllAButtonPressed() || AllStartButtonPressed() || AllBButtonPressed() || AllBackButtonPressed()))
                         {
-                            thisGameObject.GameState = GameStates.AttractIntro;
+                            thisGameObject.GameState = GameStates.Intro;
 
                             thanksTimer = 0;
 
@@ -286,14 +286,14 @@ namespace Nasty
 
                         break;
 
-                    case GameStates.AttractTitle:
+                    case GameStates.Title:
                         UpdateTitle(elapsedTime);
                         break;
 
                     //this is here for the case where the user gets a call while sitting on the title screen
                     //sadly only the exit option is currently able to respond to this.
                     //for the rest of the game, its too much work to reset it in the middle of a game, however.
-                    case GameStates.ExitTitle:
+                    case GameStates.Exit:
                         if (AllAButtonPressed())
                         {
                             Exit();
@@ -319,7 +319,7 @@ namespace Nasty
                             if (AllBButtonPressed() || AllBackButtonPressed())
                             {
                                 storageDeviceSelected = false;
-                                thisGameObject.GameState = GameStates.AttractTitle;
+                                thisGameObject.GameState = GameStates.Title;
                                 soundBank.PlayCue("Descending");
                                 MediaPlayer.Play(titleMusic);
                             }
@@ -328,35 +328,35 @@ namespace Nasty
                                 soundBank.PlayCue("GunShot");
                                 switch (thisGameObject.GameMenu.CurrentMenuOption)
                                 {
-                                    case Menu.MenuOption.PlayGame:
+                                    case Menu.MenuOption.NormalGame:
                                         newNormalGame = true;
                                         foreach (Player p in currentPlayers)
                                         {
                                             p.ResetPlayer();
-                                            p.CurrentStatus = Player.Status.Spectator;
+                                            p.CurrentStatus = Player.Status.Dead;
                                         }
-                                        thisGameObject.GameState = GameStates.ChooseDifficulty;
+                                        thisGameObject.GameState = GameStates.DifficultyLevel;
 
                                         currentLevel.LevelNumber = 1;
 
                                         InitialTransitionBlinds();
                                         break;
 
-                                    case Menu.MenuOption.Battle:
-                                        thisGameObject.GameState = GameStates.BattleSelect;
+                                    case Menu.MenuOption.TwoPlayerBattle:
+                                        thisGameObject.GameState = GameStates.JoinBattle;
                                         break;
 
                                     case Menu.MenuOption.Credits:
                                         thisGameObject.GameState = GameStates.Credits;
                                         break;
 
-                                    case Menu.MenuOption.HighScore:
+                                    case Menu.MenuOption.HighScores:
                                         loadHighScores = true;
-                                        thisGameObject.GameState = GameStates.HighScore;
+                                        thisGameObject.GameState = GameStates.HighScores;
                                         break;
 
                                     case Menu.MenuOption.Exit:
-                                        thisGameObject.GameState = GameStates.ExitTitle;
+                                        thisGameObject.GameState = GameStates.Exit;
                                         break;
 
                                     case Menu.MenuOption.Help:
@@ -367,8 +367,8 @@ namespace Nasty
                                         thisGameObject.GameState = GameStates.Options;
                                         break;
 
-                                    case Menu.MenuOption.Credits2:
-                                        thisGameObject.GameState = GameStates.BattleLive;
+                                    case Menu.MenuOption.UnlockGame:
+                                        thisGameObject.GameState = GameStates.UnlockGame;
                                         break;
                                 }
                             }
@@ -414,25 +414,25 @@ namespace Nasty
                                 if (AllXButtonPressed())
                                 {
                                     soundBank.PlayCue("GunShot");
-                                    thisGameObject.GameState = GameStates.BattleLive;
+                                    thisGameObject.GameState = GameStates.UnlockGame;
                                 }
 
-                                if (thisGameObject.GameMenu.CurrentMenuOption > Menu.MenuOption.Credits2)
+                                if (thisGameObject.GameMenu.CurrentMenuOption > Menu.MenuOption.UnlockGame)
                                 {
-                                    thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.PlayGame;
+                                    thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.NormalGame;
                                 }
-                                else if (thisGameObject.GameMenu.CurrentMenuOption < Menu.MenuOption.PlayGame)
+                                else if (thisGameObject.GameMenu.CurrentMenuOption < Menu.MenuOption.NormalGame)
                                 {
-                                    thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.Credits2;
+                                    thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.UnlockGame;
                                 }
                             }
                             else
                             {
                                 if (thisGameObject.GameMenu.CurrentMenuOption > Menu.MenuOption.Exit)
                                 {
-                                    thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.PlayGame;
+                                    thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.NormalGame;
                                 }
-                                else if (thisGameObject.GameMenu.CurrentMenuOption < Menu.MenuOption.PlayGame)
+                                else if (thisGameObject.GameMenu.CurrentMenuOption < Menu.MenuOption.NormalGame)
                                 {
                                     thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.Exit;
                                 }
@@ -443,7 +443,7 @@ namespace Nasty
                         break;
 
                     //Choose difficulty menu screen, selection options include easy, medium, hard. affects the number of continues
-                    case GameStates.ChooseDifficulty:
+                    case GameStates.DifficultyLevel:
                         UpdateDifficulty();
                         break;
 
@@ -454,11 +454,11 @@ namespace Nasty
 
                     //actual gameplay
                     //animation and sounds
-                    case GameStates.TrialModeTransition:
+                    case GameStates.PreLoad:
                         break;
 
-                    case GameStates.Play:
-                    case GameStates.BattlePlay:
+                    case GameStates.Normal:
+                    case GameStates.BattleMode:
                         foreach (Microsoft.Xna.Framework.GamerServices.SignedInGamer gamer in SignedInGamer.SignedInGamers)
                         {
                             gamer.Presence.PresenceMode = GamerPresenceMode.SinglePlayer;
@@ -467,8 +467,8 @@ namespace Nasty
                         break;
 
                     //pause screen has resume and exit options
-                    case GameStates.Pause:
-                    case GameStates.BattlePause:
+                    case GameStates.Paused:
+                    case GameStates.BattlePaused:
                         if (showPauseConfirm == false)
                         {
                             if (AllUpButtonPressed())
@@ -518,7 +518,7 @@ namespace Nasty
                                             //sets the gamepad state for all players that arent spectators
                                             foreach (Player p in currentPlayers)
                                             {
-                                                if (p.CurrentStatus != Player.Status.Spectator)
+                                                if (p.CurrentStatus != Player.Status.Dead)
                                                 {
                                                     PlayerIndex? pIndex = p.playerIndex;
                                                     switch (pIndex)
@@ -542,39 +542,39 @@ namespace Nasty
 
                                         gameMusic.Resume();
 
-                                        if (thisGameObject.GameState == GameStates.Pause)
+                                        if (thisGameObject.GameState == GameStates.Paused)
                                         {
-                                            thisGameObject.GameState = GameStates.Play;
+                                            thisGameObject.GameState = GameStates.Normal;
                                         }
                                         else
                                         {
-                                            thisGameObject.GameState = GameStates.BattlePlay;
+                                            thisGameObject.GameState = GameStates.BattleMode;
                                         }
                                         break;
 
                                     case Menu.PauseMenuOption.Help:
-                                        if (thisGameObject.GameState == GameStates.Pause)
+                                        if (thisGameObject.GameState == GameStates.Paused)
                                         {
-                                            thisGameObject.GameState = GameStates.HelpPauseState;
+                                            thisGameObject.GameState = GameStates.HelpInGame;
                                         }
                                         else
                                         {
-                                            thisGameObject.GameState = GameStates.BattleHelp;
+                                            thisGameObject.GameState = GameStates.BattleHelpInGame;
                                         }
                                         break;
 
                                     case Menu.PauseMenuOption.Options:
-                                        if (thisGameObject.GameState == GameStates.Pause)
+                                        if (thisGameObject.GameState == GameStates.Paused)
                                         {
-                                            thisGameObject.GameState = GameStates.OptionsPauseState;
+                                            thisGameObject.GameState = GameStates.OptionsInGame;
                                         }
                                         else
                                         {
-                                            thisGameObject.GameState = GameStates.BattleOption;
+                                            thisGameObject.GameState = GameStates.BattleOptionsInGame;
                                         }
                                         break;
 
-                                    case Menu.PauseMenuOption.Exit:
+                                    case Menu.PauseMenuOption.Quit:
                                         showPauseConfirm = true;
                                         break;
 
@@ -585,22 +585,22 @@ namespace Nasty
                                 soundBank.PlayCue("Descending");
                                 gameMusic.Resume();
                                 thisGameObject.GameMenu.CurrentPauseMenuOption = Menu.PauseMenuOption.Resume;
-                                if (thisGameObject.GameState == GameStates.Pause)
+                                if (thisGameObject.GameState == GameStates.Paused)
                                 {
-                                    thisGameObject.GameState = GameStates.Play;
+                                    thisGameObject.GameState = GameStates.Normal;
                                 }
                                 else
                                 {
-                                    thisGameObject.GameState = GameStates.BattlePlay;
+                                    thisGameObject.GameState = GameStates.BattleMode;
                                 }
                             }
-                            if (thisGameObject.GameMenu.CurrentPauseMenuOption > Menu.PauseMenuOption.Exit)
+                            if (thisGameObject.GameMenu.CurrentPauseMenuOption > Menu.PauseMenuOption.Quit)
                             {
                                 thisGameObject.GameMenu.CurrentPauseMenuOption = Menu.PauseMenuOption.Resume;
                             }
                             else if (thisGameObject.GameMenu.CurrentPauseMenuOption < Menu.PauseMenuOption.Resume)
                             {
-                                thisGameObject.GameMenu.CurrentPauseMenuOption = Menu.PauseMenuOption.Exit;
+                                thisGameObject.GameMenu.CurrentPauseMenuOption = Menu.PauseMenuOption.Quit;
                             }
                         }
                         else //(showPauseConfirm == true)
@@ -608,7 +608,7 @@ namespace Nasty
                             //confirmation of exit to title, yes, no
                             if (AllAButtonPressed())
                             {
-                                if (thisGameObject.GameState == GameStates.Pause)
+                                if (thisGameObject.GameState == GameStates.Paused)
                                 {
                                     showPauseConfirm = false;
                                     ResetGame(gameTime);
@@ -620,7 +620,7 @@ namespace Nasty
                                     showPauseConfirm = false;
                                     thisGameObject.GameMenu.Reset();
                                     gameMusic.Stop();
-                                    thisGameObject.GameState = GameStates.BattleTitle;
+                                    thisGameObject.GameState = GameStates.BattleLobby;
                                 }
                                 thisGameObject.GameMenu.CurrentPauseMenuOption = Menu.PauseMenuOption.Resume;
                             }
@@ -634,33 +634,33 @@ namespace Nasty
                         break;
 
                     case GameStates.Help:
-                    case GameStates.BattleHelp:
-                    case GameStates.HelpPauseState:
+                    case GameStates.BattleHelpInGame:
+                    case GameStates.HelpInGame:
                         if (AllAButtonPressed() || AllStartButtonPressed())
                         {
                             soundBank.PlayCue("GunShot");
                             switch (thisGameObject.GameMenu.CurrentHelpSubMenu)
                             {
-                                case Menu.HelpSubMenuOption.PlayerRetry:
-                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Spinners;
+                                case Menu.HelpSubMenuOption.HowToPlay:
+                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Controls;
                                     break;
-                                case Menu.HelpSubMenuOption.Spinners:
-                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Coins;
+                                case Menu.HelpSubMenuOption.Controls:
+                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Items;
                                     break;
-                                case Menu.HelpSubMenuOption.Coins:
-                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Fruits;
+                                case Menu.HelpSubMenuOption.Items:
+                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.ItemEffects1;
                                     break;
-                                case Menu.HelpSubMenuOption.Fruits:
-                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Shields;
+                                case Menu.HelpSubMenuOption.ItemEffects1:
+                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.ItemEffects2;
                                     break;
-                                case Menu.HelpSubMenuOption.Shields:
-                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.GameOver;
+                                case Menu.HelpSubMenuOption.ItemEffects2:
+                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Awards;
                                     break;
-                                case Menu.HelpSubMenuOption.GameOver:
-                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Difficulty;
+                                case Menu.HelpSubMenuOption.Awards:
+                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.Battle;
                                     break;
-                                case Menu.HelpSubMenuOption.Difficulty:
-                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.PlayerRetry;
+                                case Menu.HelpSubMenuOption.Battle:
+                                    thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.HowToPlay;
                                     break;
                             }
                         }
@@ -671,15 +671,15 @@ namespace Nasty
                             {
                                 thisGameObject.GameState = GameStates.MainMenu;
                             }
-                            else if (thisGameObject.GameState == GameStates.BattleHelp)
+                            else if (thisGameObject.GameState == GameStates.BattleHelpInGame)
                             {
-                                thisGameObject.GameState = GameStates.BattlePause;
+                                thisGameObject.GameState = GameStates.BattlePaused;
                             }
                             else
                             {
-                                thisGameObject.GameState = GameStates.Pause;
+                                thisGameObject.GameState = GameStates.Paused;
                             }
-                            thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.PlayerRetry;
+                            thisGameObject.GameMenu.CurrentHelpSubMenu = Menu.HelpSubMenuOption.HowToPlay;
                         }
 
                         break;
@@ -688,7 +688,7 @@ namespace Nasty
                         UpdateCredits(elapsedTime);
                         break;
 
-                    case GameStates.HighScore:
+                    case GameStates.HighScores:
                         if (AllStartButtonPressed() || AllAButtonPressed())
                         {
                             soundBank.PlayCue("GunShot");
@@ -701,8 +701,8 @@ namespace Nasty
                         }
                         break;
 
-                    case GameStates.OptionsPauseState:
-                    case GameStates.BattleOption:
+                    case GameStates.OptionsInGame:
+                    case GameStates.BattleOptionsInGame:
                     case GameStates.Options:
                         if (AllUpButtonPressed())
                         {
@@ -717,22 +717,22 @@ namespace Nasty
 
                         if (thisGameObject.GameMenu.CurrentOptionMenuOption > Menu.OptionsMenuOption.Back)
                         {
-                            thisGameObject.GameMenu.CurrentOptionMenuOption = Menu.OptionsMenuOption.SoundVolume;
+                            thisGameObject.GameMenu.CurrentOptionMenuOption = Menu.OptionsMenuOption.SoundEffectVolume;
                         }
-                        else if (thisGameObject.GameMenu.CurrentOptionMenuOption < Menu.OptionsMenuOption.SoundVolume)
+                        else if (thisGameObject.GameMenu.CurrentOptionMenuOption < Menu.OptionsMenuOption.SoundEffectVolume)
                         {
                             thisGameObject.GameMenu.CurrentOptionMenuOption = Menu.OptionsMenuOption.Back;
                         }
 
                         switch (thisGameObject.GameMenu.CurrentOptionMenuOption)
                         {
-                            case Menu.OptionsMenuOption.SoundVolume:
+                            case Menu.OptionsMenuOption.SoundEffectVolume:
                                 if (AllLeftButtonPressed() && gameMusic.CurrentSoundEffectVolumeLevel > 0)
                                 {
                                     gameMusic.CurrentSoundEffectVolumeLevel--;
                                     gameMusic.SetSoundEffectVolume(soundEffectCategory);
                                 }
-                                if (AllRightButtonPressed() && gameMusic.CurrentSoundEffectVolumeLevel < Music.VolumeLevel.Six)
+                                if (AllRightButtonPressed() && gameMusic.CurrentSoundEffectVolumeLevel < Music.VolumeLevel.Five)
                                 {
                                     gameMusic.CurrentSoundEffectVolumeLevel++;
                                     gameMusic.SetSoundEffectVolume(soundEffectCategory);
@@ -745,7 +745,7 @@ namespace Nasty
                                     gameMusic.CurrentMusicVolumeLevel--;
                                     gameMusic.SetMusicVolume();
                                 }
-                                if (AllRightButtonPressed() && gameMusic.CurrentMusicVolumeLevel < Music.VolumeLevel.Six)
+                                if (AllRightButtonPressed() && gameMusic.CurrentMusicVolumeLevel < Music.VolumeLevel.Five)
                                 {
                                     gameMusic.CurrentMusicVolumeLevel++;
                                     gameMusic.SetMusicVolume();
@@ -767,19 +767,19 @@ namespace Nasty
                             {
                                 thisGameObject.GameState = GameStates.MainMenu;
                             }
-                            else if (thisGameObject.GameState == GameStates.BattleOption)
+                            else if (thisGameObject.GameState == GameStates.BattleOptionsInGame)
                             {
-                                thisGameObject.GameState = GameStates.BattlePause;
+                                thisGameObject.GameState = GameStates.BattlePaused;
                             }
-                            else if (thisGameObject.GameState == GameStates.OptionsPauseState)
+                            else if (thisGameObject.GameState == GameStates.OptionsInGame)
                             {
-                                thisGameObject.GameState = GameStates.Pause;
+                                thisGameObject.GameState = GameStates.Paused;
                             }
-                            thisGameObject.GameMenu.CurrentOptionMenuOption = Menu.OptionsMenuOption.SoundVolume;
+                            thisGameObject.GameMenu.CurrentOptionMenuOption = Menu.OptionsMenuOption.SoundEffectVolume;
                         }
                         break;
 
-                    case GameStates.BattleLive:
+                    case GameStates.UnlockGame:
                         if (LiveRequired > 0)
                         {
                             LiveRequired -= elapsedTime;
@@ -819,8 +819,8 @@ namespace Nasty
                         }
                         break;
 
-                    case GameStates.SelectCharacter:
-                    case GameStates.BattleSelect:
+                    case GameStates.Join:
+                    case GameStates.JoinBattle:
                         if (needTwoPlayerCounter > 0)
                         {
                             needTwoPlayerCounter -= elapsedTime; 
@@ -843,20 +843,20 @@ namespace Nasty
                                 {
                                     if (player1Controller == 1)
                                     {
-                                        p.CurrentStatus = Player.Status.Plugged;
+                                        p.CurrentStatus = Player.Status.Normal;
                                         p.playerIndex = PlayerIndex.One;
                                     }
                                     break;
                                 }
                             }
-                            if (thisGameObject.GameState == GameStates.SelectCharacter)
+                            if (thisGameObject.GameState == GameStates.Join)
                             {
                                 LoadLevelByLevelNumber(currentLevel.LevelNumber, this.Content, gameTime);
-                                thisGameObject.GameState = GameStates.Play;
+                                thisGameObject.GameState = GameStates.Normal;
                             }
-                            else if (thisGameObject.GameState == GameStates.BattleSelect)
+                            else if (thisGameObject.GameState == GameStates.JoinBattle)
                             {
-                                thisGameObject.GameState = GameStates.BattleTitle;
+                                thisGameObject.GameState = GameStates.BattleLobby;
                             }
                         }
 
@@ -893,7 +893,7 @@ namespace Nasty
 
                                 ResetGame(gameTime);
                                 gameMusic.Stop();
-                                thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Play;
+                                thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Continue;
                                 thisGameObject.GameState = GameStates.MainMenu;
                             }
                         }
@@ -910,8 +910,8 @@ namespace Nasty
                                 {
                                     switch (thisGameObject.GameMenu.CurrentGameOverOption)
                                     {
-                                        case Menu.GameOverOption.Play:
-                                            thisGameObject.GameState = GameStates.Play;
+                                        case Menu.GameOverOption.Continue:
+                                            thisGameObject.GameState = GameStates.Normal;
                                             LoadLevelByLevelNumber(currentLevel.LevelNumber, this.Content, gameTime);
                                             currentLevel.LevelCleared = false;
                                             foreach (Player p in currentPlayers)
@@ -919,16 +919,16 @@ namespace Nasty
                                                 p.ResetPlayer();
                                                 if (p.playerIndex == null)
                                                 {
-                                                    p.CurrentStatus = Player.Status.Spectator;
+                                                    p.CurrentStatus = Player.Status.Dead;
                                                 }
                                             }
                                             gameMusic.Play();
-                                            thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Play;
+                                            thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Continue;
                                             thisGameObject.Continues--;
                                             break;
 
-                                        case Menu.GameOverOption.Single:
-                                            thisGameObject.GameState = GameStates.SelectCharacter;
+                                        case Menu.GameOverOption.ChangePlayers:
+                                            thisGameObject.GameState = GameStates.Join;
                                             LoadLevelByLevelNumber(currentLevel.LevelNumber, this.Content, gameTime);
                                             currentLevel.LevelCleared = false;
                                             player1Controller = null;
@@ -936,13 +936,13 @@ namespace Nasty
                                             foreach (Player p in currentPlayers)
                                             {
                                                 p.ResetPlayer();
-                                                p.CurrentStatus = Player.Status.Spectator;
+                                                p.CurrentStatus = Player.Status.Dead;
                                             }
-                                            thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Play;
+                                            thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Continue;
                                             thisGameObject.Continues--;
                                             break;
 
-                                        case Menu.GameOverOption.Exit:
+                                        case Menu.GameOverOption.Quit:
                                             showGameOverConfirm = true;
                                             break;
                                     }
@@ -962,13 +962,13 @@ namespace Nasty
                                     soundBank.PlayCue("MenuClick");
                                 }
 
-                                if (thisGameObject.GameMenu.CurrentGameOverOption > Menu.GameOverOption.Exit)
+                                if (thisGameObject.GameMenu.CurrentGameOverOption > Menu.GameOverOption.Quit)
                                 {
-                                    thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Play;
+                                    thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Continue;
                                 }
-                                else if (thisGameObject.GameMenu.CurrentGameOverOption < Menu.GameOverOption.Play)
+                                else if (thisGameObject.GameMenu.CurrentGameOverOption < Menu.GameOverOption.Continue)
                                 {
-                                    thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Exit;
+                                    thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Quit;
                                 }
                             }
                             else //(showGameOverConfirm == true)
@@ -980,7 +980,7 @@ namespace Nasty
                                     ResetGame(gameTime);
                                     gameMusic.Stop();
                                     thisGameObject.GameState = GameStates.MainMenu;
-                                    thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Play;
+                                    thisGameObject.GameMenu.CurrentGameOverOption = Menu.GameOverOption.Continue;
                                 }
 
                                 if (AllBButtonPressed())
@@ -992,7 +992,7 @@ namespace Nasty
                         }
                         break;
 
-                    case GameStates.BattleTitle:
+                    case GameStates.BattleLobby:
                         UpdateLobby(player1Controller, gameTime);
                         UpdateLobby(player2Controller, gameTime);
                         UpdateLobby(player3Controller, gameTime);
@@ -1000,7 +1000,7 @@ namespace Nasty
                         if (AllBackButtonPressed() || AllBButtonPressed())
                         {
                             soundBank.PlayCue("Descending");
-                            thisGameObject.GameState = GameStates.BattleSelect;
+                            thisGameObject.GameState = GameStates.JoinBattle;
 
                             player1Controller = null;
                             player2Controller = null;
@@ -1014,17 +1014,17 @@ namespace Nasty
                         }
                         break;
 
-                    case GameStates.PauseMatches:
+                    case GameStates.BattleOver:
                         if (AllStartButtonPressed() || AllAButtonPressed())
                         {
                             soundBank.PlayCue("GunShot");
-                            thisGameObject.GameState = GameStates.BattleTitle;
+                            thisGameObject.GameState = GameStates.BattleLobby;
                             ResetBattlePlayer();
                         }
                         else if (AllBackButtonPressed() || AllBButtonPressed())
                         {
                             soundBank.PlayCue("Descending");
-                            thisGameObject.GameState = GameStates.BattleTitle;
+                            thisGameObject.GameState = GameStates.BattleLobby;
                             ResetBattlePlayer();
                         }
 

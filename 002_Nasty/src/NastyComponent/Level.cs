@@ -198,7 +198,7 @@ namespace Nasty
 
         public static string LoadLevel(string levelFileName)
         {
-            StreamReader levelFile = File.OpenText(StorageContainer.TitleLocation + "\\" + "levels" + "\\" + levelFileName);
+            StreamReader levelFile = File.OpenText(StorageContainer.TitleLocation + "/" + "levels" + "/" + levelFileName);
             return levelFile.ReadToEnd();
         }
 
@@ -639,9 +639,9 @@ namespace Nasty
             StreamReader levelFile;
 
             if (!isTrial)
-                levelFile = File.OpenText(StorageContainer.TitleLocation + "\\levels\\levelMaster.txt");
+                levelFile = File.OpenText(StorageContainer.TitleLocation + "/levels/levelMaster.txt");
             else
-                levelFile = File.OpenText(StorageContainer.TitleLocation + "\\levels\\trialMaster.txt");
+                levelFile = File.OpenText(StorageContainer.TitleLocation + "/levels/trialMaster.txt");
             
             while ((line = levelFile.ReadLine()) != null)
             {
@@ -744,7 +744,7 @@ namespace Nasty
             int shrubCounter = 1;
 
             //Read Level
-            StreamReader levelFile = File.OpenText(StorageContainer.TitleLocation + "\\" + "levels" + "\\" + levelFileName);
+            StreamReader levelFile = File.OpenText(StorageContainer.TitleLocation + "/" + "levels" + "/" + levelFileName);
             iMap = new char[iMapHeight, iMapWidth];
 
             while ((line = levelFile.ReadLine()) != null)

@@ -61,8 +61,8 @@ namespace Nasty
             // if a storage device is selected, game can continue to level selection
             if (storageDeviceSelected)
             {
-                thisGameObject.GameState = GameStates.LevelSelection;
-                thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.LoadGame;
+                thisGameObject.GameState = GameStates.MainMenu;
+                thisGameObject.GameMenu.CurrentMenuOption = Menu.MenuOption.NormalGame;
 
                 // load all high levels
                 LoadHighLevels();

@@ -141,11 +141,11 @@ namespace Nasty
             {
                 p.ResetPlayer();
 
-                p.CurrentStatus = Player.Status.SignIn;
+                p.CurrentStatus = Player.Status.Dead;
 
                 foreach (PlayerShot p3 in p.PlayerShots)
                 {
-                    p3.CurrentState = PlayerShot.shotState.hidden;
+                    p3.CurrentState = PlayerShot.shotState.Destroyed;
                 }
             }
         }

@@ -25,7 +25,7 @@ namespace Nasty
             //Make the Background the selected image
             currentLevel.BackgroundImage = Content.Load<Texture2D>(currentLevel.BackgroundFile);
             currentLevel.LevelItemTimeLimit = 0.0f;
-            currentLevel.LevelStatus = Level.LevelStatusEnum.InProgress;
+            currentLevel.LevelStatus = Level.LevelStatusEnum.Starting;
 
             foreach (Player thisPlayer in currentPlayers)
             {
@@ -39,7 +39,7 @@ namespace Nasty
                 thisPlayer.HighKillCounter = 0;
                 thisPlayer.CurrentKillCounter = 0;
                 thisPlayer.Bonuses.ResetBonuses();
-                thisPlayer.MovementState = Player.MovementStateEnum.Stopped;
+                thisPlayer.MovementState = Player.MovementStateEnum.StandingRight;
             }
             
 
@@ -69,7 +69,7 @@ namespace Nasty
                         newBlock.TileWidth = (int)mapTileSize.X;
 
                         //add the level block or display block
-                        if (newBlock.BlockType != Block.BlockTypeEnum.Environment)
+                        if (newBlock.BlockType != Block.BlockTypeEnum.DisplayOnly)
                         {
                             levelBlocks.Add(newBlock);
                         }
@@ -85,10 +85,10 @@ namespace Nasty
             levelBlocks.Sort(new BlockComparer());
             displayBlocks.Sort(new BlockComparer());
 
-            RenderTarget2D renderTarget = new RenderTarget2D(graphics.GraphicsDevice, 1280, 720, 1, SurfaceFormat.Color);
-            RenderTarget oldTarget = graphics.GraphicsDevice.GetRenderTarget(0);
+            RenderTarget2D renderTarget = new RenderTarget2D(graphics.GraphicsDevice, 1280, 720);
+            RenderTargetBinding[] oldTarget = graphics.GraphicsDevice.GetRenderTargets();
 
-            graphics.GraphicsDevice.SetRenderTarget(0, renderTarget);
+            graphics.GraphicsDevice.SetRenderTarget(renderTarget);
             graphics.GraphicsDevice.Clear(ClearOptions.Target, new Color(255, 255, 255, 0), 0.0f, 0);
 
             //draw all the display blocks to our display texture
@@ -99,8 +99,8 @@ namespace Nasty
             }
             spriteBatch.End();
 
-            graphics.GraphicsDevice.SetRenderTarget(0, oldTarget as RenderTarget2D);
-            displayBlockTexture = renderTarget.GetTexture();
+            graphics.GraphicsDevice.SetRenderTargets(oldTarget);
+            displayBlockTexture = renderTarget;
 
             foreach (Player thisPlayer in currentPlayers)
             {
@@ -143,7 +143,7 @@ namespace Nasty
             {
                 foreach (Enemy enemy in currentLevel.Enemies)
                 {
-                    enemy.CurrentState = Enemy.enemyState.Alert;
+                    enemy.CurrentState = Enemy.enemyState.Destroyed;
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace Nasty
                 }
                 return false;
             }
-            if (thisPlayer.CurrentStatus == Player.Status.HappyHouse)
+            if (thisPlayer.CurrentStatus == Player.Status.Invinsible)
             {
                 Rectangle playerRectangle = new Rectangle((int)thisPlayer.CurrentPosition.X, (int)thisPlayer.CurrentPosition.Y, thisPlayer.PlayerSize.Width,
                             thisPlayer.PlayerSize.Height);
@@ -226,11 +226,11 @@ namespace Nasty
                         player.PlayerSize.Height);
 
             //we can pick up items since the player is not exploding
-            if (player.CurrentStatus != Player.Status.Exploding)
+            if (player.CurrentStatus != Player.Status.Dying)
             {
                 for (int itemIndex = 0; itemIndex < currentLevel.items.Count; itemIndex++)
                 {
-                    if (currentLevel.items[itemIndex].CurrentState == Item.itemState.Normal)
+                    if (currentLevel.items[itemIndex].CurrentState == Item.itemState.Active)
                     {
                         Rectangle itemRectangle = new Rectangle((int)currentLevel.items[itemIndex].CurrentPosition.X,
                             (int)currentLevel.items[itemIndex].CurrentPosition.Y,
@@ -252,43 +252,43 @@ namespace Nasty
 
                             switch (currentLevel.items[itemIndex].ItemType)
                             {
-                                case Item.itemTypeEnum.ShotDouble:
+                                case Item.itemTypeEnum.PowerMultiplier2x:
                                     if (player.CurrentShotPower < (player.DefaultShotPower * 2))
                                     {
                                         player.CurrentShotPower = player.DefaultShotPower * 2;
                                     }
                                     break;
-                                case Item.itemTypeEnum.ShotTriple:
+                                case Item.itemTypeEnum.PowerMultiplier3x:
                                     if (player.CurrentShotPower < (player.DefaultShotPower * 3))
                                     {
                                         player.CurrentShotPower = player.DefaultShotPower * 3;
                                     }
                                     break;
-                                case Item.itemTypeEnum.ShotQuad:
+                                case Item.itemTypeEnum.FiveShot:
                                     player.CurrentMaxShots = 9;
                                     break;
-                                case Item.itemTypeEnum.SuperJump:
+                                case Item.itemTypeEnum.Jump:
                                     player.CurrentJumpTimer = Player.SuperJumpTimer;
                                     break;
-                                case Item.itemTypeEnum.FreezeEnemy:
+                                case Item.itemTypeEnum.StopWatch:
                                     this.freezeTimer = 5.0f;
                                     break;
-                                case Item.itemTypeEnum.MovableFaster:
+                                case Item.itemTypeEnum.Speed:
                                     player.PlayerSpeedMax = 300;
                                     break;
-                                case Item.itemTypeEnum.FirePower:
+                                case Item.itemTypeEnum.ShotSpeed:
                                     player.CurrentShotSpeed = 1000;
                                     break;
-                                case Item.itemTypeEnum.ItemPlus:
+                                case Item.itemTypeEnum.Invinsible:
                                     soundBank.PlayCue("HappyHouse");
-                                    player.CurrentStatus = Player.Status.HappyHouse;
+                                    player.CurrentStatus = Player.Status.Invinsible;
                                     player.InvinsibilityTimer = 7.0f;
                                     break;
-                                case Item.itemTypeEnum.PowerUp:
+                                case Item.itemTypeEnum.PowerShot:
                                     player.PowerShot = true;
                                     break;
-                                case Item.itemTypeEnum.Gernade:
-                                    player.CurrentShotType = PlayerShot.ShotType.Ball;
+                                case Item.itemTypeEnum.GrenadeShot:
+                                    player.CurrentShotType = PlayerShot.ShotType.Grenade;
                                     if (PlayerShot.GernadeShotPower > player.CurrentShotPower)
                                     {
                                         player.CurrentShotPower = PlayerShot.GernadeShotPower;
@@ -298,8 +298,8 @@ namespace Nasty
                                         player.CurrentMaxShots = 5;
                                     }
                                     break;
-                                case Item.itemTypeEnum.Star:
-                                    if (player.CurrentShotType == PlayerShot.ShotType.Ball &&
+                                case Item.itemTypeEnum.TriShot:
+                                    if (player.CurrentShotType == PlayerShot.ShotType.Grenade &&
                                         player.CurrentShotPower == PlayerShot.GernadeShotPower)
                                     {
                                         player.CurrentShotPower = player.DefaultShotPower;
@@ -308,15 +308,15 @@ namespace Nasty
                                     {
                                         player.CurrentMaxShots = 6;
                                     }
-                                    player.CurrentShotType = PlayerShot.ShotType.Shot;
+                                    player.CurrentShotType = PlayerShot.ShotType.TriShot;
                                     break;
-                                case Item.itemTypeEnum.Ball:
-                                    if (player.CurrentShotType == PlayerShot.ShotType.Ball &&
+                                case Item.itemTypeEnum.WaveShot:
+                                    if (player.CurrentShotType == PlayerShot.ShotType.Grenade &&
                                         player.CurrentShotPower == PlayerShot.GernadeShotPower)
                                     {
                                         player.CurrentShotPower = player.DefaultShotPower;
                                     }
-                                    player.CurrentShotType = PlayerShot.ShotType.Bouncer;
+                                    player.CurrentShotType = PlayerShot.ShotType.WaveShot;
                                     break;
                             }
                         }
@@ -338,7 +338,7 @@ namespace Nasty
                             thisShot.ShotSize.Height - 4);
 
 
-                if (playerRectangle.Intersects(shotRectangle) && thisShot.CurrentState == Enemy_Shot.shotState.Normal)
+                if (playerRectangle.Intersects(shotRectangle) && thisShot.CurrentState == Enemy_Shot.shotState.Active)
                 {
                     /* Fetch the pixel data of both objects into arrays. */
                     uint[] topPixels = new uint[thisPlayer.LastPlayerTexture.Width * thisPlayer.LastPlayerTexture.Height];
@@ -382,7 +382,7 @@ namespace Nasty
                     return false;
                 }
             }
-            else if (thisPlayer.CurrentStatus == Player.Status.HappyHouse)
+            else if (thisPlayer.CurrentStatus == Player.Status.Invinsible)
             {
                 Rectangle playerRectangle = new Rectangle((int)thisPlayer.CurrentPosition.X, (int)thisPlayer.CurrentPosition.Y, thisPlayer.PlayerSize.Width,
                             thisPlayer.PlayerSize.Height);
@@ -391,9 +391,9 @@ namespace Nasty
                             thisShot.ShotSize.Height);
 
 
-                if (playerRectangle.Intersects(shotRectangle) && thisShot.CurrentState == Enemy_Shot.shotState.Normal)
+                if (playerRectangle.Intersects(shotRectangle) && thisShot.CurrentState == Enemy_Shot.shotState.Active)
                 {
-                    thisShot.CurrentState = Enemy_Shot.shotState.Exploding;
+                    thisShot.CurrentState = Enemy_Shot.shotState.Destroyed;
                 }
 
                 return false;

@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Storage;
 #endregion
@@ -199,11 +198,11 @@ namespace Nasty
 
                 if (Guide.IsTrialMode)
                 {
-                    thisGameObject.GameState = GameStates.StartNewGame;
+                    thisGameObject.GameState = GameStates.Join;
                 }
                 else
                 {
-                    thisGameObject.GameState = GameStates.SelectStartingLevel;
+                    thisGameObject.GameState = GameStates.StartingLevel;
                 }
 
                 switch (thisGameObject.DifficultyLevel)
@@ -247,17 +246,17 @@ namespace Nasty
 
             if (highLevel < 10)
             {
-                thisGameObject.GameState = GameStates.StartNewGame;
+                thisGameObject.GameState = GameStates.Join;
             }
             else
             {
                 if (AllAButtonPressed() || AllStartButtonPressed())
                 {
-                    thisGameObject.GameState = GameStates.StartNewGame;
+                    thisGameObject.GameState = GameStates.Join;
                 }
                 else if (AllBButtonPressed() || AllBackButtonPressed())
                 {
-                    thisGameObject.GameState = GameStates.SelectDifficulty;
+                    thisGameObject.GameState = GameStates.DifficultyLevel;
                 }
 
                 int testLevel;

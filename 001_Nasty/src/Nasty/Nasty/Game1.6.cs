@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 
 namespace Nasty
@@ -30,12 +29,12 @@ namespace Nasty
                     player2Controller = playerIndex;
                     soundBank.PlayCue ("ItemSelected");
                 }
-                else if (player3Controller == null && thisGameObject.GameState == GameStates.BattleJoin) 
+                else if (player3Controller == null && thisGameObject.GameState == GameStates.JoinBattle) 
                 {
                     player3Controller = playerIndex;
                     soundBank.PlayCue ("ItemSelected");
                 }
-                else if (player4Controller == null && thisGameObject.GameState == GameStates.BattleJoin) 
+                else if (player4Controller == null && thisGameObject.GameState == GameStates.JoinBattle) 
                 {
                     player4Controller = playerIndex;
                     soundBank.PlayCue ("ItemSelected");
@@ -58,133 +57,133 @@ namespace Nasty
                 if (player4Controller != null)
                     minimumNumberNeeded += 1;
 
-                if (thisGameObject.GameState == GameStates.NormalJoin || (thisGameObject.GameState == GameStates.BattleJoin && minimumNumberNeeded > 1)) 
+                if (thisGameObject.GameState == GameStates.Join || (thisGameObject.GameState == GameStates.JoinBattle && minimumNumberNeeded > 1)) 
                 {
                     ResetBattlePlayer ();
                     foreach (Player t in currentPlayers) 
                     {
-                        t.CurrentStatus = Player.Status.NotJoined;
-                        if (t.CurrentPlayerNumber == Player.PlayerNumber.One) 
+                        t.CurrentStatus = Player.Status.Dead;
+                        if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerOne) 
                         {
                             if (player1Controller == 1) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.One;
                             }
                             else if (player1Controller == 2) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Two;
                             }
                             else if (player1Controller == 3) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Three;
                             }
                             else if (player1Controller == 4) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Four;
                             }
                             else 
                             {
-                                t.CurrentStatus = Player.Status.NotJoined;
+                                t.CurrentStatus = Player.Status.Dead;
                                 t.playerIndex = null;
                             }
                         }
-                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.Two) 
+                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerTwo) 
                         {
                             if (player2Controller == 1) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.One;
                             }
                             else if (player2Controller == 2) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Two;
                             }
                             else if (player2Controller == 3) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Three;
                             }
                             else if (player2Controller == 4) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Four;
                             }
                             else 
                             {
-                                t.CurrentStatus = Player.Status.NotJoined;
+                                t.CurrentStatus = Player.Status.Dead;
                                 t.playerIndex = null;
                             }
                         }
-                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.Three) 
+                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerThree) 
                         {
                             if (player3Controller == 1) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.One;
                             }
                             else if (player3Controller == 2) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Two;
                             }
                             else if (player3Controller == 3) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Three;
                             }
                             else if (player3Controller == 4) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Four;
                             }
                             else 
                             {
-                                t.CurrentStatus = Player.Status.NotJoined;
+                                t.CurrentStatus = Player.Status.Dead;
                                 t.playerIndex = null;
                             }
                         }
-                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.Four)
+                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerFour)
                         {
                             if (player4Controller == 1) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.One;
                             }
                             else if (player4Controller == 2) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Two;
                             }
                             else if (player4Controller == 3) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Three;
                             }
                             else if (player4Controller == 4) 
                             {
-                                t.CurrentStatus = Player.Status.Player;
+                                t.CurrentStatus = Player.Status.Normal;
                                 t.playerIndex = PlayerIndex.Four;
                             }
                             else 
                             {
-                                t.CurrentStatus = Player.Status.NotJoined;
+                                t.CurrentStatus = Player.Status.Dead;
                                 t.playerIndex = null;
                             }
                         }
                     }
 
-                    if (thisGameObject.GameState == GameStates.NormalJoin) 
+                    if (thisGameObject.GameState == GameStates.Join) 
                     {
                         LoadLevelByLevelNumber (currentLevel.LevelNumber, Content, gameTime);
-                        thisGameObject.GameState = GameStates.LevelIntro;
+                        thisGameObject.GameState = GameStates.Normal;
                         foreach (Player t in currentPlayers) 
                         {
-                            if (t.CurrentStatus != Player.Status.NotJoined) 
+                            if (t.CurrentStatus != Player.Status.Dead) 
                             {
                                 switch (thisGameObject.DifficultyLevel) 
                                 {
@@ -199,7 +198,7 @@ namespace Nasty
                             }
                         }
                     }
-                    else if (thisGameObject.GameState == GameStates.BattleJoin) 
+                    else if (thisGameObject.GameState == GameStates.JoinBattle) 
                     {
                         thisGameObject.GameState = GameStates.BattleLobby;
                     }
@@ -241,7 +240,7 @@ namespace Nasty
             else if (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B != ButtonState.Pressed && player1Controller == null && player2Controller == null) 
             {
                 soundBank.PlayCue ("Descending");
-                if (newNormalGame && thisGameObject.GameState != GameStates.BattleJoin)
+                if (newNormalGame && thisGameObject.GameState != GameStates.JoinBattle)
                 {
                     int minimumNumberNeeded = 1;
                     switch (thisGameObject.DifficultyLevel) 
@@ -259,23 +258,23 @@ namespace Nasty
                     if (minimumNumberNeeded >= 10) 
                     {
                         if (!Guide.IsTrialMode)
-                            thisGameObject.GameState = GameStates.LevelSelectMenu;
+                            thisGameObject.GameState = GameStates.StartingLevel;
                         else
-                            thisGameObject.GameState = GameStates.DifficultyMenu;
+                            thisGameObject.GameState = GameStates.DifficultyLevel;
                     } 
                     else 
                     {
-                        thisGameObject.GameState = GameStates.DifficultyMenu;
+                        thisGameObject.GameState = GameStates.DifficultyLevel;
                     }
                 } 
                 else 
                 {
-                    if (thisGameObject.GameState == GameStates.BattleJoin) 
+                    if (thisGameObject.GameState == GameStates.JoinBattle) 
                     {
-                        thisGameObject.GameState = GameStates.StandardMenu;
+                        thisGameObject.GameState = GameStates.MainMenu;
                     }
                     else
-                        thisGameObject.GameState = GameStates.NormalGameMenu;
+                        thisGameObject.GameState = GameStates.GameOver;
                 }
                 player1Controller = null;
                 player2Controller = null;
@@ -288,11 +287,11 @@ namespace Nasty
             {
                 if (!thisGameObject.EndingCredits) 
                 {
-                    thisGameObject.GameState = GameStates.StandardMenu;
+                    thisGameObject.GameState = GameStates.MainMenu;
                 } 
                 else 
                 {
-                    thisGameObject.GameState = GameStates.EndingCreditsOutro;
+                    thisGameObject.GameState = GameStates.ThanksForPlaying;
                     thisGameObject.EndingCredits = false;
                 }
                 creditScroll = 0;
@@ -307,11 +306,11 @@ namespace Nasty
                 soundBank.PlayCue ("GunShot");
                 if (!thisGameObject.EndingCredits) 
                 {
-                    thisGameObject.GameState = GameStates.StandardMenu;
+                    thisGameObject.GameState = GameStates.MainMenu;
                 } 
                 else 
                 {
-                    thisGameObject.GameState = GameStates.EndingCreditsOutro;
+                    thisGameObject.GameState = GameStates.ThanksForPlaying;
                     thisGameObject.EndingCredits = false;
                 }
                 creditScroll = 0;
@@ -321,11 +320,11 @@ namespace Nasty
                 soundBank.PlayCue ("Descending");
                 if (!thisGameObject.EndingCredits) 
                 {
-                    thisGameObject.GameState = GameStates.StandardMenu;
+                    thisGameObject.GameState = GameStates.MainMenu;
                 } 
                 else 
                 {
-                    thisGameObject.GameState = GameStates.EndingCreditsOutro;
+                    thisGameObject.GameState = GameStates.ThanksForPlaying;
                     thisGameObject.EndingCredits = false;
                 }
                 creditScroll = 0;
@@ -368,7 +367,7 @@ namespace Nasty
                     thisGameObject.GameMenu.CurrentBattleMenuOption--;
                     if (Convert.ToInt32 (thisGameObject.GameMenu.CurrentBattleMenuOption) < 1) 
                     {
-                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.Return;
+                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.Exit;
                     }
                 } 
                 if (SpecificDownButtonPressed (currentGamePadState, previousGamePadState)) 
@@ -377,13 +376,13 @@ namespace Nasty
                     thisGameObject.GameMenu.CurrentBattleMenuOption++;
                     if (Convert.ToInt32 (thisGameObject.GameMenu.CurrentBattleMenuOption) > 5) 
                     {
-                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.BattleType;
+                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.Type;
                     }
                 }
 
                 switch (thisGameObject.GameMenu.CurrentBattleMenuOption) 
                 {
-                case Menu.BattleMenuOption.BattleType:
+                case Menu.BattleMenuOption.Type:
                     if (SpecificLeftButtonPressed (currentGamePadState, previousGamePadState)) 
                     {
                         thisGameObject.CurrentBattle.BattleTypeIndex--;
@@ -451,11 +450,11 @@ namespace Nasty
                         }
                     }
                     break;
-                case Menu.BattleMenuOption.Return:
+                case Menu.BattleMenuOption.Exit:
                     if (AllAButtonPressed () || AllStartButtonPressed()) 
                     {
                         soundBank.PlayCue ("Descending");
-                        thisGameObject.GameState = GameStates.StandardMenu;
+                        thisGameObject.GameState = GameStates.MainMenu;
                         player1Controller = null;
                         player2Controller = null;
                         player3Controller = null;
@@ -464,7 +463,7 @@ namespace Nasty
                         thisGameObject.CurrentBattle.Player2Wins = 0;
                         thisGameObject.CurrentBattle.Player3Wins = 0;
                         thisGameObject.CurrentBattle.Player4Wins = 0;
-                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.BattleType;
+                        thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.Type;
                     }
                     break;
                 }
@@ -477,7 +476,7 @@ namespace Nasty
                         soundBank.PlayCue ("GunShot");
                         LoadLevelByFileName (thisGameObject.CurrentBattle.BattleLevels [thisGameObject.CurrentBattle.LevelIndex, 0], Content, gameTime, thisGameObject.DifficultyLevel, null);
                         ResetBattlePlayer ();
-                        thisGameObject.GameState = GameStates.BattleIntro;
+                        thisGameObject.GameState = GameStates.BattleMode;
                     }
                 }
             }
@@ -490,31 +489,31 @@ namespace Nasty
                 t.ResetPlayer ();
                 t.Kills = 0;
                 t.Lives = thisGameObject.CurrentBattle.LifeAmounts [thisGameObject.CurrentBattle.LifeAmountIndex];
-                if (t.CurrentPlayerNumber == Player.PlayerNumber.One && player1Controller == null) 
+                if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerOne && player1Controller == null) 
                 {
-                    t.CurrentStatus = Player.Status.NotJoined;
+                    t.CurrentStatus = Player.Status.Dead;
                     t.playerIndex = null;
                 }
-                if (t.CurrentPlayerNumber == Player.PlayerNumber.Two && player2Controller == null) 
+                if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerTwo && player2Controller == null) 
                 {
-                    t.CurrentStatus = Player.Status.NotJoined;
+                    t.CurrentStatus = Player.Status.Dead;
                     t.playerIndex = null;
                 }
-                if (t.CurrentPlayerNumber == Player.PlayerNumber.Three && player3Controller == null) 
+                if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerThree && player3Controller == null) 
                 {
-                    t.CurrentStatus = Player.Status.NotJoined;
+                    t.CurrentStatus = Player.Status.Dead;
                     t.playerIndex = null;
                 }
-                if (t.CurrentPlayerNumber == Player.PlayerNumber.Four && player4Controller == null) 
+                if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerFour && player4Controller == null) 
                 {
-                    t.CurrentStatus = Player.Status.NotJoined;
+                    t.CurrentStatus = Player.Status.Dead;
                     t.playerIndex = null;
                 }
                 if (thisGameObject.GameState == GameStates.BattleLobby) 
                 {
-                    if (t.CurrentStatus == Player.Status.Player) 
+                    if (t.CurrentStatus == Player.Status.Normal) 
                     {
-                        t.CurrentStatus = Player.Status.Respawning;
+                        t.CurrentStatus = Player.Status.NewLife;
                         t.NewLifeCount = 200;
                     }
                 }

@@ -236,17 +236,17 @@ namespace Nasty {
             spriteBatch = new SpriteBatch(GraphicsDevice);
 
             //initialize player list
-            Player guy = new Player(Player.PlayerNumber.One);
-            guy.CurrentStatus = Player.Status.None;
+            Player guy = new Player(Player.PlayerNumber.PlayerOne);
+            guy.CurrentStatus = Player.Status.Dead;
 
-            Player bob = new Player(Player.PlayerNumber.Two);
-            bob.CurrentStatus = Player.Status.None;
+            Player bob = new Player(Player.PlayerNumber.PlayerTwo);
+            bob.CurrentStatus = Player.Status.Dead;
 
-            Player player3 = new Player(Player.PlayerNumber.Three);
-            player3.CurrentStatus = Player.Status.None;
+            Player player3 = new Player(Player.PlayerNumber.PlayerThree);
+            player3.CurrentStatus = Player.Status.Dead;
 
-            Player player4 = new Player(Player.PlayerNumber.Four);
-            player4.CurrentStatus = Player.Status.None;
+            Player player4 = new Player(Player.PlayerNumber.PlayerFour);
+            player4.CurrentStatus = Player.Status.Dead;
 
             currentPlayers.Add(guy);
             currentPlayers.Add(bob);
@@ -304,7 +304,7 @@ namespace Nasty {
         }
 
         [Obsolete]
-        protected override void LoadGraphicsContent(bool loadAllContent) {
+        protected void LoadGraphicsContent(bool loadAllContent) {
             if (loadAllContent)
             {
                 spriteBatch = new SpriteBatch(graphics.GraphicsDevice);

@@ -64,6 +64,11 @@ namespace Nasty
         public static Vector2 MinScreenSize = new Vector2(128, 80);
 
         //Game vars
+        /// <summary>
+        /// The values DifficultyLevel takes
+        /// </summary>
+        public enum DifficultyLevels { Easy = 1, Medium = 2, Hard = 3 };
+
         private int difficultyLevel = 2;
         public int DifficultyLevel
         {

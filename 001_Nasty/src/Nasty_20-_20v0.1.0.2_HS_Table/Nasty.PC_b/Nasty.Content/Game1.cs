@@ -195,10 +195,10 @@ namespace Nasty
         {
             foreach (Enemy thatEnemy in currentLevel.Enemies)
             {
-                if (thatEnemy.EnemyType == Enemy.enemyType.DoomSphere && thatEnemy.CurrentState == Enemy.enemyState.Moving && thatEnemy.CurrentTarget == thisPlayerIndex)
+                if (thatEnemy.EnemyType == Enemy.enemyType.DoomBolt && thatEnemy.CurrentState == Enemy.enemyState.Active && thatEnemy.CurrentTarget == thisPlayerIndex)
                 {
                     soundBank.PlayCue("DoomWarp");
-                    thatEnemy.CurrentState = Enemy.enemyState.Despawning;
+                    thatEnemy.CurrentState = Enemy.enemyState.WarpOut;
                     break;
                 }
             }
@@ -249,9 +249,9 @@ namespace Nasty
         private Texture2D SaveScreenToTexture()
         {
             Texture2D thisTexture;
-            RenderTarget2D screenImage = new RenderTarget2D(graphics.GraphicsDevice, 1280, 720, 1, SurfaceFormat.Color);
-            screenImage = graphics.GraphicsDevice.GetRenderTarget(0) as RenderTarget2D;
-            thisTexture = screenImage.GetTexture();
+            RenderTarget2D screenImage = new RenderTarget2D(graphics.GraphicsDevice, 1280, 720);
+            screenImage = graphics.GraphicsDevice.GetRenderTargets()[0].RenderTarget as RenderTarget2D;
+            thisTexture = screenImage;
             return thisTexture;
         }
         #endregion
