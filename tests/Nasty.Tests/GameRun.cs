@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Nasty.Tests
+{
+    /// <summary>
+    /// The real Game1, joined as Program joins it (with the virtual pads of the launcher),
+    /// driven one fixed frame at a time. Saves go to a fresh folder of its own.
+    /// </summary>
+    sealed class GameRun : IDisposable
+    {
+        public readonly Game1 Game;
+        public readonly string SaveFolder;
+
+        public GameRun(bool trial = true)
+        {
+            SaveFolder = Path.Combine(Path.GetTempPath(), "nasty-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", SaveFolder);
+            Guide.IsTrialMode = trial;
+            Game = new Game1();
+            VirtualGamePads.Attach();
+        }
+
+        public GameObject GameObject { get { return Get<GameObject>("thisGameObject"); } }
+        public GameStates State { get { return GameObject.GameState; } }
+
+        public T Get<T>(string field)
+        {
+            return (T)Field(field).GetValue(Game);
+        }
+
+        public void Set(string field, object value)
+        {
+            Field(field).SetValue(Game, value);
+        }
+
+        static FieldInfo Field(string name)
+        {
+            FieldInfo field = typeof(Game1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            Assert.NotNull(field);
+            return field;
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                Game.RunOneFrame();
+        }
+
+        /// <summary>
+        /// Runs frames until the game is in the state, failing after the given number of frames.
+        /// </summary>
+        public void RunUntil(GameStates state, int maxFrames = 600)
+        {
+            for (int i = 0; i < maxFrames && State != state; i++)
+                Game.RunOneFrame();
+            Assert.Equal(state, State);
+        }
+
+        /// <summary>
+        /// Presses the buttons on a player's pad for one frame and lets go.
+        /// </summary>
+        public void Tap(Buttons buttons, PlayerIndex player = PlayerIndex.One)
+        {
+            VirtualGamePads.Press(player, buttons);
+            Game.RunOneFrame();
+            VirtualGamePads.Release(player, buttons);
+            Game.RunOneFrame();
+        }
+
+        public void Dispose()
+        {
+            Game.Dispose();
+            Guide.IsTrialMode = true;
+            if (Directory.Exists(SaveFolder))
+                Directory.Delete(SaveFolder, true);
+        }
+    }
+}

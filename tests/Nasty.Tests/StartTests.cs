@@ -1,0 +1,26 @@
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace Nasty.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartsThroughLoadingAndLevelListsToTheIntroAndTitle()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.Frames(1);
+                Assert.Equal(GameStates.Load, run.State);
+
+                run.RunUntil(GameStates.Intro, 5);
+                Assert.Equal(100, run.GameObject.NormalLevels.Count);
+                Assert.Equal(10, run.GameObject.TrialLevels.Count);
+                Assert.Equal(10, run.GameObject.BattleLevels.Count);
+
+                run.Tap(Buttons.Start);
+                Assert.Equal(GameStates.Title, run.State);
+            }
+        }
+    }
+}
