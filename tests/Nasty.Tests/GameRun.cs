@@ -75,6 +75,45 @@ namespace Nasty.Tests
             Game.RunOneFrame();
         }
 
+        /// <summary>
+        /// Holds the buttons on a player's pad for some frames and lets go.
+        /// </summary>
+        public void Hold(Buttons buttons, int frames, PlayerIndex player = PlayerIndex.One)
+        {
+            VirtualGamePads.Press(player, buttons);
+            Frames(frames);
+            VirtualGamePads.Release(player, buttons);
+            Game.RunOneFrame();
+        }
+
+        /// <summary>
+        /// From the start: skips the intro, and presses Start on the title, which chooses the storage device.
+        /// </summary>
+        public void ToMainMenu()
+        {
+            RunUntil(GameStates.Intro, 5);
+            Tap(Buttons.Start);
+            Assert.Equal(GameStates.Title, State);
+            Tap(Buttons.Start);
+            Assert.Equal(GameStates.MainMenu, State);
+        }
+
+        /// <summary>
+        /// From the main menu: Normal Game at the default difficulty, player one joins with pad one and starts.
+        /// </summary>
+        public void StartNormalGame()
+        {
+            Tap(Buttons.A);
+            Assert.Equal(GameStates.DifficultyLevel, State);
+            Tap(Buttons.A);
+            if (State == GameStates.StartingLevel)
+                Tap(Buttons.A);
+            Assert.Equal(GameStates.Join, State);
+            Tap(Buttons.A);
+            Tap(Buttons.A);
+            Assert.Equal(GameStates.Normal, State);
+        }
+
         public void Dispose()
         {
             Game.Dispose();
