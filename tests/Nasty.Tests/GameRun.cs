@@ -25,6 +25,8 @@ namespace Nasty.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", SaveFolder);
             Guide.IsTrialMode = trial;
             Game = new Game1();
+            //one update of 1/60 s a frame, however long the frame takes to draw
+            Game.MaxElapsedTime = Game.TargetElapsedTime;
             VirtualGamePads.Attach();
         }
 
