@@ -19,7 +19,7 @@ namespace Nasty.Tests
             //Medium is the default: Up from it is Easy, Down is Hard
             foreach ((Buttons move, int continues, int lives) in new[] { (Buttons.DPadUp, 15, 5), (Buttons.DPadDown, 3, 3), ((Buttons)0, 5, 3) })
             {
-                using (GameRun run = Play.Run())
+                using (GameRun run = new GameRun())
                 {
                     run.ToMainMenu();
                     run.Tap(Buttons.A);
@@ -41,7 +41,7 @@ namespace Nasty.Tests
         {
             foreach (bool trial in new[] { true, false })
             {
-                using (GameRun run = Play.Run(trial))
+                using (GameRun run = new GameRun(trial))
                 {
                     //Saved high levels: easy 1, medium 25, hard 1
                     string saves = Path.Combine(run.SaveFolder, "Nasty", "SavedGames", "NastyHighScores");
@@ -95,7 +95,7 @@ namespace Nasty.Tests
         [Fact]
         public void PadsJoinTheirPlayersAndBLeavesOrGoesBack()
         {
-            using (GameRun run = Play.Run())
+            using (GameRun run = new GameRun())
             {
                 run.ToMainMenu();
                 run.Tap(Buttons.A);
@@ -130,7 +130,7 @@ namespace Nasty.Tests
         [Fact]
         public void ThePadMovesJumpsDucksAimsAndShootsEnemiesForPoints()
         {
-            using (GameRun run = Play.Run())
+            using (GameRun run = new GameRun())
             {
                 Player player = Play.StartLevel(run);
                 Vector2 start = player.CurrentPosition;
@@ -168,7 +168,7 @@ namespace Nasty.Tests
         [Fact]
         public void EachItemTakesItsEffectWhenThePlayerTouchesIt()
         {
-            using (GameRun run = Play.Run())
+            using (GameRun run = new GameRun())
             {
                 Player p = Play.StartLevel(run);
                 Level level = Play.CurrentLevel(run);
@@ -211,7 +211,7 @@ namespace Nasty.Tests
         [Fact]
         public void TheDoomTimerHurriesCountsDownAndSendsADoomBoltAfterEachLivingPlayer()
         {
-            using (GameRun run = Play.Run(trial: false))
+            using (GameRun run = new GameRun(trial: false))
             {
                 Play.StartLevel(run);
                 Level level = Play.CurrentLevel(run);
@@ -239,7 +239,7 @@ namespace Nasty.Tests
         {
             foreach ((bool trial, int levelNumber, bool runs) in new[] { (false, 29, false), (true, 1, false), (true, 10, true) })
             {
-                using (GameRun run = Play.Run(trial))
+                using (GameRun run = new GameRun(trial))
                 {
                     Play.StartLevel(run, levelNumber);
                     Level level = Play.CurrentLevel(run);
@@ -253,7 +253,7 @@ namespace Nasty.Tests
         [Fact]
         public void WithTheEnemiesGoneTheDoorOpensAndLeadsThroughTheAwardsToTheNextLevel()
         {
-            using (GameRun run = Play.Run(trial: false))
+            using (GameRun run = new GameRun(trial: false))
             {
                 Player player = Play.StartLevel(run, 28);
                 Level level = Play.CurrentLevel(run);
@@ -281,7 +281,7 @@ namespace Nasty.Tests
         [Fact]
         public void AnExtraLifeComesWithEveryTenThousandPoints()
         {
-            using (GameRun run = Play.Run())
+            using (GameRun run = new GameRun())
             {
                 Player player = Play.StartLevel(run);
                 player.Score = 9990;
@@ -299,7 +299,7 @@ namespace Nasty.Tests
         [Fact]
         public void ADeathCostsALifeTheLastEndsTheGameAndContinueResumesIt()
         {
-            using (GameRun run = Play.Run())
+            using (GameRun run = new GameRun())
             {
                 Player player = Play.StartLevel(run);
                 Play.TouchEnemy(run, player);
@@ -330,7 +330,7 @@ namespace Nasty.Tests
         [Fact]
         public void GameOverChangesPlayersOrQuitsAfterAConfirmation()
         {
-            using (GameRun run = Play.Run())
+            using (GameRun run = new GameRun())
             {
                 Player player = Play.StartLevel(run);
                 Play.LoseLastLife(run, player);
@@ -363,30 +363,6 @@ namespace Nasty.Tests
     /// </summary>
     static class Play
     {
-        static readonly FieldInfo accumulatedTime = typeof(Game).GetField("_accumulatedElapsedTime", BindingFlags.Instance | BindingFlags.NonPublic);
-
-        /// <summary>
-        /// MonoGame's fixed time step runs as many updates in one frame as real time has passed,
-        /// so a slow or busy machine would play several updates a frame. This drops the time left
-        /// after each update: every frame is then one 1/60 s update, however long it took.
-        /// </summary>
-        sealed class OneUpdateAFrame : GameComponent
-        {
-            public OneUpdateAFrame(Game game) : base(game) { }
-
-            public override void Update(GameTime gameTime)
-            {
-                accumulatedTime.SetValue(Game, TimeSpan.Zero);
-            }
-        }
-
-        public static GameRun Run(bool trial = true)
-        {
-            GameRun run = new GameRun(trial);
-            run.Game.Components.Add(new OneUpdateAFrame(run.Game));
-            return run;
-        }
-
         /// <summary>
         /// From the start to a normal game at the default difficulty on the given level, player one joined with pad one,
         /// past the level's three second intro, and with the enemies frozen (as by a stopwatch) where they start.

@@ -13,7 +13,7 @@ namespace Nasty.Tests
         [Fact]
         public void TheFrameDrawnFollowsTheMovementAndTheCollisionReadsIt()
         {
-            using (GameRun run = Play.Run())
+            using (GameRun run = new GameRun())
             {
                 Player player = Play.StartLevel(run);
                 Assert.EndsWith("GuyStandingRight", player.LastPlayerTexture.Name);

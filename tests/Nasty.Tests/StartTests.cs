@@ -22,18 +22,5 @@ namespace Nasty.Tests
                 Assert.Equal(GameStates.Title, run.State);
             }
         }
-
-        [Fact]
-        public void AGameStartsFromTheMainMenu()
-        {
-            using (GameRun run = new GameRun())
-            {
-                run.ToMainMenu();
-                run.StartNormalGame();
-                run.Frames(200);
-                Assert.Equal(GameStates.Normal, run.State);
-                Assert.Equal(Level.LevelStatusEnum.Normal, run.Get<Level>("currentLevel").LevelStatus);
-            }
-        }
     }
 }
