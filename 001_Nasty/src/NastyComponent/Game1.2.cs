@@ -179,6 +179,7 @@ namespace Nasty
                     }
 
                     this.loadHighScores = false;
+                    this.errorLoading = false;
                 }
                 else if (this.loadHighScores && this.storageDevice == null)
                 {
@@ -188,8 +189,6 @@ namespace Nasty
                         this.highScores[i, 1] = "Guest";
                     }
                 }
-
-                this.errorLoading = false;
             }
             catch (Exception)
             {
