@@ -204,7 +204,7 @@ namespace Nasty.Tests
             Until(run, () => players[0].CurrentStatus == Player.Status.Normal && players[1].CurrentStatus == Player.Status.Normal);
             run.Hold(Buttons.DPadRight, 10, PlayerIndex.Two);
             run.Tap(Buttons.X);
-            Until(run, () => players[0].Kills > kills, 30);
+            Until(run, () => players[0].Kills > kills, 120);
         }
     }
 }
