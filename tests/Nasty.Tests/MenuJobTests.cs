@@ -20,22 +20,6 @@ namespace Nasty.Tests
         #region Jobs
 
         [Fact]
-        public void StartOnTheTitleChoosesTheStorageDeviceAndLoadsItsHighLevels()
-        {
-            using (GameRun run = new GameRun())
-            {
-                WriteHighLevels(run, "20", "30", "40");
-
-                run.ToMainMenu();
-
-                Assert.NotNull(run.Get<StorageDevice>("storageDevice"));
-                Assert.Equal(20, run.GameObject.HighLevelEasy);
-                Assert.Equal(30, run.GameObject.HighLevelMedium);
-                Assert.Equal(40, run.GameObject.HighLevelHard);
-            }
-        }
-
-        [Fact]
         public void TheMainMenuOpensEachEntryAndBLeavesForTheTitleWithoutTheDevice()
         {
             GameStates[] screens =

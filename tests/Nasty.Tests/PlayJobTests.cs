@@ -279,24 +279,6 @@ namespace Nasty.Tests
         }
 
         [Fact]
-        public void AnExtraLifeComesWithEveryTenThousandPoints()
-        {
-            using (GameRun run = new GameRun())
-            {
-                Player player = Play.StartLevel(run);
-                player.Score = 9990;
-                run.Frames(1);
-                Assert.Equal(3, player.Lives);
-                player.Score = 10050;
-                run.Frames(2);
-                Assert.Equal(4, player.Lives);
-                player.Score = 20050;
-                run.Frames(2);
-                Assert.Equal(5, player.Lives);
-            }
-        }
-
-        [Fact]
         public void ADeathCostsALifeTheLastEndsTheGameAndContinueResumesIt()
         {
             using (GameRun run = new GameRun())

@@ -6,7 +6,7 @@ namespace Nasty.Tests
     public class StartTests
     {
         [Fact]
-        public void StartsThroughLoadingAndLevelListsToTheIntroAndTitle()
+        public void StartsThroughLoadingAndLevelListsToTheIntroTitleAndStorageDevice()
         {
             using (GameRun run = new GameRun())
             {
@@ -20,6 +20,12 @@ namespace Nasty.Tests
 
                 run.Tap(Buttons.Start);
                 Assert.Equal(GameStates.Title, run.State);
+
+                //Start on the title chooses the storage device and goes on to the main menu
+                run.Tap(Buttons.Start);
+                Assert.Equal(GameStates.MainMenu, run.State);
+                Assert.NotNull(run.Get<Microsoft.Xna.Framework.Storage.StorageDevice>("storageDevice"));
+                Assert.True(System.IO.Directory.Exists(System.IO.Path.Combine(run.SaveFolder, "Nasty", "SavedGames")));
             }
         }
     }
