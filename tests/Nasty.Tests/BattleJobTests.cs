@@ -28,7 +28,7 @@ namespace Nasty.Tests
 
                 // Deathmatch; the trial keeps the first arena; kills needed 10 -> 5 -> 1
                 StartBattle(run, 0, 1, -2);
-                Assert.Equal("Square of War", run.Get<Level>("currentLevel").LevelName);
+                Assert.Equal("Square of War", run.CurrentLevel.LevelName);
 
                 PlayerOneShootsPlayerTwo(run);
                 Assert.Equal(GameStates.BattleOver, run.State);
@@ -48,8 +48,8 @@ namespace Nasty.Tests
             {
                 ToLobby(run);
                 StartBattle(run, 0, 0, 0);
-                Level level = run.Get<Level>("currentLevel");
-                Until(run, () => level.LevelStatus == Level.LevelStatusEnum.Normal);
+                Level level = run.CurrentLevel;
+                run.RunUntil(() => level.LevelStatus == Level.LevelStatusEnum.Normal);
 
                 run.Tap(Buttons.Start, PlayerIndex.Two);
                 Assert.Equal(GameStates.BattlePaused, run.State);
@@ -97,8 +97,8 @@ namespace Nasty.Tests
                 ToLobby(run);
                 // Score Attack (Left wraps from Deathmatch), the second arena, score needed 1 x 1000
                 StartBattle(run, -1, 1, -2);
-                Assert.Equal("Block Maze", run.Get<Level>("currentLevel").LevelName);
-                List<Player> players = Players(run);
+                Assert.Equal("Block Maze", run.CurrentLevel.LevelName);
+                List<Player> players = run.Players;
 
                 PlayerOneShootsPlayerTwo(run);
                 Assert.Equal(GameStates.BattleMode, run.State);
@@ -121,9 +121,9 @@ namespace Nasty.Tests
                 ToLobby(run);
                 // Last Man Standing, one life each
                 StartBattle(run, 1, 0, -2);
-                Level level = run.Get<Level>("currentLevel");
-                List<Player> players = Players(run);
-                Until(run, () => level.LevelStatus == Level.LevelStatusEnum.Normal);
+                Level level = run.CurrentLevel;
+                List<Player> players = run.Players;
+                run.RunUntil(() => level.LevelStatus == Level.LevelStatusEnum.Normal);
 
                 // Both lose their last life at once: the battle is over with no winner
                 players[0].CurrentStatus = Player.Status.Dead;
@@ -144,24 +144,12 @@ namespace Nasty.Tests
                 Assert.Equal(GameStates.BattleMode, run.State);
 
                 PlayerOneShootsPlayerTwo(run);
-                Until(run, () => run.State == GameStates.BattleOver, 100);
+                run.RunUntil(() => run.State == GameStates.BattleOver, 100);
                 Assert.Equal(Player.Status.Dead, players[1].CurrentStatus);
                 Assert.Equal(1, players[0].Lives);
                 Assert.Equal(1, run.GameObject.CurrentBattle.Winner);
                 Assert.Equal(1, run.GameObject.CurrentBattle.Player1Wins);
             }
-        }
-
-        static List<Player> Players(GameRun run)
-        {
-            return run.Get<List<Player>>("currentPlayers");
-        }
-
-        static void Until(GameRun run, Func<bool> done, int maxFrames = 600)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-                run.Game.RunOneFrame();
-            Assert.True(done());
         }
 
         /// <summary>
@@ -199,12 +187,12 @@ namespace Nasty.Tests
         /// </summary>
         static void PlayerOneShootsPlayerTwo(GameRun run)
         {
-            List<Player> players = Players(run);
+            List<Player> players = run.Players;
             int kills = players[0].Kills;
-            Until(run, () => players[0].CurrentStatus == Player.Status.Normal && players[1].CurrentStatus == Player.Status.Normal);
+            run.RunUntil(() => players[0].CurrentStatus == Player.Status.Normal && players[1].CurrentStatus == Player.Status.Normal);
             run.Hold(Buttons.DPadRight, 10, PlayerIndex.Two);
             run.Tap(Buttons.X);
-            Until(run, () => players[0].Kills > kills, 120);
+            run.RunUntil(() => players[0].Kills > kills, 120);
         }
     }
 }

@@ -90,7 +90,7 @@ Background01
             {
                 run.Frames(1);
                 SoundBank soundBank = run.Get<SoundBank>("soundBank");
-                Player player = run.Get<List<Player>>("currentPlayers")[0];
+                Player player = run.Players[0];
                 player.ResetPlayer();
 
                 player.Score = 10000;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
@@ -32,6 +33,13 @@ namespace Nasty.Tests
 
         public GameObject GameObject { get { return Get<GameObject>("thisGameObject"); } }
         public GameStates State { get { return GameObject.GameState; } }
+        public Level CurrentLevel { get { return Get<Level>("currentLevel"); } }
+        public List<Player> Players { get { return Get<List<Player>>("currentPlayers"); } }
+
+        /// <summary>
+        /// The storage device's folder (see stubs/Storage.cs); the game's saves are in its NastyHighScores.
+        /// </summary>
+        public string SavedGames { get { return Path.Combine(SaveFolder, "Nasty", "SavedGames"); } }
 
         public T Get<T>(string field)
         {
@@ -64,6 +72,16 @@ namespace Nasty.Tests
             for (int i = 0; i < maxFrames && State != state; i++)
                 Game.RunOneFrame();
             Assert.Equal(state, State);
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds, failing after the given number of frames.
+        /// </summary>
+        public void RunUntil(Func<bool> done, int maxFrames = 600)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++)
+                Game.RunOneFrame();
+            Assert.True(done());
         }
 
         /// <summary>

@@ -151,7 +151,7 @@ namespace Nasty.Tests
                 run.ToMainMenu();
                 run.StartNormalGame();
 
-                Directory.Delete(SavedGames(run), true);
+                Directory.Delete(run.SavedGames, true);
                 run.Frames(1);
                 Assert.Equal(GameStates.Paused, run.State);
                 Assert.True(run.Get<bool>("storageUnplugged"));
@@ -283,14 +283,14 @@ namespace Nasty.Tests
                 run.ToMainMenu();
                 run.StartNormalGame();
 
-                Directory.Delete(SavedGames(run), true);
+                Directory.Delete(run.SavedGames, true);
                 run.Frames(1);
                 run.Tap(Buttons.A);
                 run.Frames(1);
 
                 Assert.NotNull(run.Get<StorageDevice>("storageDevice"));
                 Assert.False(run.Get<bool>("storageUnplugged"));
-                Assert.True(Directory.Exists(SavedGames(run)));
+                Assert.True(Directory.Exists(run.SavedGames));
                 // the new device has no high levels
                 Assert.Equal(1, run.GameObject.HighLevelEasy);
                 Assert.Equal(1, run.GameObject.HighLevelHard);
@@ -302,17 +302,9 @@ namespace Nasty.Tests
 
         #region Helpers
 
-        /// <summary>
-        /// The storage device's folder (see stubs/Storage.cs).
-        /// </summary>
-        static string SavedGames(GameRun run)
-        {
-            return Path.Combine(run.SaveFolder, "Nasty", "SavedGames");
-        }
-
         static void WriteHighLevels(GameRun run, string easy, string medium, string hard)
         {
-            string folder = Path.Combine(SavedGames(run), "NastyHighScores");
+            string folder = Path.Combine(run.SavedGames, "NastyHighScores");
             Directory.CreateDirectory(folder);
             File.WriteAllLines(Path.Combine(folder, "save0002.sav"), new[] { easy, medium, hard });
         }

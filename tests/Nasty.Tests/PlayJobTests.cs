@@ -31,7 +31,7 @@ namespace Nasty.Tests
 
                     Assert.Equal(GameStates.Normal, run.State);
                     Assert.Equal(continues, run.GameObject.Continues);
-                    Assert.Equal(lives, Play.PlayerOne(run).Lives);
+                    Assert.Equal(lives, run.Players[0].Lives);
                 }
             }
         }
@@ -66,7 +66,7 @@ namespace Nasty.Tests
                     run.Tap(Buttons.DPadDown);
                     run.Tap(Buttons.A);
                     Assert.Equal(GameStates.StartingLevel, run.State);
-                    Level level = Play.CurrentLevel(run);
+                    Level level = run.CurrentLevel;
                     run.Tap(Buttons.DPadUp);
                     Assert.Equal(10, level.LevelNumber);
                     run.Tap(Buttons.DPadUp);
@@ -119,7 +119,7 @@ namespace Nasty.Tests
                 run.Tap(Buttons.A, PlayerIndex.Two);
                 run.Tap(Buttons.A, PlayerIndex.Two);
                 Assert.Equal(GameStates.Normal, run.State);
-                Player[] players = run.Get<List<Player>>("currentPlayers").ToArray();
+                Player[] players = run.Players.ToArray();
                 Assert.Equal(PlayerIndex.One, players[0].playerIndex);
                 Assert.Equal(PlayerIndex.Two, players[1].playerIndex);
                 Assert.Equal(Player.Status.Normal, players[1].CurrentStatus);
@@ -152,7 +152,7 @@ namespace Nasty.Tests
                 Assert.Equal(new Vector2(0, -1), shot.ShotDirection);
 
                 //The bug on the floor ahead: the first shot hurts it, the second kills it for its points
-                Enemy bug = Play.CurrentLevel(run).Enemies.Find(e => e.EnemyType == Enemy.enemyType.Bug);
+                Enemy bug = run.CurrentLevel.Enemies.Find(e => e.EnemyType == Enemy.enemyType.Bug);
                 bug.HitPoints = player.CurrentShotPower + 10;
                 run.Tap(Buttons.X);
                 run.Frames(40);
@@ -171,7 +171,7 @@ namespace Nasty.Tests
             using (GameRun run = new GameRun())
             {
                 Player p = Play.StartLevel(run);
-                Level level = Play.CurrentLevel(run);
+                Level level = run.CurrentLevel;
                 (Item.itemTypeEnum, int, Func<bool>)[] items =
                 {
                     (Item.itemTypeEnum.Orange, 100, () => true),
@@ -214,7 +214,7 @@ namespace Nasty.Tests
             using (GameRun run = new GameRun(trial: false))
             {
                 Play.StartLevel(run);
-                Level level = Play.CurrentLevel(run);
+                Level level = run.CurrentLevel;
                 Assert.True(Play.Field<bool>(level, "firstHurryDisplay"));
 
                 Play.SetField(level, "doomTimer", 34.5f);
@@ -242,7 +242,7 @@ namespace Nasty.Tests
                 using (GameRun run = new GameRun(trial))
                 {
                     Play.StartLevel(run, levelNumber);
-                    Level level = Play.CurrentLevel(run);
+                    Level level = run.CurrentLevel;
                     Play.SetField(level, "doomTimer", 49.99f);
                     run.Frames(2);
                     Assert.Equal(runs, level.Enemies.Exists(e => e.EnemyType == Enemy.enemyType.DoomBolt));
@@ -256,7 +256,7 @@ namespace Nasty.Tests
             using (GameRun run = new GameRun(trial: false))
             {
                 Player player = Play.StartLevel(run, 28);
-                Level level = Play.CurrentLevel(run);
+                Level level = run.CurrentLevel;
                 Door exit = level.doors.Find(d => d.CurrentType == Door.doorType.Exit);
                 level.Enemies.ForEach(e => e.CurrentState = Enemy.enemyState.Destroyed);
                 run.Frames(1);
@@ -355,11 +355,11 @@ namespace Nasty.Tests
             run.Tap(Buttons.A);
             run.Tap(Buttons.A);
             Assert.Equal(GameStates.Join, run.State);
-            CurrentLevel(run).LevelNumber = levelNumber;
+            run.CurrentLevel.LevelNumber = levelNumber;
             run.Tap(Buttons.A);
             run.Tap(Buttons.A);
             Begin(run);
-            return PlayerOne(run);
+            return run.Players[0];
         }
 
         /// <summary>
@@ -368,20 +368,10 @@ namespace Nasty.Tests
         public static void Begin(GameRun run)
         {
             Assert.Equal(GameStates.Normal, run.State);
-            CurrentLevel(run).StartingTimer = 0f;
+            run.CurrentLevel.StartingTimer = 0f;
             run.Set("freezeTimer", 1000f);
             run.Frames(1);
-            Assert.Equal(Level.LevelStatusEnum.Normal, CurrentLevel(run).LevelStatus);
-        }
-
-        public static Level CurrentLevel(GameRun run)
-        {
-            return run.Get<Level>("currentLevel");
-        }
-
-        public static Player PlayerOne(GameRun run)
-        {
-            return run.Get<List<Player>>("currentPlayers")[0];
+            Assert.Equal(Level.LevelStatusEnum.Normal, run.CurrentLevel.LevelStatus);
         }
 
         /// <summary>
@@ -389,7 +379,7 @@ namespace Nasty.Tests
         /// </summary>
         public static void TouchEnemy(GameRun run, Player player)
         {
-            CurrentLevel(run).Enemies.Find(e => e.CurrentState == Enemy.enemyState.Active).CurrentPosition = player.CurrentPosition;
+            run.CurrentLevel.Enemies.Find(e => e.CurrentState == Enemy.enemyState.Active).CurrentPosition = player.CurrentPosition;
         }
 
         /// <summary>

@@ -53,9 +53,9 @@ namespace Nasty.Tests
                 run.Tap(Buttons.A);
                 Assert.Equal(GameStates.Normal, run.State);
 
-                CurrentLevel(run).LevelNumber = 20;
+                run.CurrentLevel.LevelNumber = 20;
                 ClearLevel(run);
-                Assert.Equal(21, CurrentLevel(run).LevelNumber);
+                Assert.Equal(21, run.CurrentLevel.LevelNumber);
                 saved = File.ReadAllText(SaveFile(run, "save0002.sav"));
                 Assert.Equal("1\n1\n21\n", saved);
             }
@@ -116,10 +116,10 @@ namespace Nasty.Tests
             {
                 run.ToMainMenu();
                 run.StartNormalGame();
-                CurrentLevel(run).LevelNumber = 9;
+                run.CurrentLevel.LevelNumber = 9;
                 ClearLevel(run);
                 Assert.Equal(GameStates.Normal, run.State);
-                Assert.Equal(Enemy.enemyType.CannonBoss, CurrentLevel(run).Enemies[0].EnemyType);
+                Assert.Equal(Enemy.enemyType.CannonBoss, run.CurrentLevel.Enemies[0].EnemyType);
 
                 ClearLevel(run);
                 Assert.Equal(GameStates.ThanksForPlaying, run.State);
@@ -219,7 +219,7 @@ namespace Nasty.Tests
                 run.Tap(Buttons.A);
                 run.Tap(Buttons.A);
 
-                CurrentLevel(run).LevelNumber = 10;
+                run.CurrentLevel.LevelNumber = 10;
                 ClearLevel(run);
                 Assert.Equal(GameStates.ThanksForPlaying, run.State);
                 Assert.Equal("10\n10\n10\n", File.ReadAllText(SaveFile(run, "save0002.sav")));
@@ -260,12 +260,12 @@ namespace Nasty.Tests
                 run.Tap(Buttons.A);
                 run.Tap(Buttons.A);
                 Assert.Equal(GameStates.Normal, run.State);
-                Assert.Equal(10, CurrentLevel(run).LevelNumber);
-                Assert.Equal(7, CurrentLevel(run).Enemies.Count);
+                Assert.Equal(10, run.CurrentLevel.LevelNumber);
+                Assert.Equal(7, run.CurrentLevel.Enemies.Count);
 
                 ClearLevel(run);
                 Assert.Equal(GameStates.Normal, run.State);
-                Assert.Equal("Level 11", CurrentLevel(run).LevelName);
+                Assert.Equal("Level 11", run.CurrentLevel.LevelName);
                 Assert.Equal("1\n12\n1\n", File.ReadAllText(SaveFile(run, "save0002.sav")));
             }
         }
@@ -277,14 +277,14 @@ namespace Nasty.Tests
             {
                 run.ToMainMenu();
                 run.StartNormalGame();
-                CurrentLevel(run).LevelNumber = 99;
+                run.CurrentLevel.LevelNumber = 99;
                 ClearLevel(run);
-                Assert.Equal(Enemy.enemyType.DrSlug, CurrentLevel(run).Enemies[0].EnemyType);
+                Assert.Equal(Enemy.enemyType.DrSlug, run.CurrentLevel.Enemies[0].EnemyType);
 
                 UntilPlaying(run);
                 for (int i = 0; i < 600 && run.State != GameStates.EndStory; i++)
                 {
-                    foreach (Enemy enemy in CurrentLevel(run).Enemies)
+                    foreach (Enemy enemy in run.CurrentLevel.Enemies)
                         enemy.CurrentState = Enemy.enemyState.Destroyed;
                     run.Frames(1);
                 }
@@ -314,19 +314,9 @@ namespace Nasty.Tests
 
         // --- helpers ------------------------------------------------------------------
 
-        static Level CurrentLevel(GameRun run)
-        {
-            return run.Get<Level>("currentLevel");
-        }
-
-        static List<Player> Players(GameRun run)
-        {
-            return run.Get<List<Player>>("currentPlayers");
-        }
-
         static string SaveFile(GameRun run, string name)
         {
-            return Path.Combine(run.SaveFolder, "Nasty", "SavedGames", "NastyHighScores", name);
+            return Path.Combine(run.SavedGames, "NastyHighScores", name);
         }
 
         static void WriteSave(GameRun run, string name, string text)
@@ -340,9 +330,9 @@ namespace Nasty.Tests
         /// </summary>
         static void UntilPlaying(GameRun run)
         {
-            for (int i = 0; i < 400 && CurrentLevel(run).LevelStatus != Level.LevelStatusEnum.Normal; i++)
+            for (int i = 0; i < 400 && run.CurrentLevel.LevelStatus != Level.LevelStatusEnum.Normal; i++)
                 run.Frames(1);
-            Assert.Equal(Level.LevelStatusEnum.Normal, CurrentLevel(run).LevelStatus);
+            Assert.Equal(Level.LevelStatusEnum.Normal, run.CurrentLevel.LevelStatus);
         }
 
         /// <summary>
@@ -350,11 +340,11 @@ namespace Nasty.Tests
         /// </summary>
         static void ClearLevel(GameRun run)
         {
-            int number = CurrentLevel(run).LevelNumber;
-            CurrentLevel(run).LevelStatus = Level.LevelStatusEnum.Ending;
-            for (int i = 0; i < 600 && CurrentLevel(run).LevelNumber == number; i++)
+            int number = run.CurrentLevel.LevelNumber;
+            run.CurrentLevel.LevelStatus = Level.LevelStatusEnum.Ending;
+            for (int i = 0; i < 600 && run.CurrentLevel.LevelNumber == number; i++)
                 run.Frames(1);
-            Assert.NotEqual(number, CurrentLevel(run).LevelNumber);
+            Assert.NotEqual(number, run.CurrentLevel.LevelNumber);
             run.Frames(1);
         }
 
@@ -363,13 +353,13 @@ namespace Nasty.Tests
         /// </summary>
         static void LoseAllLives(GameRun run, int score)
         {
-            Players(run)[0].Score = score;
+            run.Players[0].Score = score;
             UntilPlaying(run);
             for (int i = 0; i < 1500 && run.State != GameStates.GameOver; i++)
             {
-                Enemy enemy = CurrentLevel(run).Enemies[0];
+                Enemy enemy = run.CurrentLevel.Enemies[0];
                 enemy.CurrentState = Enemy.enemyState.Active;
-                enemy.CurrentPosition = Players(run)[0].CurrentPosition;
+                enemy.CurrentPosition = run.Players[0].CurrentPosition;
                 run.Frames(1);
             }
             Assert.Equal(GameStates.GameOver, run.State);
