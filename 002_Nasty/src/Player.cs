@@ -182,6 +182,11 @@ namespace Nasty
         const float HIT_FRAME_TIME = 100.0f;
 
         /// <summary>
+        /// This player's character frames, in the order CharacterFrames gives them; set by LoadContent.
+        /// </summary>
+        Texture2D[] characterFrames;
+
+        /// <summary>
         /// Draws the player in the frame for its character, movement state and animation time,
         /// tinted by its status, then its particles and shots.
         /// The frame drawn is kept as the LastPlayerTexture used by the pixel collisions.
@@ -220,7 +225,11 @@ namespace Nasty
         /// <returns>The texture to draw, null before LoadContent</returns>
         private Texture2D CurrentFrame()
         {
-            Texture2D[] frames = CharacterFrames();
+            Texture2D[] frames = characterFrames;
+            if (frames == null)
+            {
+                return null;
+            }
 
             //The hit frames are the last six: three facing left, three facing right
             if (CurrentStatus == Status.Dying)

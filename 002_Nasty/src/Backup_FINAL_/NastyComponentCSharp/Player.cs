@@ -293,6 +293,7 @@ namespace Nasty
             //set source rectangle and player sorce box for drawing and collision
             source = new Rectangle(0, 0, guyStandingLeft.Width, guyStandingLeft.Height);
             playerSize = new Rectangle(0, 0, (int)(guyStandingLeft.Width * scale), (int)(guyStandingLeft.Height * scale));
+            characterFrames = CharacterFrames();
 
             #region Create and Store Player Shots
             PlayerShot shot1 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
