@@ -83,9 +83,6 @@ namespace Nasty
         static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
 
         [DllImport(SdlLibrary)]
-        static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
-
-        [DllImport(SdlLibrary)]
         static extern void SDL_JoystickUpdate();
 
         [DllImport(SdlLibrary)]
@@ -158,7 +155,7 @@ namespace Nasty
 
         #endregion
 
-        #region Buttons, sticks and triggers
+        #region Buttons
 
         /// <summary>
         /// Holds down the given buttons (one or several flags) on that player's virtual pad
@@ -177,32 +174,6 @@ namespace Nasty
             SetButtons(player, buttons, 0);
         }
 
-        /// <summary>
-        /// Moves the thumbsticks of that player's virtual pad, each axis -1..1 with up positive,
-        /// as GamePadState.ThumbSticks reports them. Vector2.Zero centres a stick.
-        /// </summary>
-        public static void SetThumbSticks(PlayerIndex player, Vector2 left, Vector2 right)
-        {
-            IntPtr joystick = Joystick(player);
-            SDL_JoystickSetVirtualAxis(joystick, 0, AxisValue(left.X));
-            SDL_JoystickSetVirtualAxis(joystick, 1, AxisValue(-left.Y));
-            SDL_JoystickSetVirtualAxis(joystick, 2, AxisValue(right.X));
-            SDL_JoystickSetVirtualAxis(joystick, 3, AxisValue(-right.Y));
-            SDL_JoystickUpdate();
-        }
-
-        /// <summary>
-        /// Pulls the triggers of that player's virtual pad, each 0 (released) to 1 (fully pulled).
-        /// </summary>
-        public static void SetTriggers(PlayerIndex player, float left, float right)
-        {
-            IntPtr joystick = Joystick(player);
-            // a game controller's trigger spans the whole raw axis: -32768 released, 32767 pulled
-            SDL_JoystickSetVirtualAxis(joystick, 4, TriggerValue(left));
-            SDL_JoystickSetVirtualAxis(joystick, 5, TriggerValue(right));
-            SDL_JoystickUpdate();
-        }
-
         static void SetButtons(PlayerIndex player, Buttons buttons, byte value)
         {
             IntPtr joystick = Joystick(player);
@@ -219,16 +190,6 @@ namespace Nasty
             if (joystick == IntPtr.Zero)
                 throw new InvalidOperationException("No virtual pad for player " + player + " (call Attach first; a real controller has no virtual pad).");
             return joystick;
-        }
-
-        static short AxisValue(float value)
-        {
-            return (short)Math.Round(MathHelper.Clamp(value, -1, 1) * short.MaxValue);
-        }
-
-        static short TriggerValue(float value)
-        {
-            return (short)(Math.Round(MathHelper.Clamp(value, 0, 1) * ushort.MaxValue) + short.MinValue);
         }
 
         static string Error()
