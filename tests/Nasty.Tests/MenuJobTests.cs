@@ -208,21 +208,17 @@ namespace Nasty.Tests
         [Fact]
         public void TheMenuCursorWrapsOverTheEntriesOfTheVersion()
         {
-            using (GameRun run = new GameRun(trial: true))
+            //the trial has an eighth entry, Unlock Full Game
+            foreach (bool trial in new[] { true, false })
             {
-                run.ToMainMenu();
-                run.Tap(Buttons.DPadUp);
-                Assert.Equal(Menu.MenuOption.UnlockGame, run.GameObject.GameMenu.CurrentMenuOption);
-                run.Tap(Buttons.DPadDown);
-                Assert.Equal(Menu.MenuOption.NormalGame, run.GameObject.GameMenu.CurrentMenuOption);
-            }
-            using (GameRun run = new GameRun(trial: false))
-            {
-                run.ToMainMenu();
-                run.Tap(Buttons.DPadUp);
-                Assert.Equal(Menu.MenuOption.Exit, run.GameObject.GameMenu.CurrentMenuOption);
-                run.Tap(Buttons.DPadDown);
-                Assert.Equal(Menu.MenuOption.NormalGame, run.GameObject.GameMenu.CurrentMenuOption);
+                using (GameRun run = new GameRun(trial))
+                {
+                    run.ToMainMenu();
+                    run.Tap(Buttons.DPadUp);
+                    Assert.Equal(trial ? Menu.MenuOption.UnlockGame : Menu.MenuOption.Exit, run.GameObject.GameMenu.CurrentMenuOption);
+                    run.Tap(Buttons.DPadDown);
+                    Assert.Equal(Menu.MenuOption.NormalGame, run.GameObject.GameMenu.CurrentMenuOption);
+                }
             }
         }
 
