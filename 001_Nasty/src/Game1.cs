@@ -313,7 +313,7 @@ namespace Nasty
                                     string PlayerFourScoreString = player.Score.ToString();
                                     if (thisGameObject.GameState != GameStates.BattleMode && thisGameObject.GameState != GameStates.BattlePaused)
                                     {
-                                        spriteBatch.Draw(player3LivesIcon, new Rectangle(275, 97,
+                                        spriteBatch.Draw(player4LivesIcon, new Rectangle(875, 97,
                                           player1LivesIcon.Width, player1LivesIcon.Height), Color.White);
                                         spriteBatch.DrawString(scoreSpriteFont, PlayerFourHealthString,
                                           new Vector2(900f, 97f), Color.Black);

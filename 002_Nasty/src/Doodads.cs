@@ -149,7 +149,7 @@ namespace Nasty
                 {
                     if (this[i].Scale >= 0.0f && this[i].Scale <= 1.0f)
                     {
-                        this[i].Scale += scaleAmount;
+                        this[i].Scale = MathHelper.Clamp(this[i].Scale + scaleAmount, 0.0f, 1.0f);
                     }
                 }
             }

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
@@ -105,6 +107,51 @@ Background01
                 player.Score = 20001;
                 player.CheckScore(soundBank);
                 Assert.Equal(5, player.Lives);
+            }
+        }
+
+        [Fact]
+        public void EnemiesFireOneShotAtATimeMoveShotsOnceAFrameAndTheDoomBoltBossTurnsToTheOtherPlayer()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.Frames(1);
+                ContentManager content = run.Game.Content;
+                SoundBank soundBank = run.Get<SoundBank>("soundBank");
+                GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
+                List<Block> noBlocks = new List<Block>();
+                List<Player> players = new List<Player> { run.Players[0], run.Players[1] };
+                players[0].CurrentStatus = Player.Status.Normal;
+                players[0].playerIndex = PlayerIndex.One;
+                players[0].CurrentPosition = new Vector2(500, 560);
+                players[1].CurrentStatus = Player.Status.Normal;
+                players[1].playerIndex = PlayerIndex.Two;
+                players[1].CurrentPosition = new Vector2(300, 100);
+
+                //A lobber lobs one shot at the player in range, not its whole pool
+                Enemy lobber = new Enemy(Enemy.enemyType.SentinelLobber, content, Enemy.Direction.Right);
+                lobber.CurrentPosition = new Vector2(300, 500);
+                lobber.Update(frame, noBlocks, soundBank, players, content);
+                Assert.Single(lobber.enemyShots, s => s.CurrentState == Enemy_Shot.shotState.Active);
+
+                //A shot moves once an update
+                Enemy sentinel = new Enemy(Enemy.enemyType.Sentinel, content, Enemy.Direction.Right);
+                sentinel.CoolDown = 10f;
+                Enemy_Shot shot = sentinel.enemyShots[0];
+                shot.Fire(new Vector2(600, 300), new Vector2(60, 0), new Vector2(1, 0));
+                sentinel.Update(frame, noBlocks, soundBank, players, content);
+                Assert.Equal(601f, shot.CurrentPosition.X, 3);
+
+                //After its volley from the top the doom bolt boss picks the other living player
+                Enemy boss = new Enemy(Enemy.enemyType.DoomBoltBoss, content, 0);
+                boss.CurrentPosition = new Vector2(600, 100);
+                boss.CurrentTarget = PlayerIndex.One;
+                boss.ShotCount = 6;
+                boss.Update(frame, noBlocks, soundBank, players, content);
+                Assert.Contains(boss.enemyShots, s => s.CurrentState == Enemy_Shot.shotState.Active);
+                boss.CoolDown = 0f;
+                boss.Update(frame, noBlocks, soundBank, players, content);
+                Assert.Equal(PlayerIndex.Two, boss.CurrentTarget);
             }
         }
 

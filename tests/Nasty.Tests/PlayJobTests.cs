@@ -162,6 +162,13 @@ namespace Nasty.Tests
                 run.Frames(40);
                 Assert.Equal(Enemy.enemyState.Destroyed, bug.CurrentState);
                 Assert.Equal(bug.Points, player.Score);
+
+                //A power shot that has hit waits out its cooldown at one frame's time a frame, with two enemies still about
+                PlayerShot powerShot = player.PlayerShots[0];
+                powerShot.PowerShot = true;
+                powerShot.Cooldown = 0.5f;
+                run.Frames(1);
+                Assert.Equal(0.5f - 1f / 60, powerShot.Cooldown, 3);
             }
         }
 

@@ -637,11 +637,6 @@ namespace Nasty
 
                                             }
                                         }
-                                        else
-                                        {
-                                            if (currentPlayers[playerIndex].PlayerShots[shotIndex].Cooldown > 0)
-                                                currentPlayers[playerIndex].PlayerShots[shotIndex].Cooldown -= (1f * elapsed);
-                                        }
 
                                     }
                                 }
@@ -957,7 +952,7 @@ namespace Nasty
             {
                 if (thisGameObject.GameState == GameStates.Normal)
                     thisGameObject.GameState = GameStates.Paused;
-                else
+                else if (thisGameObject.GameState == GameStates.BattleMode)
                     thisGameObject.GameState = GameStates.BattlePaused;
             }
         }

@@ -101,7 +101,7 @@ namespace Nasty
                 }
                 else
                 {
-                    this.spriteBatch.Draw(this.guyStandingRight, new Vector2(415, 200), guyStandingRightRectangle, Color.Black, 0f, Vector2.Zero, 1.5f, SpriteEffects.None, 0f);
+                    this.spriteBatch.Draw(this.player3StandingLeft, new Vector2(415, 200), player3StandingLeftRectangle, Color.Black, 0f, Vector2.Zero, 1.5f, SpriteEffects.None, 0f);
                     this.spriteBatch.Draw(this.AButtonSmall, new Vector2(370 - xCenter, 320 - yCenter), aButtonSmallRectangle, Color.White, 0f, Vector2.Zero, this.AButtonScale, SpriteEffects.None, 0f);
                     GameObject.DrawFontWithShadow(this.menuSpriteFont, "Join", new Vector2(415, 320), Color.White, this.spriteBatch);
                 }

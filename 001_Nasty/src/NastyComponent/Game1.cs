@@ -115,6 +115,7 @@ namespace Nasty
 
                             thisGameObject.NormalLevels.Add(tmpLevel);
                         }
+                        masterReader.Close();
 
                         //trial Levels
                         thisGameObject.TrialLevels = new PreloadLevels();
@@ -135,6 +136,7 @@ namespace Nasty
 
                             thisGameObject.TrialLevels.Add(tmpLevel);
                         }
+                        TrialMasterReader.Close();
 
 
                         //battle Levels
@@ -156,6 +158,7 @@ namespace Nasty
 
                             thisGameObject.BattleLevels.Add(tmpLevel);
                         }
+                        battleMasterReader.Close();
                         thisGameObject.GameState = GameStates.Intro;
                         break;
 

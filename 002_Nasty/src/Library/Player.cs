@@ -703,7 +703,7 @@ namespace Nasty
                 else
                 {
                     //Tri-Shot uses 3 shots
-                    if (CurrentMaxShots -  ActiveCount() > 0)
+                    if (CurrentMaxShots -  ActiveCount() > 2)
                     {
                         maxShotsAvailable = true;
                     }

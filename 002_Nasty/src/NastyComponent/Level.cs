@@ -198,8 +198,8 @@ namespace Nasty
 
         public static string LoadLevel(string levelFileName)
         {
-            StreamReader levelFile = File.OpenText(StorageContainer.TitleLocation + "/" + "levels" + "/" + levelFileName);
-            return levelFile.ReadToEnd();
+            using (StreamReader levelFile = File.OpenText(StorageContainer.TitleLocation + "/" + "levels" + "/" + levelFileName))
+                return levelFile.ReadToEnd();
         }
 
         public void LoadLevel(string levelText, ContentManager contentManager, GraphicsDeviceManager graphicsDevice, SpriteBatch spriteBatch, bool editor, int difficultyLevel, int? levelNumber)
@@ -627,6 +627,8 @@ namespace Nasty
                 spriteBatch.End();
 
                 graphicsDevice.GraphicsDevice.SetRenderTargets(originalRenderTarget);
+                if (tileTexture != null)
+                    tileTexture.Dispose();
                 tileTexture = renderTarget;
             }
         }
@@ -650,9 +652,11 @@ namespace Nasty
                 int currentLevelNumber = System.Convert.ToInt32(parts[0]);
                 if (currentLevelNumber == levelNumber)
                 {
+                    levelFile.Close();
                     return parts;
                 }
             }
+            levelFile.Close();
             return null;
         }
 
@@ -1099,6 +1103,7 @@ namespace Nasty
                 }
 
             }
+            levelFile.Close();
 
             //Easy Mode Enemy hitpoint decreasdo.
             if (difficultyLevel == 1) //Easy
@@ -1136,6 +1141,8 @@ namespace Nasty
                 spriteBatch.End();
 
                 graphicsDevice.GraphicsDevice.SetRenderTargets(originalRenderTarget);
+                if (tileTexture != null)
+                    tileTexture.Dispose();
                 tileTexture = renderTarget;
             }
         }

@@ -100,6 +100,8 @@ namespace Nasty
             spriteBatch.End();
 
             graphics.GraphicsDevice.SetRenderTargets(oldTarget);
+            if (displayBlockTexture != null)
+                displayBlockTexture.Dispose();
             displayBlockTexture = renderTarget;
 
             foreach (Player thisPlayer in currentPlayers)

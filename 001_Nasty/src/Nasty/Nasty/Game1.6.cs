@@ -210,7 +210,7 @@ namespace Nasty
                 }
             }
 
-            if (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B != ButtonState.Pressed && (player1Controller != null || player2Controller != null)) 
+            if (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B != ButtonState.Pressed && (player1Controller != null || player2Controller != null || player3Controller != null || player4Controller != null)) 
             {
                 if (player1Controller == playerIndex) 
                 {
@@ -237,7 +237,7 @@ namespace Nasty
                     soundBank.PlayCue ("Buzzer");
                 }
             } 
-            else if (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B != ButtonState.Pressed && player1Controller == null && player2Controller == null) 
+            else if (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B != ButtonState.Pressed && player1Controller == null && player2Controller == null && player3Controller == null && player4Controller == null) 
             {
                 soundBank.PlayCue ("Descending");
                 if (newNormalGame && thisGameObject.GameState != GameStates.JoinBattle)

@@ -408,7 +408,7 @@ namespace Nasty
 
         public void DrawCredits(SpriteBatch spriteBatch, int creditScroll, bool endCredits)
         {
-            Rectangle helpTitleSource = new Rectangle(0, 0, creditsTitle.Width, helpTitle.Height);
+            Rectangle helpTitleSource = new Rectangle(0, 0, creditsTitle.Width, creditsTitle.Height);
             if (endCredits == false)
             {
                 spriteBatch.Draw(titleBackground, new Vector2(0, 0), titleBackgroundSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
@@ -467,7 +467,7 @@ namespace Nasty
 
         public void DrawOptions(SpriteBatch spriteBatch, int musicLevel, int soundEffectLevel, int difficultyLevel, bool inGame, bool enableRumble)
         {
-            Rectangle creditsTitleSource = new Rectangle(0, 0, creditsTitle.Width, helpTitle.Height);
+            Rectangle creditsTitleSource = new Rectangle(0, 0, optionsTitle.Width, optionsTitle.Height);
             Rectangle toggleSource = new Rectangle(0, 0, toggleOn.Width, toggleOn.Height);
             Rectangle battleOptionSource = new Rectangle(0, 0, battleOptionBackground.Width, battleOptionBackground.Height);
             spriteBatch.Draw(titleBackground, new Vector2(0, 0), titleBackgroundSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
@@ -644,7 +644,7 @@ namespace Nasty
 
         public void DrawStartingLevel(SpriteBatch spriteBatch, int levelNumber, int maxLevelNumber)
         {
-            Rectangle difficultySource = new Rectangle(0, 0, difficultyTitle.Width, difficultyTitle.Height);
+            Rectangle difficultySource = new Rectangle(0, 0, startingLevelTitle.Width, startingLevelTitle.Height);
             spriteBatch.Draw(titleBackground, new Vector2(0, 0), titleBackgroundSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
             spriteBatch.Draw(startingLevelTitle, new Vector2(128, 80), difficultySource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
             if (levelNumber + 10 < maxLevelNumber)

@@ -188,7 +188,7 @@ namespace Nasty
         {
             get
             {
-                return new Rectangle(Convert.ToInt32(CurrentPosition.X), Convert.ToInt32(CurrentPosition.Y), shotSize.Width, shotSize.Height);
+                return new Rectangle(Convert.ToInt32(CurrentPosition.X), Convert.ToInt32(CurrentPosition.Y), ShotSize.Width, ShotSize.Height);
             }
         }
         #endregion
@@ -273,6 +273,9 @@ namespace Nasty
         {
             particles.Update(elapsed);
             GrenadeParticles.Update(elapsed);
+            //a power shot that hit an enemy waits before it can hit again
+            if (Cooldown > 0)
+                Cooldown -= (1f * elapsed);
             if (currentState == shotState.Active)
             {
                 //use speed and direction to calculate new position
@@ -387,13 +390,13 @@ namespace Nasty
                 }
 
                 //check for collision against screen edges, if hit, destroy
-                if (CurrentPosition.X < 0 - (ShotSize.X))
+                if (CurrentPosition.X < 0 - (ShotSize.Width))
                     currentState = shotState.Destroyed;
                 else if (CurrentPosition.X > 1280 + ShotSize.X)
                     currentState = shotState.Destroyed;
                 else if (CurrentPosition.Y > 720 + ShotSize.X)
                     currentState = shotState.Destroyed;
-                else if (CurrentPosition.Y < 0 - ShotSize.X)
+                else if (CurrentPosition.Y < 0 - ShotSize.Height)
                     currentState = shotState.Destroyed;
 
                 if (checkLevelCollision(levelBlocks))
@@ -425,7 +428,7 @@ namespace Nasty
 
                 if (levelBlocks[i].currentStatus != Block.BlockStatus.Destroyed && levelBlocks[i].BlockType != Block.BlockTypeEnum.Lava)
                 {
-                    Rectangle mainPlayerRectangle = new Rectangle((int)currentPosition.X + 2, (int)currentPosition.Y + 2, source.Width - 4, source.Height - 4);
+                    Rectangle mainPlayerRectangle = new Rectangle((int)currentPosition.X + 2, (int)currentPosition.Y + 2, ShotSize.Width - 4, ShotSize.Height - 4);
                     Rectangle blockRectangle;
                     if (levelBlocks[i].StopsJump)
                     {

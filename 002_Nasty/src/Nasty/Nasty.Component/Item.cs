@@ -354,6 +354,8 @@ namespace Nasty
                                 currentSpeed.Y = -300 * elapsed;
 
                             currentPosition.Y += (CurrentDirection.Y * currentSpeed.Y) * elapsed;
+                            while (CurrentDirection.Y * currentSpeed.Y > 0 && checkLevelCollision(levelBlocks, currentPosition))
+                                currentPosition.Y -= 1;
 
                             nextPosition = currentPosition;
 

@@ -673,32 +673,32 @@ namespace Nasty
                                     if (BodyDestroyedTimer > 1100.0f)
                                     {
                                         spriteBatch.Draw(SnakeBossHead1Hit1, CurrentPosition, source, theColor, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
-                                        lastEnemyTexture = SnakeBossHead2;
+                                        lastEnemyTexture = SnakeBossHead1;
                                     }
                                     else if (BodyDestroyedTimer > 1000.0f)
                                     {
                                         spriteBatch.Draw(SnakeBossHead1Hit2, CurrentPosition, source, theColor, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
-                                        lastEnemyTexture = SnakeBossHead2;
+                                        lastEnemyTexture = SnakeBossHead1;
                                     }
                                     else if (BodyDestroyedTimer > 900.0f)
                                     {
                                         spriteBatch.Draw(SnakeBossHead1Hit3, CurrentPosition, source, theColor, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
-                                        lastEnemyTexture = SnakeBossHead2;
+                                        lastEnemyTexture = SnakeBossHead1;
                                     }
                                     else if (BodyDestroyedTimer > 800.0f)
                                     {
                                         spriteBatch.Draw(SnakeBossHead1Hit1, CurrentPosition, source, theColor, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
-                                        lastEnemyTexture = SnakeBossHead2;
+                                        lastEnemyTexture = SnakeBossHead1;
                                     }
                                     else if (BodyDestroyedTimer > 700.0f)
                                     {
                                         spriteBatch.Draw(SnakeBossHead1Hit2, CurrentPosition, source, theColor, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
-                                        lastEnemyTexture = SnakeBossHead2;
+                                        lastEnemyTexture = SnakeBossHead1;
                                     }
                                     else if (BodyDestroyedTimer > 600.0f)
                                     {
                                         spriteBatch.Draw(SnakeBossHead1Hit3, CurrentPosition, source, theColor, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
-                                        lastEnemyTexture = SnakeBossHead2;
+                                        lastEnemyTexture = SnakeBossHead1;
                                     }
                                     else if (BodyDestroyedTimer > 500.0f)
                                     {
@@ -1138,7 +1138,7 @@ namespace Nasty
                                 lastEnemyTexture = SentinelTextureFiringLeft1;
                                 if (cooldown > 1.45f)
                                 {
-                                    spriteBatch.Draw(SentinelTextureLeft2, CurrentPosition, source, Color.White, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
+                                    spriteBatch.Draw(SentinelTextureLeft2, CurrentPosition, source, hurtColor, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
                                 }
                                 else if (cooldown > 1.35f)
                                 {
@@ -1158,7 +1158,7 @@ namespace Nasty
                                 lastEnemyTexture = SentinelTextureFiringRight1;
                                 if (cooldown > 1.45f)
                                 {
-                                    spriteBatch.Draw(SentinelTextureRight2, CurrentPosition, source, Color.White, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
+                                    spriteBatch.Draw(SentinelTextureRight2, CurrentPosition, source, hurtColor, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0.0f);
                                 }
                                 else if (cooldown > 1.35f)
                                 {

@@ -308,11 +308,6 @@ namespace Nasty
                                 }
                             }
 
-                            //Process shots.
-                            foreach (Enemy_Shot shot in enemyShots)
-                            {
-                                shot.Update(elapsed, levelBlocks);
-                            }
                             break;
                         }
 
@@ -656,11 +651,6 @@ namespace Nasty
                                 PreviousMode = CurrentMode;
                             }
 
-                            //Process shots.
-                            foreach (Enemy_Shot shot in enemyShots)
-                            {
-                                shot.Update(elapsed, levelBlocks);
-                            }
                             break;
                         }
 
@@ -787,16 +777,12 @@ namespace Nasty
                                                 }
                                             }
                                             cooldown = DR_SLUG_FLYING_TIMER;
+                                            break;
                                         }
                                     }
                                 }
                             }
 
-                            //Process shots.
-                            foreach (Enemy_Shot shot in enemyShots)
-                            {
-                                shot.Update(elapsed, levelBlocks);
-                            }
                             break;
                         }
 
@@ -1210,7 +1196,7 @@ namespace Nasty
                                             {
                                                 foreach (Player player in currentPlayers)
                                                 {
-                                                    if ((player.CurrentStatus == Player.Status.Normal || player.CurrentStatus == Player.Status.NewLife) && player.playerIndex == CurrentTarget)
+                                                    if ((player.CurrentStatus == Player.Status.Normal || player.CurrentStatus == Player.Status.NewLife) && player.playerIndex != CurrentTarget)
                                                     {
                                                         CurrentTarget = (PlayerIndex)player.playerIndex;
                                                         break;
@@ -1656,11 +1642,6 @@ namespace Nasty
                                 }
                             }
 
-                            //Process shots.
-                            foreach (Enemy_Shot shot in enemyShots)
-                            {
-                                shot.Update(elapsed, levelBlocks);
-                            }
                             break;
                         }
 
@@ -1805,6 +1786,7 @@ namespace Nasty
                                                     {
                                                         shot.Fire(new Vector2(CurrentPosition.X, CurrentPosition.Y + 20), shotSpeed, shotDirection);
                                                     }
+                                                    break;
                                                 }
                                             }
                                             cooldown = 2;
@@ -1814,11 +1796,6 @@ namespace Nasty
                                 }
                             }
 
-                            //Process shots.
-                            foreach (Enemy_Shot shot in enemyShots)
-                            {
-                                shot.Update(elapsed, levelBlocks);
-                            }
                             break;
                         }
 

@@ -249,9 +249,11 @@ namespace Nasty
         private Texture2D SaveScreenToTexture()
         {
             Texture2D thisTexture;
-            RenderTarget2D screenImage = new RenderTarget2D(graphics.GraphicsDevice, 1280, 720);
-            screenImage = graphics.GraphicsDevice.GetRenderTargets()[0].RenderTarget as RenderTarget2D;
-            thisTexture = screenImage;
+            RenderTarget2D screenImage = graphics.GraphicsDevice.GetRenderTargets()[0].RenderTarget as RenderTarget2D;
+            Color[] screenData = new Color[screenImage.Width * screenImage.Height];
+            screenImage.GetData(screenData);
+            thisTexture = new Texture2D(graphics.GraphicsDevice, screenImage.Width, screenImage.Height);
+            thisTexture.SetData(screenData);
             return thisTexture;
         }
         #endregion

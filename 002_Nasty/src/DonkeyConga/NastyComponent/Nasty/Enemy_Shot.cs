@@ -174,7 +174,7 @@ namespace Nasty
                 
                 currentPosition += shotDirection * shotSpeed * elapsed;
 
-                if (CurrentPosition.X < -ShotSize.X)
+                if (CurrentPosition.X < -ShotSize.Width)
                 {
                     currentState = shotState.Destroyed;
                 }
@@ -186,7 +186,7 @@ namespace Nasty
                 {
                     currentState = shotState.Destroyed;
                 }
-                else if (CurrentPosition.Y < -ShotSize.X)
+                else if (CurrentPosition.Y < -ShotSize.Height)
                 {
                     currentState = shotState.Destroyed;
                 }
