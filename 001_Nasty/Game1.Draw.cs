@@ -97,27 +97,27 @@ namespace Nasty
                     break;
 
                 case GameStates.StartingLevel:
-                    int levelToDraw = 1;
+                    int highLevel = 1;
                     switch (thisGameObject.DifficultyLevel) { 
                         case (int)GameObject.DifficultyLevels.Easy:
-                            levelToDraw = thisGameObject.HighLevelEasy;
+                            highLevel = thisGameObject.HighLevelEasy;
                             break;
                         case (int)GameObject.DifficultyLevels.Medium:
-                            levelToDraw = thisGameObject.HighLevelMedium;
+                            highLevel = thisGameObject.HighLevelMedium;
                             break;
                         case (int)GameObject.DifficultyLevels.Hard:
-                            levelToDraw = thisGameObject.HighLevelHard;
+                            highLevel = thisGameObject.HighLevelHard;
                             break;
                             
                     }
-                    thisGameObject.GameMenu.DrawStartingLevel(spriteBatch, currentLevel.LevelNumber, levelToDraw);
+                    thisGameObject.GameMenu.DrawStartingLevel(spriteBatch, currentLevel.LevelNumber, highLevel);
                     break;
                 #endregion
                 #region Loading New Level
                 case GameStates.Load:
                     break;
                 #endregion
-                #region PlayingLevel, RestartLevel, GameOver
+                #region Normal, Paused, BattleMode, BattlePaused
                 //Checks to see if playing the Game
                 
                 case GameStates.Normal:
@@ -140,7 +140,7 @@ namespace Nasty
                                 }
                             }
 
-                            spriteBatch.Draw(displayBlockTexture, displayBlockSource, Color.White);
+                            spriteBatch.Draw(displayBlockTexture, displayBlockDestination, Color.White);
 
                             //Draws Items
                             for (int icount = 0; icount < currentLevel.items.Count; icount++)
@@ -392,39 +392,39 @@ namespace Nasty
                             {
                                 if (currentLevel.StartingTimer < 1)
                                 {
-                                    Color tempColor = new Color(255, 255, 255, currentLevel.StartingTimer);
-                                    Color tempColor2 = new Color(0, 0, 0, currentLevel.StartingTimer);
-                                    Color tempColor3;
+                                    Color textColor = new Color(255, 255, 255, currentLevel.StartingTimer);
+                                    Color shadowColor = new Color(0, 0, 0, currentLevel.StartingTimer);
+                                    Color backgroundTint;
                                     if (currentLevel.StartingTimer < .6f)
                                     {
-                                        tempColor3 = new Color(1, 1, 1, currentLevel.StartingTimer);
+                                        backgroundTint = new Color(1, 1, 1, currentLevel.StartingTimer);
                                     }
                                     else
                                     {
-                                        tempColor3 = new Color(1, 1, 1, .6f);
+                                        backgroundTint = new Color(1, 1, 1, .6f);
                                     }
                                     Vector2 stringSize = readySpriteFont.MeasureString(currentLevel.LevelName);
                                     int stringPos = (graphics.PreferredBackBufferWidth / 2) - ((int)stringSize.X / 2);
                                     spriteBatch.Draw(levelStartingBackground, new Rectangle(340, 230,
-                                       levelStartingBackground.Width, levelStartingBackground.Height), tempColor3);
+                                       levelStartingBackground.Width, levelStartingBackground.Height), backgroundTint);
                                     spriteBatch.DrawString(readySpriteFont, currentLevel.LevelName,
-                                       new Vector2(stringPos, 250f), tempColor2);
+                                       new Vector2(stringPos, 250f), shadowColor);
                                     spriteBatch.DrawString(readySpriteFont, currentLevel.LevelName,
-                                       new Vector2(stringPos - 2, 248f), tempColor);
+                                       new Vector2(stringPos - 2, 248f), textColor);
                                 }
                                 else
                                 {
-                                    Color tempColor = Color.White;
-                                    Color tempColor2 = Color.Black;
-                                    Color tempColor3 = new Color(1, 1, 1, .6f);
+                                    Color textColor = Color.White;
+                                    Color shadowColor = Color.Black;
+                                    Color backgroundTint = new Color(1, 1, 1, .6f);
                                     Vector2 stringSize = readySpriteFont.MeasureString(currentLevel.LevelName);
                                     int stringPos = (graphics.PreferredBackBufferWidth / 2) - ((int)stringSize.X / 2);
                                     spriteBatch.Draw(levelStartingBackground, new Rectangle(340, 230,
-                                       levelStartingBackground.Width, levelStartingBackground.Height), tempColor3);
+                                       levelStartingBackground.Width, levelStartingBackground.Height), backgroundTint);
                                     spriteBatch.DrawString(readySpriteFont, currentLevel.LevelName,
-                                       new Vector2(stringPos, 250f), tempColor2);
+                                       new Vector2(stringPos, 250f), shadowColor);
                                     spriteBatch.DrawString(readySpriteFont, currentLevel.LevelName,
-                                       new Vector2(stringPos - 2, 248f), tempColor);
+                                       new Vector2(stringPos - 2, 248f), textColor);
                                 }
 
                                 spriteBatch.Draw(transitionBlindTexture, new Rectangle((int)transitionBlind1Position.X, 
@@ -457,13 +457,13 @@ namespace Nasty
                                 
                                 GameObject.DrawCentered("Level Complete!", 1280, 225, Color.White, completeSpriteFont,
                                                 spriteBatch, true);
-                                for (int PlayerCount = 0; PlayerCount < currentPlayers.Count; PlayerCount++)
+                                for (int playerIndex = 0; playerIndex < currentPlayers.Count; playerIndex++)
                                 {
-                                    if (currentPlayers[PlayerCount].CurrentStatus != Player.Status.Dead)
+                                    if (currentPlayers[playerIndex].CurrentStatus != Player.Status.Dead)
                                     {
                                         float xPos = 365f;
                                         textPosition = 365f;
-                                        if (currentPlayers[PlayerCount].CurrentPlayerNumber == Player.PlayerNumber.PlayerOne)
+                                        if (currentPlayers[playerIndex].CurrentPlayerNumber == Player.PlayerNumber.PlayerOne)
                                         {
                                             currentMedal = MedalBlue;
                                         }
@@ -472,7 +472,7 @@ namespace Nasty
                                             currentMedal = MedalRed;
                                         }
 
-                                        if (currentPlayers[PlayerCount].CurrentPlayerNumber == Player.PlayerNumber.PlayerOne)
+                                        if (currentPlayers[playerIndex].CurrentPlayerNumber == Player.PlayerNumber.PlayerOne)
                                         {
                                             xPos = 384f;
                                             spriteBatch.DrawString(awardSpriteFont, "Guy's Awards", new Vector2(xPos, textPosition - 35), Color.White);
@@ -483,44 +483,44 @@ namespace Nasty
                                             spriteBatch.DrawString(awardSpriteFont, "Bob's Awards", new Vector2(xPos, textPosition - 35), Color.White);
                                         }
 
-                                        if (currentPlayers[PlayerCount].Bonuses.Accuracy)
+                                        if (currentPlayers[playerIndex].Bonuses.Accuracy)
                                         {
                                             spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition, 
                                                 MedalRed.Width, MedalRed.Height), Color.White);
                                             spriteBatch.DrawString(awardSpriteFont, "Accuracy", new Vector2(xPos + 25, textPosition), Color.White);
                                             textPosition += 35;
                                         }
-                                        if (currentPlayers[PlayerCount].Bonuses.Speed)
+                                        if (currentPlayers[playerIndex].Bonuses.Speed)
                                         {
                                             spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition,
                                                 MedalRed.Width, MedalRed.Height), Color.White);
                                             spriteBatch.DrawString(awardSpriteFont, "Blazing", new Vector2(xPos + 25, textPosition), Color.White);
                                             textPosition += 35;
                                         }
-                                        if (currentPlayers[PlayerCount].Bonuses.ItemCollector)
+                                        if (currentPlayers[playerIndex].Bonuses.ItemCollector)
                                         {
                                             spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition,
                                                 MedalRed.Width, MedalRed.Height), Color.White);
                                             spriteBatch.DrawString(awardSpriteFont, "Collector", new Vector2(xPos + 25, textPosition), Color.White);
                                             textPosition += 35;
                                         }
-                                        if (currentPlayers[PlayerCount].Bonuses.Rampage)
+                                        if (currentPlayers[playerIndex].Bonuses.Rampage)
                                         {
                                             spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition,
                                                 MedalRed.Width, MedalRed.Height), Color.White);
                                             spriteBatch.DrawString(awardSpriteFont, "Rampage", new Vector2(xPos + 25, textPosition), Color.White);
                                             textPosition += 35;
                                         }
-                                        if (currentPlayers[PlayerCount].Bonuses.NoLivesLost)
+                                        if (currentPlayers[playerIndex].Bonuses.NoLivesLost)
                                         {
                                             spriteBatch.Draw(currentMedal, new Rectangle((int)xPos, (int)textPosition,
                                                 MedalRed.Width, MedalRed.Height), Color.White);
                                             spriteBatch.DrawString(awardSpriteFont, "Untouched", new Vector2(xPos + 25, textPosition), Color.White);
                                             textPosition += 35;
                                         }
-                                        if (currentPlayers[PlayerCount].Bonuses.GetPoints() > 0)
+                                        if (currentPlayers[playerIndex].Bonuses.GetPoints() > 0)
                                         {
-                                            spriteBatch.DrawString(awardSpriteFont, "+" + currentPlayers[PlayerCount].Bonuses.GetPoints(),
+                                            spriteBatch.DrawString(awardSpriteFont, "+" + currentPlayers[playerIndex].Bonuses.GetPoints(),
                                                 new Vector2(xPos + 25, textPosition), Color.White);
                                         }
                                     }
@@ -600,7 +600,7 @@ namespace Nasty
                     thisGameObject.GameMenu.DrawCredits(spriteBatch, Convert.ToInt32(creditScroll), thisGameObject.EndingCredits);
                     break;
                 #endregion
-                #region Help, BrowseHelp, BrowseHelpIngame
+                #region Help, HelpInGame, BattleHelpInGame
                 case GameStates.Help:
                 case GameStates.HelpInGame:
                 case GameStates.BattleHelpInGame:

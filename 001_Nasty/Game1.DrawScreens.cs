@@ -62,8 +62,8 @@ namespace Nasty
                 this.spriteBatch.Draw(this.joinBattle, new Vector2(128, 80), joinBattleRectangle, Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
             }
 
-            int xCenter = Convert.ToInt32(AButtonScale * AButtonSmall.Width / (float)2);
-            int yCenter = Convert.ToInt32(AButtonScale * AButtonSmall.Height / (float)2);
+            int xCenter = Convert.ToInt32(AButtonScale * AButtonSmall.Width / 2f);
+            int yCenter = Convert.ToInt32(AButtonScale * AButtonSmall.Height / 2f);
 
             if (this.player1Controller != null)
             {
@@ -164,12 +164,12 @@ namespace Nasty
                             int i = 0;
                             using (FileStream fs = File.Open(filename, FileMode.Open))
                             {
-                                StreamReader currentState = new StreamReader(fs);
-                                while (currentState.Peek() > -1)
+                                StreamReader streamReader = new StreamReader(fs);
+                                while (streamReader.Peek() > -1)
                                 {
-                                    string s = currentState.ReadLine();
+                                    string line = streamReader.ReadLine();
                                     char[] delimiterChars = { ',' };
-                                    string[] scoreItem = s.Split(delimiterChars);
+                                    string[] scoreItem = line.Split(delimiterChars);
                                     this.highScores[i, 0] = scoreItem[0];
                                     this.highScores[i, 1] = scoreItem[1];
                                     i++;
@@ -291,8 +291,7 @@ namespace Nasty
         /// </summary>
         private void DrawPaused()
         {
-            Color black = new Color(255, 255, 255, 150);
-            this.spriteBatch.Draw(this.BlackTexture, new Rectangle(128, 80, 1024, 560), black);
+            this.spriteBatch.Draw(this.BlackTexture, new Rectangle(128, 80, 1024, 560), new Color(255, 255, 255, 150));
 
             if (thisGameObject.GameMenu.CurrentPauseMenuOption == Menu.PauseMenuOption.Resume)
             {

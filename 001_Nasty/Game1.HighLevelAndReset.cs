@@ -88,21 +88,21 @@ namespace Nasty
             return SaveHighLevelFlag;
         }
 
-        private void DamageEnemy(int i, int j)
+        private void DamageEnemy(int enemyIndex, int playerIndex)
         {
-            currentLevel.Enemies[i].HitPoints = currentLevel.Enemies[i].HitPoints - currentPlayers[j].CurrentShotPower;
-            currentLevel.Enemies[i].IsShot();
+            currentLevel.Enemies[enemyIndex].HitPoints = currentLevel.Enemies[enemyIndex].HitPoints - currentPlayers[playerIndex].CurrentShotPower;
+            currentLevel.Enemies[enemyIndex].IsShot();
 
-            if (currentLevel.Enemies[i].HitPoints < 1)
+            if (currentLevel.Enemies[enemyIndex].HitPoints < 1)
             {
-                currentLevel.Enemies[i].Killed(soundBank, currentPlayers[j].playerIndex);
-                currentPlayers[j].Score = currentPlayers[j].Score + currentLevel.Enemies[i].Points;
+                currentLevel.Enemies[enemyIndex].Killed(soundBank, currentPlayers[playerIndex].playerIndex);
+                currentPlayers[playerIndex].Score = currentPlayers[playerIndex].Score + currentLevel.Enemies[enemyIndex].Points;
 
                 //*************High Kill Counter
-                currentPlayers[j].CurrentKillCounter = currentPlayers[j].CurrentKillCounter + 1;
-                if (currentPlayers[j].CurrentKillCounter > currentPlayers[j].HighKillCounter)
+                currentPlayers[playerIndex].CurrentKillCounter = currentPlayers[playerIndex].CurrentKillCounter + 1;
+                if (currentPlayers[playerIndex].CurrentKillCounter > currentPlayers[playerIndex].HighKillCounter)
                 {
-                    currentPlayers[j].HighKillCounter = currentPlayers[j].CurrentKillCounter;
+                    currentPlayers[playerIndex].HighKillCounter = currentPlayers[playerIndex].CurrentKillCounter;
                 }
                 //*************End of High Kill Counter
             }
@@ -137,15 +137,15 @@ namespace Nasty
             //restart level
             currentLevel.LevelCleared = false;
 
-            foreach (Player p in currentPlayers)
+            foreach (Player player in currentPlayers)
             {
-                p.ResetPlayer();
+                player.ResetPlayer();
 
-                p.CurrentStatus = Player.Status.Dead;
+                player.CurrentStatus = Player.Status.Dead;
 
-                foreach (PlayerShot p3 in p.PlayerShots)
+                foreach (PlayerShot shot in player.PlayerShots)
                 {
-                    p3.CurrentState = PlayerShot.shotState.Destroyed;
+                    shot.CurrentState = PlayerShot.shotState.Destroyed;
                 }
             }
         }

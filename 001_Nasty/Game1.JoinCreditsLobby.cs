@@ -15,28 +15,28 @@ namespace Nasty
     /// </summary>
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        public void UpdateJoin (GamePadState currentGamePadState, GamePadState previousGamePadState, int playerIndex, GameTime gameTime) 
+        public void UpdateJoin (GamePadState currentGamePadState, GamePadState previousGamePadState, int controllerNumber, GameTime gameTime) 
         {
-            if (currentGamePadState.Buttons.A == ButtonState.Pressed && previousGamePadState.Buttons.A != ButtonState.Pressed && player1Controller != playerIndex && player2Controller != playerIndex && player3Controller != playerIndex && player4Controller != playerIndex) 
+            if (currentGamePadState.Buttons.A == ButtonState.Pressed && previousGamePadState.Buttons.A != ButtonState.Pressed && player1Controller != controllerNumber && player2Controller != controllerNumber && player3Controller != controllerNumber && player4Controller != controllerNumber) 
             {
                 if (player1Controller == null) 
                 {
-                    player1Controller = playerIndex;
+                    player1Controller = controllerNumber;
                     soundBank.PlayCue ("ItemSelected");
                 }
                 else if (player2Controller == null) 
                 {
-                    player2Controller = playerIndex;
+                    player2Controller = controllerNumber;
                     soundBank.PlayCue ("ItemSelected");
                 }
                 else if (player3Controller == null && thisGameObject.GameState == GameStates.JoinBattle) 
                 {
-                    player3Controller = playerIndex;
+                    player3Controller = controllerNumber;
                     soundBank.PlayCue ("ItemSelected");
                 }
                 else if (player4Controller == null && thisGameObject.GameState == GameStates.JoinBattle) 
                 {
-                    player4Controller = playerIndex;
+                    player4Controller = controllerNumber;
                     soundBank.PlayCue ("ItemSelected");
                 }
                 else
@@ -44,135 +44,135 @@ namespace Nasty
                     soundBank.PlayCue ("Buzzer");
                 }
             } 
-            else if (currentGamePadState.Buttons.A == ButtonState.Pressed && previousGamePadState.Buttons.A != ButtonState.Pressed && (player1Controller == playerIndex || player2Controller == playerIndex || player3Controller == playerIndex || player4Controller == playerIndex)) 
+            else if (currentGamePadState.Buttons.A == ButtonState.Pressed && previousGamePadState.Buttons.A != ButtonState.Pressed && (player1Controller == controllerNumber || player2Controller == controllerNumber || player3Controller == controllerNumber || player4Controller == controllerNumber)) 
             {
-                int minimumNumberNeeded = 0;
+                int joinedPlayerCount = 0;
                 newNormalGame = false;
                 if (player1Controller != null)
-                    minimumNumberNeeded += 1;
+                    joinedPlayerCount += 1;
                 if (player2Controller != null)
-                    minimumNumberNeeded += 1;
+                    joinedPlayerCount += 1;
                 if (player3Controller != null)
-                    minimumNumberNeeded += 1;
+                    joinedPlayerCount += 1;
                 if (player4Controller != null)
-                    minimumNumberNeeded += 1;
+                    joinedPlayerCount += 1;
 
-                if (thisGameObject.GameState == GameStates.Join || (thisGameObject.GameState == GameStates.JoinBattle && minimumNumberNeeded > 1)) 
+                if (thisGameObject.GameState == GameStates.Join || (thisGameObject.GameState == GameStates.JoinBattle && joinedPlayerCount > 1)) 
                 {
                     ResetBattlePlayer ();
-                    foreach (Player t in currentPlayers) 
+                    foreach (Player player in currentPlayers) 
                     {
-                        t.CurrentStatus = Player.Status.Dead;
-                        if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerOne) 
+                        player.CurrentStatus = Player.Status.Dead;
+                        if (player.CurrentPlayerNumber == Player.PlayerNumber.PlayerOne) 
                         {
                             if (player1Controller == 1) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.One;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.One;
                             }
                             else if (player1Controller == 2) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Two;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Two;
                             }
                             else if (player1Controller == 3) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Three;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Three;
                             }
                             else if (player1Controller == 4) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Four;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Four;
                             }
                             else 
                             {
-                                t.CurrentStatus = Player.Status.Dead;
-                                t.playerIndex = null;
+                                player.CurrentStatus = Player.Status.Dead;
+                                player.playerIndex = null;
                             }
                         }
-                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerTwo) 
+                        else if (player.CurrentPlayerNumber == Player.PlayerNumber.PlayerTwo) 
                         {
                             if (player2Controller == 1) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.One;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.One;
                             }
                             else if (player2Controller == 2) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Two;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Two;
                             }
                             else if (player2Controller == 3) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Three;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Three;
                             }
                             else if (player2Controller == 4) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Four;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Four;
                             }
                             else 
                             {
-                                t.CurrentStatus = Player.Status.Dead;
-                                t.playerIndex = null;
+                                player.CurrentStatus = Player.Status.Dead;
+                                player.playerIndex = null;
                             }
                         }
-                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerThree) 
+                        else if (player.CurrentPlayerNumber == Player.PlayerNumber.PlayerThree) 
                         {
                             if (player3Controller == 1) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.One;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.One;
                             }
                             else if (player3Controller == 2) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Two;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Two;
                             }
                             else if (player3Controller == 3) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Three;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Three;
                             }
                             else if (player3Controller == 4) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Four;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Four;
                             }
                             else 
                             {
-                                t.CurrentStatus = Player.Status.Dead;
-                                t.playerIndex = null;
+                                player.CurrentStatus = Player.Status.Dead;
+                                player.playerIndex = null;
                             }
                         }
-                        else if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerFour)
+                        else if (player.CurrentPlayerNumber == Player.PlayerNumber.PlayerFour)
                         {
                             if (player4Controller == 1) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.One;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.One;
                             }
                             else if (player4Controller == 2) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Two;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Two;
                             }
                             else if (player4Controller == 3) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Three;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Three;
                             }
                             else if (player4Controller == 4) 
                             {
-                                t.CurrentStatus = Player.Status.Normal;
-                                t.playerIndex = PlayerIndex.Four;
+                                player.CurrentStatus = Player.Status.Normal;
+                                player.playerIndex = PlayerIndex.Four;
                             }
                             else 
                             {
-                                t.CurrentStatus = Player.Status.Dead;
-                                t.playerIndex = null;
+                                player.CurrentStatus = Player.Status.Dead;
+                                player.playerIndex = null;
                             }
                         }
                     }
@@ -181,18 +181,18 @@ namespace Nasty
                     {
                         LoadLevelByLevelNumber (currentLevel.LevelNumber, Content, gameTime);
                         thisGameObject.GameState = GameStates.Normal;
-                        foreach (Player t in currentPlayers) 
+                        foreach (Player player in currentPlayers) 
                         {
-                            if (t.CurrentStatus != Player.Status.Dead) 
+                            if (player.CurrentStatus != Player.Status.Dead) 
                             {
                                 switch (thisGameObject.DifficultyLevel) 
                                 {
                                 case 1:
-                                    t.Lives = 5;
+                                    player.Lives = 5;
                                     break;
                                 case 2:
                                 case 3:
-                                    t.Lives = 3;
+                                    player.Lives = 3;
                                     break;
                                 }
                             }
@@ -212,22 +212,22 @@ namespace Nasty
 
             if (currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B != ButtonState.Pressed && (player1Controller != null || player2Controller != null || player3Controller != null || player4Controller != null)) 
             {
-                if (player1Controller == playerIndex) 
+                if (player1Controller == controllerNumber) 
                 {
                     soundBank.PlayCue ("Descending");
                     player1Controller = null;
                 }
-                else if (player2Controller == playerIndex) 
+                else if (player2Controller == controllerNumber) 
                 {
                     soundBank.PlayCue ("Descending");
                     player2Controller = null;
                 }
-                else if (player3Controller == playerIndex) 
+                else if (player3Controller == controllerNumber) 
                 {
                     soundBank.PlayCue ("Descending");
                     player3Controller = null;
                 }
-                else if (player4Controller == playerIndex) 
+                else if (player4Controller == controllerNumber) 
                 {
                     soundBank.PlayCue ("Descending");
                     player4Controller = null;
@@ -242,20 +242,20 @@ namespace Nasty
                 soundBank.PlayCue ("Descending");
                 if (newNormalGame && thisGameObject.GameState != GameStates.JoinBattle)
                 {
-                    int minimumNumberNeeded = 1;
+                    int highLevel = 1;
                     switch (thisGameObject.DifficultyLevel) 
                     {
                     case 1:
-                        minimumNumberNeeded = thisGameObject.HighLevelEasy;
+                        highLevel = thisGameObject.HighLevelEasy;
                         break;
                     case 2:
-                        minimumNumberNeeded = thisGameObject.HighLevelMedium;
+                        highLevel = thisGameObject.HighLevelMedium;
                         break;
                     case 3:
-                        minimumNumberNeeded = thisGameObject.HighLevelHard;
+                        highLevel = thisGameObject.HighLevelHard;
                         break;
                     }
-                    if (minimumNumberNeeded >= 10) 
+                    if (highLevel >= 10) 
                     {
                         if (!Guide.IsTrialMode)
                             thisGameObject.GameState = GameStates.StartingLevel;
@@ -484,37 +484,37 @@ namespace Nasty
 
         private void ResetBattlePlayer()
         {
-            foreach (Player t in currentPlayers)
+            foreach (Player player in currentPlayers)
             {
-                t.ResetPlayer ();
-                t.Kills = 0;
-                t.Lives = thisGameObject.CurrentBattle.LifeAmounts [thisGameObject.CurrentBattle.LifeAmountIndex];
-                if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerOne && player1Controller == null) 
+                player.ResetPlayer ();
+                player.Kills = 0;
+                player.Lives = thisGameObject.CurrentBattle.LifeAmounts [thisGameObject.CurrentBattle.LifeAmountIndex];
+                if (player.CurrentPlayerNumber == Player.PlayerNumber.PlayerOne && player1Controller == null) 
                 {
-                    t.CurrentStatus = Player.Status.Dead;
-                    t.playerIndex = null;
+                    player.CurrentStatus = Player.Status.Dead;
+                    player.playerIndex = null;
                 }
-                if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerTwo && player2Controller == null) 
+                if (player.CurrentPlayerNumber == Player.PlayerNumber.PlayerTwo && player2Controller == null) 
                 {
-                    t.CurrentStatus = Player.Status.Dead;
-                    t.playerIndex = null;
+                    player.CurrentStatus = Player.Status.Dead;
+                    player.playerIndex = null;
                 }
-                if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerThree && player3Controller == null) 
+                if (player.CurrentPlayerNumber == Player.PlayerNumber.PlayerThree && player3Controller == null) 
                 {
-                    t.CurrentStatus = Player.Status.Dead;
-                    t.playerIndex = null;
+                    player.CurrentStatus = Player.Status.Dead;
+                    player.playerIndex = null;
                 }
-                if (t.CurrentPlayerNumber == Player.PlayerNumber.PlayerFour && player4Controller == null) 
+                if (player.CurrentPlayerNumber == Player.PlayerNumber.PlayerFour && player4Controller == null) 
                 {
-                    t.CurrentStatus = Player.Status.Dead;
-                    t.playerIndex = null;
+                    player.CurrentStatus = Player.Status.Dead;
+                    player.playerIndex = null;
                 }
                 if (thisGameObject.GameState == GameStates.BattleLobby) 
                 {
-                    if (t.CurrentStatus == Player.Status.Normal) 
+                    if (player.CurrentStatus == Player.Status.Normal) 
                     {
-                        t.CurrentStatus = Player.Status.NewLife;
-                        t.NewLifeCount = 200;
+                        player.CurrentStatus = Player.Status.NewLife;
+                        player.NewLifeCount = 200;
                     }
                 }
             }

@@ -1,6 +1,6 @@
 #region File Description
 //-----------------------------------------------------------------------------
-// Game1.cs
+// Game1.SavingAndTransitions.cs
 //-----------------------------------------------------------------------------
 #endregion
 
@@ -105,15 +105,15 @@ namespace Nasty
                 using (StorageContainer container = storageDevice.OpenContainer("NastyHighScores"))
                 {
                     string filename = Path.Combine(container.Path, "save0002.sav");
-                    string currentline = string.Empty;
-                    currentline = currentline + thisGameObject.HighLevelEasy + Environment.NewLine;
-                    currentline = currentline + thisGameObject.HighLevelMedium + Environment.NewLine;
-                    currentline = currentline + thisGameObject.HighLevelHard + Environment.NewLine;
+                    string highLevelsText = string.Empty;
+                    highLevelsText = highLevelsText + thisGameObject.HighLevelEasy + Environment.NewLine;
+                    highLevelsText = highLevelsText + thisGameObject.HighLevelMedium + Environment.NewLine;
+                    highLevelsText = highLevelsText + thisGameObject.HighLevelHard + Environment.NewLine;
                     using (FileStream stream = File.Open(filename, FileMode.Create))
                     {
                         using (StreamWriter streamWriter = new StreamWriter(stream))
                         {
-                            streamWriter.Write(currentline);
+                            streamWriter.Write(highLevelsText);
                         }
                     }
                 }
@@ -188,9 +188,9 @@ namespace Nasty
         #region DoomStuff
 
         /// <summary>
-        /// Dismiss our local doom sphere on death
+        /// Dismiss our local doom bolt on death
         /// </summary>
-        /// <param name="thisPlayerIndex">The player the doom sphere is targeting</param>
+        /// <param name="thisPlayerIndex">The player the doom bolt is targeting</param>
         private void dismissDoom(PlayerIndex thisPlayerIndex)
         {
             foreach (Enemy thatEnemy in currentLevel.Enemies)

@@ -96,19 +96,17 @@ namespace Nasty
                 {
                     //read in levels
                     case GameStates.Load:
-                        string st;
+                        string line;
                         thisGameObject.NormalLevels = new PreloadLevels();
                         StreamReader masterReader = File.OpenText(StorageContainer.TitleLocation + "/levels/levelMaster.txt");
-                        while ((st = masterReader.ReadLine()) != null)
+                        while ((line = masterReader.ReadLine()) != null)
                         {
                             PreloadLevel tmpLevel = new PreloadLevel();
                             char[] splitChar = { ';' };
                             string[] levelData;
-                            int tmpInt;
 
-                            levelData = st.Split(splitChar);
-                            tmpInt = System.Convert.ToInt32(levelData[0]);
-                            tmpLevel.LevelNumber = tmpInt;
+                            levelData = line.Split(splitChar);
+                            tmpLevel.LevelNumber = System.Convert.ToInt32(levelData[0]);
                             tmpLevel.LevelName = levelData[2];
                             tmpLevel.LevelFileName = levelData[1];
                             tmpLevel.LevelText = Level.LoadLevel(tmpLevel.LevelFileName);
@@ -120,16 +118,14 @@ namespace Nasty
                         //trial Levels
                         thisGameObject.TrialLevels = new PreloadLevels();
                         StreamReader TrialMasterReader = File.OpenText(StorageContainer.TitleLocation + "/levels/trialMaster.txt");
-                        while ((st = TrialMasterReader.ReadLine()) != null)
+                        while ((line = TrialMasterReader.ReadLine()) != null)
                         {
                             PreloadLevel tmpLevel = new PreloadLevel();
                             char[] splitChar = { ';' };
                             string[] levelData;
-                            int tmpInt;
 
-                            levelData = st.Split(splitChar);
-                            tmpInt = System.Convert.ToInt32(levelData[0]);
-                            tmpLevel.LevelNumber = tmpInt;
+                            levelData = line.Split(splitChar);
+                            tmpLevel.LevelNumber = System.Convert.ToInt32(levelData[0]);
                             tmpLevel.LevelName = levelData[2];
                             tmpLevel.LevelFileName = levelData[1];
                             tmpLevel.LevelText = Level.LoadLevel(tmpLevel.LevelFileName);
@@ -142,16 +138,14 @@ namespace Nasty
                         //battle Levels
                         thisGameObject.BattleLevels = new PreloadLevels();
                         StreamReader battleMasterReader = File.OpenText(StorageContainer.TitleLocation + "/levels/battleMaster.txt");
-                        while ((st = battleMasterReader.ReadLine()) != null)
+                        while ((line = battleMasterReader.ReadLine()) != null)
                         {
                             PreloadLevel tmpLevel = new PreloadLevel();
                             char[] splitChar = { ';' };
                             string[] levelData;
-                            int tmpInt;
 
-                            levelData = st.Split(splitChar);
-                            tmpInt = System.Convert.ToInt32(levelData[0]);
-                            tmpLevel.LevelNumber = tmpInt;
+                            levelData = line.Split(splitChar);
+                            tmpLevel.LevelNumber = System.Convert.ToInt32(levelData[0]);
                             tmpLevel.LevelName = levelData[2];
                             tmpLevel.LevelFileName = levelData[1];
                             tmpLevel.LevelText = Level.LoadLevel(tmpLevel.LevelFileName);
@@ -523,8 +517,7 @@ namespace Nasty
                                             {
                                                 if (p.CurrentStatus != Player.Status.Dead)
                                                 {
-                                                    PlayerIndex? pIndex = p.playerIndex;
-                                                    switch (pIndex)
+                                                    switch (p.playerIndex)
                                                     {
                                                         case PlayerIndex.One:
                                                             p.SetPreviousGamePadState(player1GamePadState);

@@ -284,15 +284,15 @@ namespace Nasty
                         fTotalElapsedTime = 0f;
                     }
 
-                    bool onLine;
+                    bool battleMode;
                     if (thisGameObject.GameState == GameStates.BattleMode || thisGameObject.GameState == GameStates.BattlePaused)
-                        onLine = true;
+                        battleMode = true;
                     else
-                        onLine = false;
+                        battleMode = false;
 
                     for (int playerIndex = 0; playerIndex < currentPlayers.Count; playerIndex++)
                     {
-                        currentPlayers[playerIndex].Update(gameTime, levelBlocks, soundBank, onLine);
+                        currentPlayers[playerIndex].Update(gameTime, levelBlocks, soundBank, battleMode);
                         CheckItemCollision(currentPlayers[playerIndex]);
                     }
 
@@ -473,21 +473,21 @@ namespace Nasty
                             }
                             else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.RedGhost)
                             {
-                                //check first to see how many boss7's 
+                                //check first to see how many red ghosts 
                                 //are on the screen
                                 //only allow 5 at a time
-                                int boss7Count = 0;
+                                int redGhostCount = 0;
                                 foreach (Enemy checkEnemy in currentLevel.Enemies)
                                 {
                                     if (checkEnemy.EnemyType == Enemy.enemyType.RedGhost &&
                                         checkEnemy.CurrentState == Enemy.enemyState.Active)
                                     {
-                                        boss7Count += 1;
+                                        redGhostCount += 1;
                                         checkEnemy.CreateEnemy = false;
                                         checkEnemy.CoolDown += 2f;
                                     }
                                 }
-                                if (boss7Count < 5)
+                                if (redGhostCount < 5)
                                     NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
                             }
 
@@ -511,7 +511,7 @@ namespace Nasty
 
                         if (currentLevel.Enemies[EnemyIndex].CurrentState == Enemy.enemyState.Active)
                         {
-                            //bosses 5 are always guarding
+                            //doom bolts are always guarding
                             if (currentLevel.Enemies[EnemyIndex].EnemyType != Enemy.enemyType.DoomBolt)
                                 allDead = false;
 
@@ -594,7 +594,7 @@ namespace Nasty
                                                 else if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.SnakeBossHead
                                                     || currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.GreenGhost)
                                                 {
-                                                    //head of worm or boss 3
+                                                    //head of snake boss or green ghost
 
                                                     currentLevel.Enemies[EnemyIndex].AllowDamage = true;
 
@@ -652,17 +652,17 @@ namespace Nasty
                         }
 
 
-                        foreach (Enemy_Shot thisGuy in currentLevel.Enemies[EnemyIndex].enemyShots)
+                        foreach (Enemy_Shot enemyShot in currentLevel.Enemies[EnemyIndex].enemyShots)
                         {
 
                             foreach (Player thisPlayer in currentPlayers)
                             {
                                 if (thisPlayer.CurrentStatus != Player.Status.Dead)
                                 {
-                                    if (CheckEnemyShotCollision(thisPlayer, thisGuy) == true)
+                                    if (CheckEnemyShotCollision(thisPlayer, enemyShot) == true)
                                     {
-                                        if (thisGuy.CurrentShotType != Enemy_Shot.ShotType.LightningBolt)
-                                            thisGuy.DestroyShot();
+                                        if (enemyShot.CurrentShotType != Enemy_Shot.ShotType.LightningBolt)
+                                            enemyShot.DestroyShot();
                                         thisPlayer.Killed(soundBank);
                                         currentLevel.ExtendDoom();
                                         dismissDoom(thisPlayer.playerIndex.Value);

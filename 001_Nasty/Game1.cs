@@ -81,7 +81,7 @@ namespace Nasty {
         Texture2D GotNasty;
         Texture2D menuBar;
         Texture2D XButtonSmall;
-        Rectangle displayBlockSource;
+        Rectangle displayBlockDestination;
         Texture2D joinStartCancel;
         
         GameObject thisGameObject = new GameObject();
@@ -177,7 +177,7 @@ namespace Nasty {
 
             firstEnding = true;
 
-            displayBlockSource = new Rectangle(0, 0, 1280, 720);
+            displayBlockDestination = new Rectangle(0, 0, 1280, 720);
 
             graphics.PreferredBackBufferWidth = 1280;
             graphics.PreferredBackBufferHeight = 720;
