@@ -455,7 +455,7 @@ namespace Nasty
                                 spriteBatch.Draw(levelClearedBackground, new Rectangle(340, 200,
                                 levelClearedBackground.Width, levelClearedBackground.Height), new Color(255, 255, 255, 150));
                                 
-                                GameObject.DrawCentered("Level Complete!", 1280, 225, Color.White, completeSpriteFont,
+                                GameObject.DrawCentered("Level Complete!", graphics.PreferredBackBufferWidth, 225, Color.White, completeSpriteFont,
                                                 spriteBatch, true);
                                 for (int playerIndex = 0; playerIndex < currentPlayers.Count; playerIndex++)
                                 {

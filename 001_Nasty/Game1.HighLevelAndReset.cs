@@ -14,7 +14,7 @@ namespace Nasty
             bool SaveHighLevelFlag = false;
             switch (thisGameObject.DifficultyLevel)
             {
-                case 1:
+                case (int)GameObject.DifficultyLevels.Easy:
                     {
                         if (currentLevel.LevelNumber > thisGameObject.HighLevelEasy)
                         {
@@ -24,7 +24,7 @@ namespace Nasty
                     }
                     break;
 
-                case 2:
+                case (int)GameObject.DifficultyLevels.Medium:
                     {
                         if (currentLevel.LevelNumber > thisGameObject.HighLevelMedium)
                         {
@@ -34,7 +34,7 @@ namespace Nasty
                     }
                     break;
 
-                case 3:
+                case (int)GameObject.DifficultyLevels.Hard:
                     {
                         if (currentLevel.LevelNumber > thisGameObject.HighLevelHard)
                         {
@@ -58,7 +58,7 @@ namespace Nasty
             bool SaveHighLevelFlag = false;
             switch (thisGameObject.DifficultyLevel)
             {
-                case 1:
+                case (int)GameObject.DifficultyLevels.Easy:
                     {
                         if (currentLevelNumber > thisGameObject.HighLevelEasy)
                         {
@@ -67,7 +67,7 @@ namespace Nasty
                     }
                     break;
 
-                case 2:
+                case (int)GameObject.DifficultyLevels.Medium:
                     {
                         if (currentLevelNumber > thisGameObject.HighLevelMedium)
                         {
@@ -76,7 +76,7 @@ namespace Nasty
                     }
                     break;
 
-                case 3:
+                case (int)GameObject.DifficultyLevels.Hard:
                     {
                         if (currentLevelNumber > thisGameObject.HighLevelHard)
                         {

@@ -187,11 +187,11 @@ namespace Nasty
                             {
                                 switch (thisGameObject.DifficultyLevel) 
                                 {
-                                case 1:
+                                case (int)GameObject.DifficultyLevels.Easy:
                                     player.Lives = 5;
                                     break;
-                                case 2:
-                                case 3:
+                                case (int)GameObject.DifficultyLevels.Medium:
+                                case (int)GameObject.DifficultyLevels.Hard:
                                     player.Lives = 3;
                                     break;
                                 }
@@ -245,13 +245,13 @@ namespace Nasty
                     int highLevel = 1;
                     switch (thisGameObject.DifficultyLevel) 
                     {
-                    case 1:
+                    case (int)GameObject.DifficultyLevels.Easy:
                         highLevel = thisGameObject.HighLevelEasy;
                         break;
-                    case 2:
+                    case (int)GameObject.DifficultyLevels.Medium:
                         highLevel = thisGameObject.HighLevelMedium;
                         break;
-                    case 3:
+                    case (int)GameObject.DifficultyLevels.Hard:
                         highLevel = thisGameObject.HighLevelHard;
                         break;
                     }
@@ -365,7 +365,7 @@ namespace Nasty
                 {
                     soundBank.PlayCue ("MenuClick");
                     thisGameObject.GameMenu.CurrentBattleMenuOption--;
-                    if (Convert.ToInt32 (thisGameObject.GameMenu.CurrentBattleMenuOption) < 1) 
+                    if (thisGameObject.GameMenu.CurrentBattleMenuOption < Menu.BattleMenuOption.Type) 
                     {
                         thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.Exit;
                     }
@@ -374,7 +374,7 @@ namespace Nasty
                 {
                     soundBank.PlayCue ("MenuClick");
                     thisGameObject.GameMenu.CurrentBattleMenuOption++;
-                    if (Convert.ToInt32 (thisGameObject.GameMenu.CurrentBattleMenuOption) > 5) 
+                    if (thisGameObject.GameMenu.CurrentBattleMenuOption > Menu.BattleMenuOption.Exit) 
                     {
                         thisGameObject.GameMenu.CurrentBattleMenuOption = Menu.BattleMenuOption.Type;
                     }

@@ -297,7 +297,7 @@ namespace Nasty
                                     }
                                     if (player.CurrentMaxShots == 6)
                                     {
-                                        player.CurrentMaxShots = 5;
+                                        player.CurrentMaxShots = player.DefaultMaxShots;
                                     }
                                     break;
                                 case Item.itemTypeEnum.TriShot:

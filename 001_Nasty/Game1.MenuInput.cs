@@ -183,13 +183,13 @@ namespace Nasty
             }
 
             //wrap around.
-            if (thisGameObject.DifficultyLevel > 3)
+            if (thisGameObject.DifficultyLevel > (int)GameObject.DifficultyLevels.Hard)
             {
-                thisGameObject.DifficultyLevel = 1;
+                thisGameObject.DifficultyLevel = (int)GameObject.DifficultyLevels.Easy;
             }
-            if (thisGameObject.DifficultyLevel < 1)
+            if (thisGameObject.DifficultyLevel < (int)GameObject.DifficultyLevels.Easy)
             {
-                thisGameObject.DifficultyLevel = 3;
+                thisGameObject.DifficultyLevel = (int)GameObject.DifficultyLevels.Hard;
             }
 
             if (AllAButtonPressed() || AllStartButtonPressed())
@@ -207,15 +207,15 @@ namespace Nasty
 
                 switch (thisGameObject.DifficultyLevel)
                 {
-                    case 1:
+                    case (int)GameObject.DifficultyLevels.Easy:
                         thisGameObject.Continues = 15;
                         break;
 
-                    case 2:
+                    case (int)GameObject.DifficultyLevels.Medium:
                         thisGameObject.Continues = 5;
                         break;
 
-                    case 3:
+                    case (int)GameObject.DifficultyLevels.Hard:
                         thisGameObject.Continues = 3;
                         break;
                 }
@@ -233,13 +233,13 @@ namespace Nasty
             int highLevel = 1;
             switch (thisGameObject.DifficultyLevel)
             {
-                case 1:
+                case (int)GameObject.DifficultyLevels.Easy:
                     highLevel = thisGameObject.HighLevelEasy;
                     break;
-                case 2:
+                case (int)GameObject.DifficultyLevels.Medium:
                     highLevel = thisGameObject.HighLevelMedium;
                     break;
-                case 3:
+                case (int)GameObject.DifficultyLevels.Hard:
                     highLevel = thisGameObject.HighLevelHard;
                     break;
             }
