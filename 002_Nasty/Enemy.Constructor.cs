@@ -119,7 +119,7 @@ namespace Nasty
                     // Load the particles
                     particles.CreateParticles(contentManager, Particle.ParticleType.RedGhost);
                     // Cooldown to set when it chases the player
-                    cooldown = 7f;
+                    cooldown = REDGHOST_MULTIPLY_TIME;
                     // Set all previous position to the starting position
                     previousPositionCount = 0;
                     previousPosition1 = currentPosition;
@@ -168,9 +168,9 @@ namespace Nasty
                     // Shot Speed
                     shotSpeed = new Vector2(0f, 40f);
                     // Shot Direction
-                    shotDirection = new Vector2(0f, DR_SLUG_CHARGE_TIME);
+                    shotDirection = new Vector2(0f, 10f);
                     // Shot Time
-                    shotTime = DR_SLUG_FLYING_TIMER;
+                    shotTime = 1.5f;
                     // Particles
                     particles.CreateParticles(contentManager, Particle.ParticleType.Cloud);
                     // Load the texture
@@ -287,7 +287,7 @@ namespace Nasty
                     points = 500;
                     // Enemy Speed
                     enemySpeed = new Vector2(0f, 0f);
-                    cooldown = 3f;
+                    cooldown = enemyBoxInitialCooldown;
                     // The number of enemies
                     enemyCount = 5;
                     // Increase the falling speed
@@ -309,7 +309,7 @@ namespace Nasty
                     points = 750;
                     // Enemy Speed
                     enemySpeed = new Vector2(0f, 0f);
-                    cooldown = 3f;
+                    cooldown = enemyBoxInitialCooldown;
                     // The number of enemies
                     enemyCount = 5;
                     // Increase the falling speed
@@ -455,7 +455,7 @@ namespace Nasty
                     hitPoints = 60;
                     points = 300;
                     // Enemy Speed (The y indicates the gravity)
-                    enemySpeed = new Vector2(LOBBER_GRAVITY, 0f);
+                    enemySpeed = new Vector2(200f, 0f);
                     // Increase the falling speed
                     maxFallingSpeed = 200;
                     // Particles
@@ -690,7 +690,7 @@ namespace Nasty
                 case enemyType.SlugShot:
                     hitPoints = 10;
                     points = 50;
-                    enemySpeed = new Vector2(hurtAnimationTimer, 225f);
+                    enemySpeed = new Vector2(0f, 225f);
                     // Load the particles
                     particles.CreateParticles(contentManager, Particle.ParticleType.GreenGhostSmall);
                     // Cooldown to set when it detroys itself

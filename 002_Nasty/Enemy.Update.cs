@@ -92,7 +92,7 @@ namespace Nasty
                                 {
                                     if (EnemyType == enemyType.SnakeBossHead)
                                     {
-                                        if (animationTimer >= LOBBER_GRAVITY)
+                                        if (animationTimer >= 200)
                                         {
                                             animationTimer = 0;
                                         }
@@ -118,7 +118,7 @@ namespace Nasty
                                     else
                                     {
                                         CreateEnemy = true;
-                                        cooldown = 7;
+                                        cooldown = REDGHOST_MULTIPLY_TIME;
                                     }
                                 }
 
@@ -182,8 +182,8 @@ namespace Nasty
                                 futurePosition = currentPosition;
                                 if (IsTail && EnemyType == enemyType.SnakeBossHead)
                                 {
-                                    futurePosition.Y += enemyDirection.Y * (enemySpeed.Y * DR_SLUG_FLYING_TIMER) * elapsed;
-                                    futurePosition.X += enemyDirection.X * (enemySpeed.X * DR_SLUG_FLYING_TIMER) * elapsed;
+                                    futurePosition.Y += enemyDirection.Y * (enemySpeed.Y * 1.5f) * elapsed;
+                                    futurePosition.X += enemyDirection.X * (enemySpeed.X * 1.5f) * elapsed;
                                 }
                                 else
                                 {
@@ -213,7 +213,7 @@ namespace Nasty
 
                                 if (IsTail && EnemyType == enemyType.SnakeBossHead)
                                 {
-                                    CurrentPosition = CurrentPosition + (enemyDirection * (enemySpeed * DR_SLUG_FLYING_TIMER) * (float)gameTime.ElapsedGameTime.TotalSeconds);
+                                    CurrentPosition = CurrentPosition + (enemyDirection * (enemySpeed * 1.5f) * (float)gameTime.ElapsedGameTime.TotalSeconds);
                                 }
                                 else
                                 {
@@ -335,7 +335,7 @@ namespace Nasty
                                 {
                                     if (EnemyType == enemyType.Slug || EnemyType == enemyType.FireSlug || EnemyType == enemyType.BlueSlug)
                                     {
-                                        if (animationTimer >= LOBBER_GRAVITY)
+                                        if (animationTimer >= 200)
                                         {
                                             animationTimer = 0;
                                         }
@@ -681,7 +681,7 @@ namespace Nasty
                                     cooldown = 0.0065f;
                                     foreach (Player playerFound in currentPlayers)
                                     {
-                                        if (playerFound.CurrentStatus != Player.Status.Dead && playerFound.CurrentPosition.Y - LOBBER_GRAVITY < CurrentPosition.Y && playerFound.CurrentPosition.Y + LOBBER_GRAVITY > CurrentPosition.Y && ((playerFound.CurrentPosition.X > CurrentPosition.X && CurrentDirection == Direction.Right) || (playerFound.CurrentPosition.X < CurrentPosition.X && CurrentDirection == Direction.Left)))
+                                        if (playerFound.CurrentStatus != Player.Status.Dead && playerFound.CurrentPosition.Y - 200 < CurrentPosition.Y && playerFound.CurrentPosition.Y + 200 > CurrentPosition.Y && ((playerFound.CurrentPosition.X > CurrentPosition.X && CurrentDirection == Direction.Right) || (playerFound.CurrentPosition.X < CurrentPosition.X && CurrentDirection == Direction.Left)))
                                         {
                                             if (playerFound.CurrentPosition.Y > currentPosition.Y)
                                             {
@@ -771,12 +771,12 @@ namespace Nasty
                                                     }
                                                     else
                                                     {
-                                                        shot.Fire(new Vector2(CurrentPosition.X + DR_SLUG_CHARGE_TIME, CurrentPosition.Y + 20), shotSpeed, shotDirection);
+                                                        shot.Fire(new Vector2(CurrentPosition.X + 10, CurrentPosition.Y + 20), shotSpeed, shotDirection);
                                                     }
                                                     break;
                                                 }
                                             }
-                                            cooldown = DR_SLUG_FLYING_TIMER;
+                                            cooldown = 1.5f;
                                             break;
                                         }
                                     }
@@ -873,7 +873,7 @@ namespace Nasty
                                     }
                                     else
                                     {
-                                        if (animationTimer > LOBBER_GRAVITY)
+                                        if (animationTimer > 200)
                                         {
                                             movementState = Movement.Stopped;
                                         }
@@ -890,12 +890,12 @@ namespace Nasty
                                     Enemy_Shot e6 = new Enemy_Shot(Enemy_Shot.ShotType.CannonBossShot, contentManager);
                                     if (CurrentDirection == Direction.Right)
                                     {
-                                        shotDirection = new Vector2(DR_SLUG_CHARGE_TIME, 2);
-                                        Vector2 shotDirection1 = new Vector2(DR_SLUG_CHARGE_TIME, -2);
-                                        Vector2 shotDirection2 = new Vector2(DR_SLUG_CHARGE_TIME, 6);
-                                        Vector2 shotDirection3 = new Vector2(DR_SLUG_CHARGE_TIME, -6);
-                                        Vector2 shotDirection4 = new Vector2(DR_SLUG_CHARGE_TIME, DR_SLUG_CHARGE_TIME);
-                                        Vector2 shotDirection5 = new Vector2(DR_SLUG_CHARGE_TIME, -10);
+                                        shotDirection = new Vector2(10, 2);
+                                        Vector2 shotDirection1 = new Vector2(10, -2);
+                                        Vector2 shotDirection2 = new Vector2(10, 6);
+                                        Vector2 shotDirection3 = new Vector2(10, -6);
+                                        Vector2 shotDirection4 = new Vector2(10, 10);
+                                        Vector2 shotDirection5 = new Vector2(10, -10);
 
                                         Vector2 bossShotSpeed = new Vector2(shotSpeed.X, 30);
                                         e1.Fire(new Vector2(CurrentPosition.X + 150, CurrentPosition.Y + 100), bossShotSpeed, shotDirection);
@@ -911,7 +911,7 @@ namespace Nasty
                                         Vector2 shotDirection1 = new Vector2(-10, -2);
                                         Vector2 shotDirection2 = new Vector2(-10, 6);
                                         Vector2 shotDirection3 = new Vector2(-10, -6);
-                                        Vector2 shotDirection4 = new Vector2(-10, DR_SLUG_CHARGE_TIME);
+                                        Vector2 shotDirection4 = new Vector2(-10, 10);
                                         Vector2 shotDirection5 = new Vector2(-10, -10);
 
                                         Vector2 bossShotSpeed = new Vector2(shotSpeed.X, 30);
@@ -1076,7 +1076,7 @@ namespace Nasty
                                 //After enough shots, rise to the top and fire.
                                 if (ShotCount > 5)
                                 {
-                                    if (CurrentPosition.Y > LOBBER_GRAVITY)
+                                    if (CurrentPosition.Y > 200)
                                     {
                                         cooldown = 1;
                                         shotFired = false;
@@ -1110,7 +1110,7 @@ namespace Nasty
                                             {
                                                 if (shot.CurrentState == Enemy_Shot.shotState.Destroyed)
                                                 {
-                                                    shot.Fire(shotPosition, shotSpeed, new Vector2(DR_SLUG_FLYING_TIMER, .85f));
+                                                    shot.Fire(shotPosition, shotSpeed, new Vector2(1.5f, .85f));
                                                     break;
                                                 }
                                             }
@@ -1765,7 +1765,7 @@ namespace Nasty
                                             Random rng = new Random();
                                             xDistance = xDistance + rng.Next(-50, 50);
 
-                                            double flightTime = Math.Sqrt(2d * yDistance / 200d);
+                                            double flightTime = Math.Sqrt(2d * yDistance / LOBBER_GRAVITY);
                                             float lobSpeed = xDistance / (float)flightTime;
                                             if (lobSpeed > 400)
                                             {
@@ -1837,7 +1837,7 @@ namespace Nasty
                                                 CreateEnemy = true;
                                                 createEnemyCount += 1;
                                                 movementState = Movement.CreateEnemies;
-                                                cooldown = 2;
+                                                cooldown = DR_SLUG_CREATE_ENEMY_TIME;
                                             }
                                             else
                                             {
@@ -1846,7 +1846,7 @@ namespace Nasty
                                                     CreateEnemy = true;
                                                     createEnemyCount += 1;
                                                     movementState = Movement.CreateEnemies;
-                                                    cooldown = 2;
+                                                    cooldown = DR_SLUG_CREATE_ENEMY_TIME;
                                                 }
                                             }
                                         }
@@ -1857,7 +1857,7 @@ namespace Nasty
                                             enemyDirection.X = -1 * enemyDirection.X;
                                         }
 
-                                        if (currentPosition.Y < hurtAnimationTime || currentPosition.Y > 175)
+                                        if (currentPosition.Y < 125 || currentPosition.Y > 175)
                                         {
                                             enemyDirection.Y = -1 * enemyDirection.Y;
                                         }
@@ -1903,7 +1903,7 @@ namespace Nasty
                                             else
                                             {
                                                 movementState = Movement.Charge;
-                                                currentPosition = new Vector2(DR_SLUG_CHARGE_TIME, 620 - enemySize.Height);
+                                                currentPosition = new Vector2(10, 620 - enemySize.Height);
                                                 CurrentDirection = Direction.Right;
                                                 enemyDirection = new Vector2(1, 0);
                                             }
@@ -1946,7 +1946,7 @@ namespace Nasty
                                         }
                                         else
                                         {
-                                            currentPosition.X += enemyDirection.X * (enemySpeed.X * DR_SLUG_FLYING_TIMER) * elapsed;
+                                            currentPosition.X += enemyDirection.X * (enemySpeed.X * 1.5f) * elapsed;
                                         }
                                         break;
 

@@ -69,7 +69,7 @@ namespace Nasty
         /// </summary>
         public enum DifficultyLevels { Easy = 1, Medium = 2, Hard = 3 };
 
-        private int difficultyLevel = 2;
+        private int difficultyLevel = (int)DifficultyLevels.Medium;
         public int DifficultyLevel
         {
             get { return difficultyLevel; }
@@ -176,7 +176,7 @@ namespace Nasty
             currentBattle = new Battle();
             gameState = GameStates.PreLoad;
 
-            DifficultyLevel = 2;
+            DifficultyLevel = (int)DifficultyLevels.Medium;
             Continues = 0;
 
             enableRumble = true;

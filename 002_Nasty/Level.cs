@@ -244,7 +244,7 @@ namespace Nasty
                             //Easy and Hard Mode
                             switch (difficultyLevel)
                             {
-                                case 1:
+                                case (int)GameObject.DifficultyLevels.Easy:
                                     if (currentLoadLevel == LoadType.enemy)
                                     {
                                         if (parts[0] == "14") //Ghost
@@ -257,7 +257,7 @@ namespace Nasty
                                             parts[0] = "8";
                                     }
                                     break;
-                                case 3:
+                                case (int)GameObject.DifficultyLevels.Hard:
                                     if (currentLoadLevel == LoadType.enemy)
                                     {
                                         if (parts[0] == "2") //Ghost
@@ -592,7 +592,7 @@ namespace Nasty
             }
 
             //Easy Mode Enemy hitpoint decreasdo.
-            if (difficultyLevel == 1) //Easy
+            if (difficultyLevel == (int)GameObject.DifficultyLevels.Easy)
             {
                 foreach (Enemy thisEnemy in Enemies)
                 {
@@ -602,7 +602,7 @@ namespace Nasty
                 }       
             }
 
-            else if (difficultyLevel == 3) //Hard
+            else if (difficultyLevel == (int)GameObject.DifficultyLevels.Hard)
             {
                 foreach (Enemy thisEnemy in Enemies)
                 {
@@ -772,7 +772,7 @@ namespace Nasty
                             //Easy and Hard Mode
                             switch (difficultyLevel)
                             {
-                                case 1:
+                                case (int)GameObject.DifficultyLevels.Easy:
                                     if (currentLoadLevel == LoadType.enemy)
                                     {
                                         if (parts[0] == "14") //Ghost
@@ -785,7 +785,7 @@ namespace Nasty
                                             parts[0] = "8";
                                     }
                                     break;
-                                case 3:
+                                case (int)GameObject.DifficultyLevels.Hard:
                                     if (currentLoadLevel == LoadType.enemy)
                                     {
                                         if (parts[0] == "2") //Ghost
@@ -1106,7 +1106,7 @@ namespace Nasty
             levelFile.Close();
 
             //Easy Mode Enemy hitpoint decreasdo.
-            if (difficultyLevel == 1) //Easy
+            if (difficultyLevel == (int)GameObject.DifficultyLevels.Easy)
             {
                 foreach (Enemy aEnemy in Enemies)
                 {
@@ -1116,7 +1116,7 @@ namespace Nasty
                 }
             }
 
-            else if (difficultyLevel == 3) //Hard
+            else if (difficultyLevel == (int)GameObject.DifficultyLevels.Hard)
             {
                 foreach (Enemy aEnemy in Enemies)
                 {

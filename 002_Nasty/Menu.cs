@@ -617,21 +617,21 @@ namespace Nasty
             spriteBatch.Draw(difficultyTitle, new Vector2(128, 80), difficultySource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
             switch (difficultyLevel)
             {
-                case 1:
+                case (int)GameObject.DifficultyLevels.Easy:
                     spriteBatch.Draw(menuBar, new Rectangle(480, 292, menuBar.Width, menuBar.Height), new Color(1.0f, 1.0f, 1.0f, 0.15f));
                     GameObject.DrawCentered("Easy", 1280, 295, Color.Red, this.menuSelectedSpriteFont, spriteBatch, true);
                     GameObject.DrawCentered("Medium", 1280, 350, Color.White, this.menuSpriteFont, spriteBatch, true);
                     GameObject.DrawCentered("Hard", 1280, 400, Color.White, this.menuSpriteFont, spriteBatch, true);
                     GameObject.DrawCentered("More lives, easier enemies, less crying for your mommy.", 1280, 500, Color.PowderBlue, this.versionSpriteFont, spriteBatch, true);
                     break;
-                case 2:
+                case (int)GameObject.DifficultyLevels.Medium:
                     spriteBatch.Draw(menuBar, new Rectangle(480, 342, menuBar.Width, menuBar.Height), new Color(1.0f, 1.0f, 1.0f, 0.15f));
                     GameObject.DrawCentered("Easy", 1280, 300, Color.White, this.menuSpriteFont, spriteBatch, true);
                     GameObject.DrawCentered("Medium", 1280, 345, Color.Red, this.menuSelectedSpriteFont, spriteBatch, true);
                     GameObject.DrawCentered("Hard", 1280, 400, Color.White, this.menuSpriteFont, spriteBatch, true);
                     GameObject.DrawCentered("The game as it was intended.", 1280, 500, Color.PowderBlue, this.versionSpriteFont, spriteBatch, true);
                     break;
-                case 3:
+                case (int)GameObject.DifficultyLevels.Hard:
                     spriteBatch.Draw(menuBar, new Rectangle(480, 392, menuBar.Width, menuBar.Height), new Color(1.0f, 1.0f, 1.0f, 0.15f));
                     GameObject.DrawCentered("Easy", 1280, 300, Color.White, this.menuSpriteFont, spriteBatch, true);
                     GameObject.DrawCentered("Medium", 1280, 350, Color.White, this.menuSpriteFont, spriteBatch, true);

@@ -757,7 +757,7 @@ namespace Nasty
                         case Player.MovementStateEnum.WalkingRightUp:
                         case Player.MovementStateEnum.StandingRightUp:
                         case Player.MovementStateEnum.JumpingRightUp:
-                            gunSource = new Vector2(GRAVITY_VELOCITY, 0);
+                            gunSource = new Vector2(35, 0);
                             break;
 
                         case Player.MovementStateEnum.WalkingLeftUp:
@@ -1132,7 +1132,7 @@ namespace Nasty
             ParticleEffects.StartExplosion(new Vector2(currentPosition.X + playerSize.Width / 2, currentPosition.Y + playerSize.Height / 2));
 
             CurrentKillCounter = 0;
-            dyingTimer = 1.0f;
+            dyingTimer = DEFAULT_DYING_TIMER;
             CurrentStatus = Player.Status.Dying;
             animationTimer = 0;
             CurrentShotType = PlayerShot.ShotType.Normal;

@@ -329,7 +329,7 @@ namespace Nasty
             //Set the current shot power for the player
             CurrentShotPower = defaultShotPower;
             //Set the current maximum number of shots
-            CurrentMaxShots = 5;
+            CurrentMaxShots = defaultMaxShots;
             //Set up the jump velocity
             currentJumpVelocity = DEFAULT_JUMP_VELOCITY;
             //Set up the player speed
