@@ -217,7 +217,7 @@ namespace Nasty
                     {
                         if (CurrentType == doorType.Exit)
                         {
-                            Color doorColourAnimation = new Color((byte)255, (byte)255, (byte)255, (byte)255);
+                            Color doorColourAnimation = new Color(255, 255, 255, 255);
                             doorColourAnimation.G = (byte)doorAnimationColor;
                             spriteBatch.Draw(openTexture, CurrentPosition, source, doorColourAnimation,
                             0.0f, Vector2.Zero, scale,SpriteEffects.None, 0.0f);

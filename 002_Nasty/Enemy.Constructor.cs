@@ -25,11 +25,11 @@ namespace Nasty
         private float DEFAULT_GHOST_SAVE_POSITION = .15f;
         private Vector2 startPosition = new Vector2(250f, 250f);
         private enemyState currentState = enemyState.Active;
-        private Color ghostColor = new Color((byte)255, (byte)255, (byte)255, (byte)225);
-        private Color transparentColor1 = new Color((byte)255, (byte)255, (byte)255, (byte)75);
-        private Color transparentColor2 = new Color((byte)255, (byte)255, (byte)255, (byte)50);
-        private Color transparentColor3 = new Color((byte)255, (byte)255, (byte)255, (byte)25);
-        protected Color hurtColor = new Color((byte)255, (byte)100, (byte)100, (byte)150);
+        private Color ghostColor = new Color(255, 255, 255, 225);
+        private Color transparentColor1 = new Color(255, 255, 255, 75);
+        private Color transparentColor2 = new Color(255, 255, 255, 50);
+        private Color transparentColor3 = new Color(255, 255, 255, 25);
+        protected Color hurtColor = new Color(255, 100, 100, 150);
         public Enemy(enemyType initialEnemyType, ContentManager contentManager, int enemyVersion)
         {
             EnemyType = initialEnemyType;
@@ -62,7 +62,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, angryGuyTextureRight1.Width, angryGuyTextureRight1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)angryGuyTextureRight1.Width * scale), (int)((float)angryGuyTextureRight1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(angryGuyTextureRight1.Width * scale), (int)(angryGuyTextureRight1.Height * scale));
                     break;
 
                 // Ghost
@@ -85,7 +85,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, ghostTextureRight.Width, ghostTextureRight.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)ghostTextureRight.Width * scale), (int)((float)ghostTextureRight.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(ghostTextureRight.Width * scale), (int)(ghostTextureRight.Height * scale));
                     break;
 
                 // Green Ghost
@@ -108,7 +108,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, greenGhostTextureRight.Width, greenGhostTextureRight.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)greenGhostTextureRight.Width * scale), (int)((float)greenGhostTextureRight.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(greenGhostTextureRight.Width * scale), (int)(greenGhostTextureRight.Height * scale));
                     break;
 
                 // Red Ghost
@@ -133,7 +133,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, RedGhostRight.Width, RedGhostRight.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)RedGhostRight.Width * scale), (int)((float)RedGhostRight.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(RedGhostRight.Width * scale), (int)(RedGhostRight.Height * scale));
                     break;
 
                 // Green Ghost Small
@@ -157,7 +157,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, greenGhostSmallTextureRight.Width, greenGhostSmallTextureRight.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)greenGhostSmallTextureRight.Width * scale), (int)((float)greenGhostSmallTextureRight.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(greenGhostSmallTextureRight.Width * scale), (int)(greenGhostSmallTextureRight.Height * scale));
                     break;
 
                 // Cloud
@@ -178,7 +178,7 @@ namespace Nasty
                     cloud2Texture = contentManager.Load<Texture2D>("enemies\\Cloud2");
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, cloud1Texture.Width, cloud1Texture.Height);
-                    enemySize = new Rectangle(0, 0, (int)((float)cloud1Texture.Width * scale), (int)((float)cloud1Texture.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(cloud1Texture.Width * scale), (int)(cloud1Texture.Height * scale));
                     // Create the lightning bolts
                     Enemy_Shot enemyShot1 = new Enemy_Shot(Enemy_Shot.ShotType.LightningBolt, contentManager);
                     enemyShot1.CurrentState = Enemy_Shot.shotState.Destroyed;
@@ -209,7 +209,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, SlugTextureRight1.Width, SlugTextureRight1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)SlugTextureRight1.Width * scale), (int)((float)SlugTextureRight1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(SlugTextureRight1.Width * scale), (int)(SlugTextureRight1.Height * scale));
                     break;
 
                 // Blue Slug
@@ -233,7 +233,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, genericSlugTextureRight1.Width, genericSlugTextureRight1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)genericSlugTextureRight1.Width * scale), (int)((float)genericSlugTextureRight1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(genericSlugTextureRight1.Width * scale), (int)(genericSlugTextureRight1.Height * scale));
                     break;
 
                 // Ghost King
@@ -257,7 +257,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, ghostKingTextureRight.Width, ghostKingTextureRight.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)ghostKingTextureRight.Width * scale), (int)((float)ghostKingTextureRight.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(ghostKingTextureRight.Width * scale), (int)(ghostKingTextureRight.Height * scale));
                     break;
 
                 // Bug
@@ -278,7 +278,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, BugRight1.Width, BugRight1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)BugRight1.Width * scale), (int)((float)BugRight1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(BugRight1.Width * scale), (int)(BugRight1.Height * scale));
                     break;
 
                 // EnemyBox
@@ -300,7 +300,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, EnemyBoxTexture1.Width, EnemyBoxTexture1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)EnemyBoxTexture1.Width * scale), (int)((float)EnemyBoxTexture1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(EnemyBoxTexture1.Width * scale), (int)(EnemyBoxTexture1.Height * scale));
                     break;
 
                 // EnemyBoxFire
@@ -324,7 +324,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, EnemyBoxFire1.Width, EnemyBoxFire1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)EnemyBoxFire1.Width * scale), (int)((float)EnemyBoxFire1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(EnemyBoxFire1.Width * scale), (int)(EnemyBoxFire1.Height * scale));
                     break;
 
                 // Complex Angry Guy
@@ -344,7 +344,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, moreAngryGuyTextureRight1.Width, moreAngryGuyTextureRight1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)moreAngryGuyTextureRight1.Width * scale), (int)((float)moreAngryGuyTextureRight1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(moreAngryGuyTextureRight1.Width * scale), (int)(moreAngryGuyTextureRight1.Height * scale));
                     break;
 
                 // Most Complex Angry Guy
@@ -447,7 +447,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, CannonBossLeft1.Width, CannonBossLeft1.Height);
                     healthMeterSource = new Rectangle(0, 0, HealthMeter.Width, HealthMeter.Height);
-                    enemySize = new Rectangle(0, 0, (int)((float)CannonBossLeft1.Width * scale), (int)((float)CannonBossLeft1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(CannonBossLeft1.Width * scale), (int)(CannonBossLeft1.Height * scale));
                     break;
 
                 // Land Shark
@@ -466,7 +466,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, landSharkLeft.Width, landSharkLeft.Height);
                     // Enemy size
-                    enemySize = new Rectangle(0, 0, (int)((float)landSharkLeft.Width * scale), (int)((float)landSharkLeft.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(landSharkLeft.Width * scale), (int)(landSharkLeft.Height * scale));
                     break;
 
                 // Doom Bolt
@@ -592,7 +592,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, ShrubJumping.Width, ShrubJumping.Height);
                     // Enemy size
-                    enemySize = new Rectangle(0, 0, (int)((float)ShrubJumping.Width * scale), (int)((float)ShrubJumping.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(ShrubJumping.Width * scale), (int)(ShrubJumping.Height * scale));
                     break;
 
                 // Snake Boss Head
@@ -633,7 +633,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, SnakeBossHead1.Width, SnakeBossHead1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)SnakeBossHead1.Width * scale), (int)((float)SnakeBossHead1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(SnakeBossHead1.Width * scale), (int)(SnakeBossHead1.Height * scale));
                     break;
 
                 // Snake Boss Body
@@ -649,7 +649,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, SnakeBossBody1.Width, SnakeBossBody1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)SnakeBossBody1.Width * scale), (int)((float)SnakeBossBody1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(SnakeBossBody1.Width * scale), (int)(SnakeBossBody1.Height * scale));
                     break;
 
                 // DrSlug
@@ -683,7 +683,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, DrSlugFlyingClosed1.Width, DrSlugFlyingClosed1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)DrSlugFlyingClosed1.Width * scale), (int)((float)DrSlugFlyingClosed1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(DrSlugFlyingClosed1.Width * scale), (int)(DrSlugFlyingClosed1.Height * scale));
                     break;
 
                 // Slug Shot
@@ -708,7 +708,7 @@ namespace Nasty
                     // Create the source rectangle from the enemy texture.
                     source = new Rectangle(0, 0, slugShot1.Width, slugShot1.Height);
                     // Create the box to fit the enemy
-                    enemySize = new Rectangle(0, 0, (int)((float)slugShot1.Width * scale), (int)((float)slugShot1.Height * scale));
+                    enemySize = new Rectangle(0, 0, (int)(slugShot1.Width * scale), (int)(slugShot1.Height * scale));
                     break;
             }
             AddItemsToDrop(contentManager);

@@ -172,7 +172,7 @@ namespace Nasty
                     MiniCannonRight3 = contentManager.Load<Texture2D>("enemies\\MiniCannonRight3");
 
                     source = new Rectangle(0, 0, MiniCannonLeft1.Width, MiniCannonLeft1.Height);
-                    enemySize = new Rectangle(0, 0, (int)(MiniCannonLeft1.Width), (int)(MiniCannonLeft1.Height));
+                    enemySize = new Rectangle(0, 0, MiniCannonLeft1.Width, MiniCannonLeft1.Height);
 
                     Enemy_Shot es7 = new Enemy_Shot(Enemy_Shot.ShotType.MiniCannon, contentManager);
                     es7.CurrentState = Enemy_Shot.shotState.Destroyed;

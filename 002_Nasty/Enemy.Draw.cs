@@ -977,7 +977,7 @@ namespace Nasty
                 case enemyType.GhostKing:
                     if (currentState == enemyState.Active)
                     {
-                        Color transColor = new Color((byte)255, (byte)100, (byte)100, (byte)225);
+                        Color transColor = new Color(255, 100, 100, 225);
                         DrawHealthMeter(spriteBatch);
                         if (enemyDirection.X > 0)
                         {

@@ -139,8 +139,7 @@ namespace Nasty
                     }
                     else
                     {
-                        Song song = this.Items[nextSong];
-                        MediaPlayer.Play(song);
+                        MediaPlayer.Play(this.Items[nextSong]);
                         nextSong++;
                         if (nextSong > Count - 1)
                         {

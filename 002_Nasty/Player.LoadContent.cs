@@ -298,47 +298,47 @@ namespace Nasty
             #region Create and Store Player Shots
             PlayerShot shot1 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot1.CurrentState = PlayerShot.shotState.Destroyed;
-            shot1.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot1.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot1.LoadContent(contentManager);
 
             PlayerShot shot2 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot2.CurrentState = PlayerShot.shotState.Destroyed;
-            shot2.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot2.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot2.LoadContent(contentManager);
 
             PlayerShot shot3 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot3.CurrentState = PlayerShot.shotState.Destroyed;
-            shot3.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot3.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot3.LoadContent(contentManager);
 
             PlayerShot shot4 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot4.CurrentState = PlayerShot.shotState.Destroyed;
-            shot4.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot4.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot4.LoadContent(contentManager);
 
             PlayerShot shot5 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot5.CurrentState = PlayerShot.shotState.Destroyed;
-            shot5.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot5.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot5.LoadContent(contentManager);
 
             PlayerShot shot6 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot6.CurrentState = PlayerShot.shotState.Destroyed;
-            shot6.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot6.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot6.LoadContent(contentManager);
 
             PlayerShot shot7 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot7.CurrentState = PlayerShot.shotState.Destroyed;
-            shot7.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot7.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot7.LoadContent(contentManager);
 
             PlayerShot shot8 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot8.CurrentState = PlayerShot.shotState.Destroyed;
-            shot8.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot8.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot8.LoadContent(contentManager);
 
             PlayerShot shot9 = new PlayerShot(this.CurrentPlayerNumber, contentManager);
             shot9.CurrentState = PlayerShot.shotState.Destroyed;
-            shot9.ShotSpeed = new Vector2((float)CurrentShotSpeed, (float)CurrentShotSpeed);
+            shot9.ShotSpeed = new Vector2(CurrentShotSpeed, CurrentShotSpeed);
             shot9.LoadContent(contentManager);
 
             PlayerShots.Add(shot1);
