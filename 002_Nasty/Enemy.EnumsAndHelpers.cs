@@ -339,18 +339,18 @@ namespace Nasty
                     if (levelBlocks[i].X > position.X - 50 && levelBlocks[i].X < position.X + source.Width + 50 &&
                         levelBlocks[i].Y > position.Y - 50 && levelBlocks[i].Y < position.Y + source.Height + 50)
                     {
-                        Rectangle playerRectangle = new Rectangle((int)position.X, (int)position.Y, source.Width, source.Height);
+                        Rectangle enemyRectangle = new Rectangle((int)position.X, (int)position.Y, source.Width, source.Height);
 
                         if (EnemyType == enemyType.SnakeBossHead)
                         {
-                            playerRectangle = new Rectangle((int)position.X + 100, (int)position.Y + 100, source.Width - 200, source.Height - 200);
+                            enemyRectangle = new Rectangle((int)position.X + 100, (int)position.Y + 100, source.Width - 200, source.Height - 200);
                         }
 
                         Rectangle blockRectangle = new Rectangle(levelBlocks[i].X, levelBlocks[i].Y, levelBlocks[i].TileWidth, levelBlocks[i].TileHeight);
 
-                        if (playerRectangle.Intersects(blockRectangle))
+                        if (enemyRectangle.Intersects(blockRectangle))
                         {
-                            lastCollision = new Vector2((float)blockRectangle.X, (float)blockRectangle.Y);
+                            lastCollision = new Vector2(blockRectangle.X, blockRectangle.Y);
                             return true;
                         }
                     }
@@ -380,7 +380,7 @@ namespace Nasty
 
                     if (enemyRectangle.Intersects(blockRectangle))
                     {
-                        lastCollision = new Vector2((float)blockRectangle.X, (float)blockRectangle.Y);
+                        lastCollision = new Vector2(blockRectangle.X, blockRectangle.Y);
                         return true;
                     }
                 }

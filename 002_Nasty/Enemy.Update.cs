@@ -317,7 +317,7 @@ namespace Nasty
                     case enemyType.BlueSlug:
                     case enemyType.LandShark:
                         {
-                            bool foundPlayer = false;
+                            bool shotDetected = false;
                             if (currentState == enemyState.Active)
                             {
                                 if (EnemyType == enemyType.MiniCannon)
@@ -410,11 +410,11 @@ namespace Nasty
                                                     {
                                                         enemySpeed = new Vector2(enemySpeed.X, -325);
                                                         CurrentMode = enemyMode.Falling;
-                                                        foundPlayer = true;
+                                                        shotDetected = true;
                                                         break;
                                                     }
                                                 }
-                                                if (foundPlayer)
+                                                if (shotDetected)
                                                 {
                                                     break;
                                                 }
@@ -612,28 +612,28 @@ namespace Nasty
                                         {
                                             if (shot.CurrentState == Enemy_Shot.shotState.Destroyed)
                                             {
-                                                Vector2 shotDirectionY;
-                                                Vector2 shotDirectionMinus;
+                                                Vector2 upShotDirection;
+                                                Vector2 downShotDirection;
                                                 if (CurrentDirection == Direction.Right)
                                                 {
-                                                    shotDirectionY = new Vector2(1, -.5f);
-                                                    shotDirectionMinus = new Vector2(1, .5f);
+                                                    upShotDirection = new Vector2(1, -.5f);
+                                                    downShotDirection = new Vector2(1, .5f);
                                                     switch (shotCount)
                                                     {
                                                         case 1: shot.Fire(new Vector2(CurrentPosition.X + enemySize.Width - 5, CurrentPosition.Y + 30), shotSpeed, shotDirection); shotCount += 1; break;
-                                                        case 2: shot.Fire(new Vector2(CurrentPosition.X + enemySize.Width - 5, CurrentPosition.Y + 30), shotSpeed, shotDirectionY); shotCount += 1; break;
-                                                        case 3: shot.Fire(new Vector2(CurrentPosition.X + enemySize.Width - 5, CurrentPosition.Y + 30), shotSpeed, shotDirectionMinus); shotCount += 1; break;
+                                                        case 2: shot.Fire(new Vector2(CurrentPosition.X + enemySize.Width - 5, CurrentPosition.Y + 30), shotSpeed, upShotDirection); shotCount += 1; break;
+                                                        case 3: shot.Fire(new Vector2(CurrentPosition.X + enemySize.Width - 5, CurrentPosition.Y + 30), shotSpeed, downShotDirection); shotCount += 1; break;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    shotDirectionY = new Vector2(-1, -1);
-                                                    shotDirectionMinus = new Vector2(-1, 1);
+                                                    upShotDirection = new Vector2(-1, -1);
+                                                    downShotDirection = new Vector2(-1, 1);
                                                     switch (shotCount)
                                                     {
                                                         case 1: shot.Fire(new Vector2(CurrentPosition.X + 5, CurrentPosition.Y + 30), shotSpeed, new Vector2(-1 * shotDirection.X, shotDirection.Y)); shotCount += 1; break;
-                                                        case 2: shot.Fire(new Vector2(CurrentPosition.X + 5, CurrentPosition.Y + 30), shotSpeed, new Vector2(-1 * shotDirection.X, shotDirectionY.Y)); shotCount += 1; break;
-                                                        case 3: shot.Fire(new Vector2(CurrentPosition.X + 5, CurrentPosition.Y + 30), shotSpeed, new Vector2(-1 * shotDirection.X, shotDirectionMinus.Y)); shotCount += 1; break;
+                                                        case 2: shot.Fire(new Vector2(CurrentPosition.X + 5, CurrentPosition.Y + 30), shotSpeed, new Vector2(-1 * shotDirection.X, upShotDirection.Y)); shotCount += 1; break;
+                                                        case 3: shot.Fire(new Vector2(CurrentPosition.X + 5, CurrentPosition.Y + 30), shotSpeed, new Vector2(-1 * shotDirection.X, downShotDirection.Y)); shotCount += 1; break;
                                                     }
                                                 }
                                                 if (shotCount > 3)
@@ -1443,12 +1443,12 @@ namespace Nasty
                             break;
                         }
 
-                    //Boss 4: Dr. Slug - Jumps around the level.
+                    //Shrub - Jumps around the level.
                     case enemyType.Shrub:
                         {
                             if (currentState == enemyState.Active)
                             {
-                                Enemy.Movement currentTypeMove = movementState;
+                                Enemy.Movement previousMovementState = movementState;
                                 UpdateHurtAnimation(gameTime);
 
                                 if (!IsOnGround(levelBlocks))
@@ -1491,7 +1491,7 @@ namespace Nasty
                                 {
                                     movementState = Movement.Stopped;
                                     enemySpeed.Y = 0;
-                                    if (currentTypeMove != movementState)
+                                    if (previousMovementState != movementState)
                                     {
                                         currentPosition.Y = lastCollision.Y - enemySize.Height - 1;
                                     }
@@ -1799,7 +1799,7 @@ namespace Nasty
                             break;
                         }
 
-                    //Boss 9: Dr. Doom - Flies around spawning enemies, floats away and charges along the bottom.
+                    //Boss 9: Dr. Slug - Flies around spawning enemies, floats away and charges along the bottom.
                     case enemyType.DrSlug:
                         {
                             if (currentState == enemyState.Active)

@@ -276,10 +276,10 @@ namespace Nasty
                 }
                 if (levelBlocks[i].currentStatus != Block.BlockStatus.Destroyed)
                 {
-                    Rectangle playerRectangle = new Rectangle((int)currentPosition.X + 2, (int)currentPosition.Y + 2, source.Width - 4, source.Height - 4);
+                    Rectangle shotRectangle = new Rectangle((int)currentPosition.X + 2, (int)currentPosition.Y + 2, source.Width - 4, source.Height - 4);
                     Rectangle blockRectangle = new Rectangle(levelBlocks[i].X, levelBlocks[i].Y, levelBlocks[i].TileWidth, levelBlocks[i].TileHeight);
 
-                    if (playerRectangle.Intersects(blockRectangle))
+                    if (shotRectangle.Intersects(blockRectangle))
                     {
                         if (levelBlocks[i].BlockType == Block.BlockTypeEnum.Destroyable)
                         {

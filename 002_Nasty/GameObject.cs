@@ -457,9 +457,9 @@ namespace Nasty
 
             Rectangle drawStartButton = new Rectangle(0, 0, pressStart.Width, pressStart.Height);
             int adjustLeft = Convert.ToInt32(startButtonScale * pressStart.Width / 2);
-            int adjustRight = Convert.ToInt32(startButtonScale * pressStart.Height / 2);
+            int adjustUp = Convert.ToInt32(startButtonScale * pressStart.Height / 2);
 
-            spriteBatch.Draw(pressStart, new Vector2(640 - adjustLeft, 555 - adjustRight), drawStartButton, Color.White, 0.00f, Vector2.Zero, startButtonScale, SpriteEffects.None, 0);
+            spriteBatch.Draw(pressStart, new Vector2(640 - adjustLeft, 555 - adjustUp), drawStartButton, Color.White, 0.00f, Vector2.Zero, startButtonScale, SpriteEffects.None, 0);
 
             spriteBatch.Draw(copyrightBar, new Rectangle(0, 595, copyrightBar.Width, copyrightBar.Height), new Color(1.0f, 1.0f, 1.0f, 0.15f));
             DrawCentered("Copyright 2009 Sample Studio", 1280, 600, Color.WhiteSmoke, introStorySpriteFont, spriteBatch, true);

@@ -426,55 +426,55 @@ namespace Nasty
             // One for when the item is active and drawable
             // One for when the item has been destroyed and we want to show the animation for adding the score
 
-            Color cl;
+            Color drawColor;
             if (this.itemTimer < 5)
             {
-                cl = new Color((byte)255, (byte)255, (byte)255, (byte)100);
+                drawColor = new Color(255, 255, 255, 100);
             }
             else
             {
-                cl = Color.White;
+                drawColor = Color.White;
             }
 
             if (currentState == itemState.Active)
             {
                 Vector2 textOrigin = new Vector2(CurrentPosition.X, CurrentPosition.Y - 30);
-                spriteBatch.Draw(itemTexture, CurrentPosition, source, cl, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(itemTexture, CurrentPosition, source, drawColor, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
             }
             else if (currentState == itemState.
             Destroyed && animationTimer > 0 && !timedOut)
             {
                 if (this.ScoreValue > 0)
                 {
-                    Vector2 textOrigin = scoreSpriteFont.MeasureString("+" + scoreValue.ToString());
+                    Vector2 textSize = scoreSpriteFont.MeasureString("+" + scoreValue.ToString());
                     scoreColorWhite = new Color(255f, 255f, 255f, animationTimer / INITIAL_ANIMATION_TIMER);
                     scoreColorBlack = new Color(0f, 0f, 0f, animationTimer / INITIAL_ANIMATION_TIMER);
                     spriteBatch.DrawString(
                         scoreSpriteFont,
                         "+" + scoreValue.ToString(),
-                        new Vector2((floatingTextPosition.X - (textOrigin.X / 2)), floatingTextPosition.Y),
+                        new Vector2((floatingTextPosition.X - (textSize.X / 2)), floatingTextPosition.Y),
                         scoreColorBlack);
 
                     spriteBatch.DrawString(
                         scoreSpriteFont,
                         "+" + scoreValue.ToString(),
-                        new Vector2((floatingTextPosition.X - (textOrigin.X / 2)) - 2, floatingTextPosition.Y - 2),
+                        new Vector2((floatingTextPosition.X - (textSize.X / 2)) - 2, floatingTextPosition.Y - 2),
                         scoreColorWhite);
                 }
                 else
                 {
-                    Vector2 textOrigin = scoreSpriteFont.MeasureString(itemName);
+                    Vector2 textSize = scoreSpriteFont.MeasureString(itemName);
                     scoreColorWhite = new Color(255f, 255f, 255f, animationTimer / INITIAL_ANIMATION_TIMER);
                     scoreColorBlack = new Color(0f, 0f, 0f, animationTimer / INITIAL_ANIMATION_TIMER);
                     spriteBatch.DrawString(
                         scoreSpriteFont,
                         itemName,
-                        new Vector2((floatingTextPosition.X - (textOrigin.X / 2)), floatingTextPosition.Y),
+                        new Vector2((floatingTextPosition.X - (textSize.X / 2)), floatingTextPosition.Y),
                         scoreColorBlack);
                     spriteBatch.DrawString(
                         scoreSpriteFont,
                         itemName,
-                        new Vector2((floatingTextPosition.X - (textOrigin.X / 2)) - 2, floatingTextPosition.Y - 2),
+                        new Vector2((floatingTextPosition.X - (textSize.X / 2)) - 2, floatingTextPosition.Y - 2),
                         scoreColorWhite);
                 }
             }
@@ -519,10 +519,10 @@ namespace Nasty
                     levelBlocks[i].Y > position.Y - 50 &&
                     levelBlocks[i].Y < position.Y + source.Height + 50)
                 {
-                    Rectangle r1 = new Rectangle((int)position.X, (int)position.Y, source.Width, source.Height);
-                    Rectangle r2 = new Rectangle(levelBlocks[i].X, levelBlocks[i].Y, levelBlocks[i].TileWidth, levelBlocks[i].TileHeight);
+                    Rectangle itemRectangle = new Rectangle((int)position.X, (int)position.Y, source.Width, source.Height);
+                    Rectangle blockRectangle = new Rectangle(levelBlocks[i].X, levelBlocks[i].Y, levelBlocks[i].TileWidth, levelBlocks[i].TileHeight);
 
-                    if (r1.Intersects(r2))
+                    if (itemRectangle.Intersects(blockRectangle))
                         return true;
                 }
             }

@@ -213,7 +213,7 @@ namespace Nasty
             items = new List<Item>();
             doors = new List<Door>();
             currentTiles = new Tiles();
-            string x;
+            string line;
             int y = 0;
 
             LoadType currentLoadLevel = LoadType.player;
@@ -225,13 +225,13 @@ namespace Nasty
             iMap = new char[iMapHeight, iMapWidth];
 
             StringReader stringReader = new StringReader(levelText);
-            while ((x = stringReader.ReadLine()) != null)
+            while ((line = stringReader.ReadLine()) != null)
             {
-                if (x.Length > 0)
+                if (line.Length > 0)
                 {
-                    if (x[0].ToString() != "-") //Comment check.
+                    if (line[0].ToString() != "-") //Comment check.
                     {
-                        if (x == "*END*")
+                        if (line == "*END*")
                         {
                             currentLoadLevel++;
                         }
@@ -239,7 +239,7 @@ namespace Nasty
                         {
                             //Remove off string value.
                             char[] delimiters = new char[] { ',' };
-                            string[] parts = x.Split(delimiters);
+                            string[] parts = line.Split(delimiters);
 
                             //Easy and Hard Mode
                             switch (difficultyLevel)
@@ -404,10 +404,10 @@ namespace Nasty
                                     }
                                     else if (parts[0] == "14")
                                     {
-                                        Enemy aBlueGhost = new Enemy(Enemy.enemyType.GreenGhost, contentManager,0);
-                                        aBlueGhost.CurrentPosition = new Vector2(System.Convert.ToInt64(parts[1]), System.Convert.ToInt64(parts[2]));
-                                        aBlueGhost.EnemyDirection = new Vector2(System.Convert.ToInt64(parts[3]), System.Convert.ToInt64(parts[4]));
-                                        Enemies.Add(aBlueGhost);
+                                        Enemy aGreenGhost = new Enemy(Enemy.enemyType.GreenGhost, contentManager,0);
+                                        aGreenGhost.CurrentPosition = new Vector2(System.Convert.ToInt64(parts[1]), System.Convert.ToInt64(parts[2]));
+                                        aGreenGhost.EnemyDirection = new Vector2(System.Convert.ToInt64(parts[3]), System.Convert.ToInt64(parts[4]));
+                                        Enemies.Add(aGreenGhost);
                                     }
 
                                     else if (parts[0] == "16")
@@ -572,10 +572,9 @@ namespace Nasty
                                     counter = 0;
                                     foreach (char part in parts[0])
                                     {
-                                        char w1 = part;
-                                        if (w1 != System.Convert.ToChar("0"))
+                                        if (part != System.Convert.ToChar("0"))
                                         {
-                                            Tile thisTile = new Tile(w1,contentManager);
+                                            Tile thisTile = new Tile(part,contentManager);
                                             thisTile.X = 128 + thisTile.TileWidth * counter; //128 is left border start.
                                             thisTile.Y = 80 + thisTile.TileHeight * counterY;   //80 is top border start.
                                             currentTiles.Add(thisTile);
@@ -931,10 +930,10 @@ namespace Nasty
                                     }
                                     else if (parts[0] == "14")
                                     {
-                                        Enemy aBlueGhost = new Enemy(Enemy.enemyType.GreenGhost, contentManager,0);
-                                        aBlueGhost.CurrentPosition = new Vector2(System.Convert.ToInt64(parts[1]), System.Convert.ToInt64(parts[2]));
-                                        aBlueGhost.EnemyDirection = new Vector2(System.Convert.ToInt64(parts[3]), System.Convert.ToInt64(parts[4]));
-                                        Enemies.Add(aBlueGhost);
+                                        Enemy aGreenGhost = new Enemy(Enemy.enemyType.GreenGhost, contentManager,0);
+                                        aGreenGhost.CurrentPosition = new Vector2(System.Convert.ToInt64(parts[1]), System.Convert.ToInt64(parts[2]));
+                                        aGreenGhost.EnemyDirection = new Vector2(System.Convert.ToInt64(parts[3]), System.Convert.ToInt64(parts[4]));
+                                        Enemies.Add(aGreenGhost);
                                     }
 
                                     else if (parts[0] == "16")
@@ -1085,10 +1084,9 @@ namespace Nasty
                                     counter = 0;
                                     foreach (char part in parts[0])
                                     {
-                                        char w1 = part;
-                                        if (w1 != System.Convert.ToChar("0"))
+                                        if (part != System.Convert.ToChar("0"))
                                         {
-                                            Tile thisTile = new Tile(w1, contentManager);
+                                            Tile thisTile = new Tile(part, contentManager);
                                             thisTile.X = 128 + thisTile.TileWidth * counter; //128 is left border start.
                                             thisTile.Y = 80 + thisTile.TileHeight * counterY;   //80 is top border start.
                                             currentTiles.Add(thisTile);

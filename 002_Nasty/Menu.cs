@@ -408,12 +408,12 @@ namespace Nasty
 
         public void DrawCredits(SpriteBatch spriteBatch, int creditScroll, bool endCredits)
         {
-            Rectangle helpTitleSource = new Rectangle(0, 0, creditsTitle.Width, creditsTitle.Height);
+            Rectangle creditsTitleSource = new Rectangle(0, 0, creditsTitle.Width, creditsTitle.Height);
             if (endCredits == false)
             {
                 spriteBatch.Draw(titleBackground, new Vector2(0, 0), titleBackgroundSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
             }
-            spriteBatch.Draw(creditsTitle, new Vector2(200, 100 - creditScroll), helpTitleSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(creditsTitle, new Vector2(200, 100 - creditScroll), creditsTitleSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
 
             GameObject.DrawFontWithShadow(menuSpriteFont, "Alex Marlow", new Vector2(200, 300 - creditScroll), Color.White, spriteBatch);
 
@@ -449,11 +449,11 @@ namespace Nasty
 
         public void DrawHighScores(string[,] currentHighScores, SpriteBatch spriteBatch)
         {
-            Rectangle helpTitleSource = new Rectangle(0, 0, highScores.Width, highScores.Height);
+            Rectangle highScoresSource = new Rectangle(0, 0, highScores.Width, highScores.Height);
             int y = 275;
 
             spriteBatch.Draw(titleBackground, new Vector2(0, 0), titleBackgroundSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
-            spriteBatch.Draw(highScores, new Vector2(128, 80), helpTitleSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(highScores, new Vector2(128, 80), highScoresSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
             spriteBatch.Draw(highScoresBackground, new Rectangle(410, 245, highScoresBackground.Width, highScoresBackground.Height), Color.White);
 
             for (int row = 0; row < 10; row++)
@@ -467,11 +467,11 @@ namespace Nasty
 
         public void DrawOptions(SpriteBatch spriteBatch, int musicLevel, int soundEffectLevel, int difficultyLevel, bool inGame, bool enableRumble)
         {
-            Rectangle creditsTitleSource = new Rectangle(0, 0, optionsTitle.Width, optionsTitle.Height);
+            Rectangle optionsTitleSource = new Rectangle(0, 0, optionsTitle.Width, optionsTitle.Height);
             Rectangle toggleSource = new Rectangle(0, 0, toggleOn.Width, toggleOn.Height);
             Rectangle battleOptionSource = new Rectangle(0, 0, battleOptionBackground.Width, battleOptionBackground.Height);
             spriteBatch.Draw(titleBackground, new Vector2(0, 0), titleBackgroundSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
-            spriteBatch.Draw(optionsTitle, new Vector2(128, 80), creditsTitleSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(optionsTitle, new Vector2(128, 80), optionsTitleSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
             switch (this.CurrentOptionMenuOption)
             {
                 case OptionsMenuOption.SoundEffectVolume:
@@ -644,9 +644,9 @@ namespace Nasty
 
         public void DrawStartingLevel(SpriteBatch spriteBatch, int levelNumber, int maxLevelNumber)
         {
-            Rectangle difficultySource = new Rectangle(0, 0, startingLevelTitle.Width, startingLevelTitle.Height);
+            Rectangle startingLevelTitleSource = new Rectangle(0, 0, startingLevelTitle.Width, startingLevelTitle.Height);
             spriteBatch.Draw(titleBackground, new Vector2(0, 0), titleBackgroundSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
-            spriteBatch.Draw(startingLevelTitle, new Vector2(128, 80), difficultySource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
+            spriteBatch.Draw(startingLevelTitle, new Vector2(128, 80), startingLevelTitleSource, Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);
             if (levelNumber + 10 < maxLevelNumber)
             {
                 spriteBatch.Draw(arrowUp, new Vector2(585, 275), new Rectangle(0, 0, arrowUp.Width, arrowUp.Height), Color.White, 0, Vector2.Zero, 1.0f, SpriteEffects.None, 0f);

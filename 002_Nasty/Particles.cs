@@ -139,7 +139,7 @@ namespace Nasty
             //Creates a set amount of particles with random directions (positive and negative), random speed, and sets them to the particle type
             for (int i = 0; i < particleAmount; i++)
             {
-                float positiveXDirection, positiveYDirection;
+                float directionX, directionY;
 
                 double randomDirectionX = randomNumber.NextDouble();
                 double randomDirectionY = randomNumber.NextDouble();
@@ -150,24 +150,24 @@ namespace Nasty
 
                 if (directionNegativeX == 0)
                 {
-                    positiveXDirection = (float)randomDirectionX;
+                    directionX = (float)randomDirectionX;
                 }
                 else
                 {
-                    positiveXDirection = (float)randomDirectionX * -1;
+                    directionX = (float)randomDirectionX * -1;
                 }
 
                 if (directionNegativeY == 0)
                 {
-                    positiveYDirection = (float)randomDirectionY;
+                    directionY = (float)randomDirectionY;
                 }
                 else
                 {
-                    positiveYDirection = (float)randomDirectionY * -1;
+                    directionY = (float)randomDirectionY * -1;
                 }
 
                 Particle particle = new Particle(contentManager, initialParticleType);
-                particle.Direction = new Vector2(positiveXDirection, positiveYDirection);
+                particle.Direction = new Vector2(directionX, directionY);
                 particle.Speed = particle.Speed * (float)randomSpeed;
 
                 Add(particle);

@@ -729,8 +729,8 @@ namespace Nasty
                     {
                         if (currentBlock.currentStatus == Block.BlockStatus.Active && currentBlock.BlockType == Block.BlockTypeEnum.Destroyable)
                         {
-                            Rectangle currentPos = new Rectangle(currentBlock.X, currentBlock.Y, currentBlock.TileWidth, currentBlock.TileHeight);
-                            if (GunSource.Intersects(currentPos))
+                            Rectangle blockBoundingBox = new Rectangle(currentBlock.X, currentBlock.Y, currentBlock.TileWidth, currentBlock.TileHeight);
+                            if (GunSource.Intersects(blockBoundingBox))
                             {
                                 currentBlock.currentStatus = Block.BlockStatus.Destroyed;
                             }
@@ -1025,24 +1025,24 @@ namespace Nasty
                                         uint colorPlayerAlpha = (colorPlayer & 0xFF000000) >> 24;
                                     
 
-                                        uint colorMine = blocktopixels[(x - blockBoundingBox.X) + (y - blockBoundingBox.Y) * blockBoundingBox.Width];                                        
-                                        uint colorMineAlpha = (colorMine & 0xFF000000) >> 24;
+                                        uint colorSpike = blocktopixels[(x - blockBoundingBox.X) + (y - blockBoundingBox.Y) * blockBoundingBox.Width];                                        
+                                        uint colorSpikeAlpha = (colorSpike & 0xFF000000) >> 24;
 
-                                        if (colorPlayerAlpha > 20 && colorMineAlpha > 20)
+                                        if (colorPlayerAlpha > 20 && colorSpikeAlpha > 20)
                                         {
                                             //Then find if they are both not transparent (or too transparent)
                                             //If so, then continue
                                             if (this.CurrentStatus != Status.Invinsible)
                                             {
                                                 //Kill him
-                                                mineCollision = true;
+                                                spikeCollision = true;
 
                                                 //We collided so break;
                                                 break;
                                             }
                                         }                               
                                     }
-                                    if (mineCollision == true) break;
+                                    if (spikeCollision == true) break;
                                 }
                             }
 

@@ -355,8 +355,8 @@ namespace Nasty
             CurrentDirection = Direction.Right;
             //No lava collisions have occurred
             lavaCollission = false;
-            //No mine collisions have occurred
-            mineCollision = false;
+            //No spike collisions have occurred
+            spikeCollision = false;
             //Powershot is not set as default
             PowerShot = false;
             //Default kill count is zero

@@ -91,10 +91,10 @@ namespace Nasty
                 previousKeyboardState = currentKeyboardState;
                 previousGamePadState = currentGamePadState;
 
-                if (lavaCollission || mineCollision)
+                if (lavaCollission || spikeCollision)
                 {
                     lavaCollission = false;
-                    mineCollision = false;
+                    spikeCollision = false;
                     if (CurrentStatus == Status.Normal)
                     {
                         Killed(soundBank);

@@ -40,7 +40,7 @@ namespace Nasty
         float currentJumpVelocity;
         bool onGround = false;
         bool lavaCollission;
-        bool mineCollision;
+        bool spikeCollision;
 
         Vector2 startingPosition;
         Rectangle playerSize;

@@ -428,7 +428,7 @@ namespace Nasty
 
                 if (levelBlocks[i].currentStatus != Block.BlockStatus.Destroyed && levelBlocks[i].BlockType != Block.BlockTypeEnum.Lava)
                 {
-                    Rectangle mainPlayerRectangle = new Rectangle((int)currentPosition.X + 2, (int)currentPosition.Y + 2, ShotSize.Width - 4, ShotSize.Height - 4);
+                    Rectangle shotRectangle = new Rectangle((int)currentPosition.X + 2, (int)currentPosition.Y + 2, ShotSize.Width - 4, ShotSize.Height - 4);
                     Rectangle blockRectangle;
                     if (levelBlocks[i].StopsJump)
                     {
@@ -439,7 +439,7 @@ namespace Nasty
                         blockRectangle = new Rectangle(levelBlocks[i].X, levelBlocks[i].Y, levelBlocks[i].TileWidth, 7);
                     }
 
-                    if (mainPlayerRectangle.Intersects(blockRectangle) == true)
+                    if (shotRectangle.Intersects(blockRectangle) == true)
                     {
                         if (levelBlocks[i].BlockType == Block.BlockTypeEnum.Destroyable)
                         {

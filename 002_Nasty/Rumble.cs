@@ -6,7 +6,7 @@ namespace Nasty
     public class Rumble
     {
         private float rumbleTimer;
-        private bool enableRumble;
+        private bool isRumbling;
 
         public Rumble()
         {
@@ -15,7 +15,7 @@ namespace Nasty
 
         public void Update(float elapsed, PlayerIndex playerIndex, bool rumbleOptionEnabled)
         {
-            if (enableRumble && rumbleOptionEnabled)
+            if (isRumbling && rumbleOptionEnabled)
             {
                 if (rumbleTimer > 0)
                 {
@@ -23,7 +23,7 @@ namespace Nasty
                 }
                 else
                 {
-                    enableRumble = false;
+                    isRumbling = false;
                     rumbleTimer = 0;
                     GamePad.SetVibration(playerIndex, 0, 0);
                 }
@@ -37,14 +37,14 @@ namespace Nasty
         public void Rumble_GunShot(PlayerIndex playerIndex)
         {
             rumbleTimer = 0.15f;
-            enableRumble = true;
+            isRumbling = true;
             GamePad.SetVibration(playerIndex, 1, 1);
         }
 
         public void Rumble_Killed(PlayerIndex playerIndex)
         {
             rumbleTimer = 0.75f;
-            enableRumble = true;
+            isRumbling = true;
             GamePad.SetVibration(playerIndex, 0.75f, 0.75f);
         }
     }
