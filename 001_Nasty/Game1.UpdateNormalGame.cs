@@ -301,7 +301,7 @@ namespace Nasty
                     for (int EnemyIndex = 0; EnemyIndex < currentLevel.Enemies.Count; EnemyIndex++)
                     {
 
-                        //Special case for worms.  You need to strip
+                        //Special case for snake bosses.  You need to strip
                         //off how much damage the children are going to 
                         //take and apply it to the head too.
 
@@ -426,7 +426,7 @@ namespace Nasty
                             if (currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.EnemyBox ||
                                 currentLevel.Enemies[EnemyIndex].EnemyType == Enemy.enemyType.EnemyBoxFire)
                             {
-                                //add bullet shells to create
+                                //add slugs to create
                                 NewEnemyQueue.Add(currentLevel.Enemies[EnemyIndex].Create(Content, soundBank, 1, thisGameObject.DifficultyLevel));
 
                             }
