@@ -240,7 +240,7 @@ namespace Nasty
                 {
                     soundBank.PlayCue("Warp");
 
-                    if (difficultyLevel == 3)
+                    if (difficultyLevel == (int)GameObject.DifficultyLevels.Hard)
                     {
                         enemy = new Enemy(enemyType.FireSlug, contentManager, Direction.Left); //Create one slug and warp at point
                     }

@@ -351,7 +351,7 @@ namespace Nasty
                                 currentSpeed.Y = CurrentSpeed.Y - ITEM_FALLING_SPEED * elapsed;
 
                             if (checkLevelCollision(levelBlocks, new Vector2(currentPosition.X, currentPosition.Y - 1)))
-                                currentSpeed.Y = -300 * elapsed;
+                                currentSpeed.Y = -ITEM_FALLING_SPEED * elapsed;
 
                             currentPosition.Y += (CurrentDirection.Y * currentSpeed.Y) * elapsed;
                             while (CurrentDirection.Y * currentSpeed.Y > 0 && checkLevelCollision(levelBlocks, currentPosition))
